@@ -129,7 +129,7 @@ public class AskFriendsCanvasScript : MonoBehaviour
                 // The sprite covers the whole texture, e.g. a 50x50 picture gives Rect(0, 0, 50,
                 // 50) with pivot at the bottom-left corner.
                 if (CALVILIO_GameView.userProfilePicDict != null && CALVILIO_GameView.listAskLife[i].userID != null && CALVILIO_GameView.userProfilePicDict.ContainsKey(CALVILIO_GameView.listAskLife[i].userID))
-                    ListOfProfPic.sprite = Sprite.Create(CALVILIO_GameView.userProfilePicDict[CALVILIO_GameView.listAskLife[i].userID], new Rect(0, 0, CALVILIO_GameView.userProfilePicDict[CALVILIO_GameView.listAskLife[i].userID].width, CALVILIO_GameView.userProfilePicDict[CALVILIO_GameView.listAskLife[i].userID].height), Vector2.zero);
+                    ListOfProfPic.sprite = Sprite.Create((Texture2D)CALVILIO_GameView.userProfilePicDict[CALVILIO_GameView.listAskLife[i].userID], new Rect(0, 0, CALVILIO_GameView.userProfilePicDict[CALVILIO_GameView.listAskLife[i].userID].width, CALVILIO_GameView.userProfilePicDict[CALVILIO_GameView.listAskLife[i].userID].height), Vector2.zero);
             }
             CheckBtn.interactable = true;
             // Ask stays disabled until at least one friend is ticked.
@@ -237,7 +237,7 @@ public class AskFriendsCanvasScript : MonoBehaviour
                         ListOfFriendNameTxt.text = CALVILIO_GameView.fbList[CALVILIO_GameView.listAskLife[i].userID].userName;
 
                         if (CALVILIO_GameView.userProfilePicDict != null && CALVILIO_GameView.listAskLife[i].userID != null && CALVILIO_GameView.userProfilePicDict.ContainsKey(CALVILIO_GameView.listAskLife[i].userID))
-                            ListOfProfPic.sprite = Sprite.Create(CALVILIO_GameView.userProfilePicDict[CALVILIO_GameView.listAskLife[i].userID], new Rect(0, 0, CALVILIO_GameView.userProfilePicDict[CALVILIO_GameView.listAskLife[i].userID].width, CALVILIO_GameView.userProfilePicDict[CALVILIO_GameView.listAskLife[i].userID].height), Vector2.zero);
+                            ListOfProfPic.sprite = Sprite.Create((Texture2D)CALVILIO_GameView.userProfilePicDict[CALVILIO_GameView.listAskLife[i].userID], new Rect(0, 0, CALVILIO_GameView.userProfilePicDict[CALVILIO_GameView.listAskLife[i].userID].width, CALVILIO_GameView.userProfilePicDict[CALVILIO_GameView.listAskLife[i].userID].height), Vector2.zero);
                     }
                 }
                 else

@@ -1700,4 +1700,131 @@ public class CALVILIO_Constants
 	public static UnityEngine.Sprite[] CanvasBringBack;
 	public static UnityEngine.Sprite[] CanvasCollectionImg;
 	
+
+	#region Screen states, modes and mission numbers of the canvas handling
+
+	/// <summary>
+	/// Screen mode numbers (CALVILIO_GameView.nScreenMode) under the names the canvas handling
+	/// uses.
+	/// </summary>
+	public const int STATE_GAMEPLAY_SCREEN = 1;
+	public const int STATE_PAUSE_SCREEN = 2;
+	public const int STATE_GAMEOVER_SCREEN = 5;
+	public const int STATE_SHOP_SCREEN = 6;
+	public const int STATE_GAMEPLAY_DETAIL_SCREEN = 7;
+	public const int STATE_MAP_SCREEN = 9;
+	public const int STATE_LEVELCOMPLETE_SCREEN = 10;
+	public const int STATE_MENU_SCREEN = 11;
+	public const int STATE_AUTORUN_SCREEN = 20;
+	public const int STATE_TUTE_GOTO_MSN_BUTTON_SCREEN = 21;
+	public const int STATE_MP_LEAGUE_LIST_SCREEN = 23;
+	public const int STATE_MP_GAMEOVER_SCREEN = 24;
+
+	/// <summary>
+	/// CanvasManager indexes: the order in which the game view registers its canvases (game
+	/// header, countdown, single, double and triple collection, bring back, challenge, word
+	/// finding, special power, pause button, hand tap).
+	/// </summary>
+	public const int CM_GAME_PLAY_HEADER_CANVAS = 0;
+	public const int CM_TAP_TO_CONTINUE_CANVAS = 1;
+	public const int CM_COLLECTION_BOX_SINGLECOLLECTION_CANVAS = 2;
+	public const int CM_COLLECTION_BOX_DOUBLECOLLECTION_CANVAS = 3;
+	public const int CM_COLLECTION_BOX_TRIPLECOLLECTION_CANVAS = 4;
+	public const int CM_ISSUE_CHALLENGE_CANVAS = 6;
+	public const int CM_WORD_FINDING_GAMEMODE_CANVAS = 7;
+	public const int CM_SPECIAL_POWER_GAMEMODE_CANVAS = 8;
+	public const int CM_LEVEL_UNLOCK_CANVAS = 10;
+
+	/// <summary>
+	/// CALVILIO_Hero.nGameMode: 0 chase, 1 mission.
+	/// </summary>
+	public const int GAME_MODE_CHASE = 0;
+	public const int GAME_MODE_MISSION = 1;
+	public const int GM_PLAY_SCTN_COIN_CHASE = 0;
+	public const int GM__PLAY_SCTN__CATCH = 1;
+
+	/// <summary>
+	/// CALVILIO_Missions.nMissionType: 0 collect, 1 challenges, 2 catch the robber, 3 find the
+	/// word, 4 bring back, 5 multiple collection.
+	/// </summary>
+	public const int MISSIONTYPE_SINGLE = 0;
+	public const int MISSIONTYPE_CHALLENGE = 1;
+	public const int MISSIONTYPE_CATCH = 2;
+	public const int MISSIONTYPE_WORDFINDING = 3;
+	public const int MISSIONTYPE_BRINGBACK = 4;
+	public const int MISSIONTYPE_MULTI_COLLECTION = 5;
+	public const int MSN__COLLECTION = 0;
+	public const int MSN__CHALLENGES = 1;
+	public const int MSN__COIN_CHASE = 2;
+	public const int MSN__WORLD_FINDING = 3;
+	public const int MSN__GREEN_ORB = 4;
+	public const int MSN__NUMBER_COLLECTION = 5;
+
+	/// <summary>
+	/// Catch the robber (nCatchingInnerItemType): 0 within a time, 1 within a distance, 2 just catch.
+	/// </summary>
+	public const int MISSION_TIMEBOUND = 0;
+	public const int MISSION_DISTANCEBOUND = 1;
+	public const int CATCHING__TIME = 0;
+	public const int CATCHING__DISTANCE = 1;
+	public const int CATCHING__COLLECT_COINS = 2;
+
+	/// <summary>
+	/// Challenges (nChallengesInnerItemType): 0 kick the ball and 1 throw the bottle are played
+	/// with the robber in view. The diamond, coin, distance and time challenges are not among the
+	/// kinds the levels hold (0 to 4).
+	/// </summary>
+	public const int MISSION_COLLECTTYPE_TEXTTYPE_1 = 0;
+	public const int MISSION_COLLECTTYPE_SINGLE = 1;
+	public const int CHLLENGES__DIAMOND = 5;
+	public const int CHLLENGES__COINS = 6;
+	public const int CHLLENGES__DISTANCE = 7;
+	public const int CHLLENGES__TIME = 8;
+
+	public const int MULTIPLE_COLLECTION_COUNT_TWO = 2;
+
+	/// <summary>
+	/// Mission ids: the tutorials (0 to 4) and the first bring back mission, which shows its demo.
+	/// </summary>
+	public const int TUT_MSN_ID__BASICS = 0;
+	public const int TUT_MSN_ID__SUPERPOWERS = 1;
+	public const int TUT_MSN_ID__GREENORB = 2;
+	public const int TUT_MSN_ID__15_COINCAHSE = 3;
+	public const int MSN_ID__BB = 13;
+	public const int CHAPTER_INTRO_LIMITER = 5;
+
+	/// <summary>
+	/// The level unlock hint shows on the map while only the first level is unlocked.
+	/// </summary>
+	public const int MAP_UNLOCK_CNT_STATUS = 1;
+
+	/// <summary>
+	/// Chase score: it grows while the robber is within AI_CATCH_DISTANCE, by the distance run
+	/// times these factors.
+	/// </summary>
+	public static float AI_CATCH_DISTANCE = 100f;
+	public const int SCORE_MULTIPLY_FACTOR = 10;
+	public const int SCORE_MULTIPLY_FACTOR_MP = 10;
+
+	/// <summary>
+	/// Object types that the letter placing compares with (column 2 of the object table).
+	/// ALPHABET is the placing type of letters, a number no object type uses.
+	/// </summary>
+	public enum CALVILIO_ObjTypes
+	{
+		VEHICLE = 3,
+		COINS = 7,
+		ALPHABET = 10
+	}
+
+	/// <summary>
+	/// The health pickups: the 500 ml box and the 30 ml box.
+	/// </summary>
+	public enum PickUpIds
+	{
+		Key = 901,
+		Drum = 902
+	}
+
+	#endregion
 }

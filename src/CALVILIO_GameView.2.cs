@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 using System.Text;
 using System.Security.Cryptography;
 using TMPro;
@@ -67,6 +68,117 @@ public partial class CALVILIO_GameView : MonoBehaviour {
         // Skips SetActive when the object is already active in the hierarchy.
         if (!gameObj.activeInHierarchy) {
             gameObj.SetActive(true);
+        }
+    }
+
+
+    // Facebook answered that the app is activated.
+    void fbAppActivatedSucess() {
+        bProcessDeleteAppReqCall = false;
+    }
+
+    // After a login the friends are fetched again; a login asked for by an invite goes on to the
+    // invite.
+    public void FBLoginCompleted() {
+        isFbFriendListCompleted = false;
+        pFacebook.GetFriendsInfo(getfrndListCompleted, null, null, null);
+        if (bInviteReLogin && pFacebook.HaveFrndListPermission) {
+            bInviteReLogin = false;
+            pFacebook.inviteAppRequest(CALVILIO_Constants.AllShare, shareMsg + " " + shareURL, "Data", AppInviteSucess, AppInviteFailed);
+        }
+        getScoreFromInternet((int)ePlayMode.FB);
+    }
+
+    public void FBLoginFailed() {
+        bInviteReLogin = false;
+        Start_Toast(CALVILIO_Constants.ConnectionFailed);
+    }
+
+    public void AppInviteSucess(string result) {
+        Start_Toast(CALVILIO_Constants.Invite);
+    }
+
+    public void AppInviteFailed(string error) {
+        Start_Toast(CALVILIO_Constants.ConnectionFailed);
+    }
+
+    // Lives were asked of these friends.
+    public void askSucess(List<string> friendIDs) {
+        for (int i = 0; i < listAskLife.Count; i++) {
+            listAskLife[i].bCheckbox = false;
+        }
+        Start_Toast(CALVILIO_Constants.AskedLife);
+    }
+
+    public void askFailed(int error) {
+        Start_Toast(CALVILIO_Constants.ConnectionFailed);
+    }
+
+    // The friend list came: the friends to ask lives of are every friend but the player.
+    void getfrndListCompleted() {
+        isFbFriendListCompleted = true;
+        timeTorRefreshFBlistDict = currentTimeSecs();
+        if (pFacebook.UserFrndsInfo != null) {
+            fbList = pFacebook.UserFrndsInfo;
+        }
+        listAskLife.Clear();
+        foreach (var item in fbList) {
+            if (!item.Value.userName.Equals("Me")) {
+                MailBoxAskSendInfo info = new MailBoxAskSendInfo();
+                info.userID = item.Key;
+                info.bCheckbox = false;
+                listAskLife.Add(info);
+            }
+        }
+    }
+
+    // The friend list is fetched again once it is older than the refresh interval.
+    public void refreshFBListIfneeded() {
+        if (pFacebook.isFBLoginSucess() && (currentTimeSecs() - timeTorRefreshFBlistDict) >= LEADERBOARD_UPDATE_INTERVAL) {
+            timeTorRefreshFBlistDict = currentTimeSecs();
+            pRefreshFBlistAction(pGetCompleted, null, null, null);
+        }
+    }
+
+    // The mail box requests were processed.
+    public static void ProcessAppRequestComplete() {
+        dMailBoxisLoading = false;
+        processAppReqDataHandling(false);
+    }
+
+    // The mail box lists one row per friend who asked for a life or sent one.
+    public static void processAppReqDataHandling(bool bLoading) {
+        dMailBoxisLoading = bLoading && pFacebook.isFBLoginSucess();
+        listAskSend.Clear();
+        foreach (string id in dictAskReqID.Keys) {
+            MailBoxAskSendInfo info = new MailBoxAskSendInfo();
+            info.userID = id;
+            listAskSend.Add(info);
+        }
+        foreach (string id in dictSendReqID.Keys) {
+            MailBoxAskSendInfo info = new MailBoxAskSendInfo();
+            info.userID = id;
+            listAskSend.Add(info);
+        }
+    }
+
+    /// <summary>
+    /// A feed story (type 0 a mission level reached, 1 a chase score): the game flags it, and the
+    /// result screen's call then posts it when Facebook is logged in, counting the share.
+    /// </summary>
+    public static void postFeedStory(int type, string levelNum, string chaseScore) {
+        if (!canpostFeedStory) {
+            feedType = type;
+            feedLeveld = levelNum;
+            feedChaseScore = feedString = chaseScore;
+            canpostFeedStory = true;
+            return;
+        }
+        canpostFeedStory = false;
+        if (pFacebook.isFBLoginSucess()) {
+            feedShareTime = (long)currentTimeSecs();
+            CALVILIO_Preference.getInstance()._Set<float>(CALVILIO_Constants.playerPref_feedLastShareTime, feedShareTime);
+            CALVILIO_Preference.getInstance()._Set<int>(CALVILIO_Constants.playerPref_feedShareCount, CALVILIO_Preference.getInstance()._Get<int>(CALVILIO_Constants.playerPref_feedShareCount, 0) + 1);
         }
     }
 }

@@ -443,4 +443,115 @@ public partial class CALVILIO_GameView : MonoBehaviour
 
 	// CANVAS
 
+
+	// ALERTS
+
+	public static void HS_ShowNoInternetAlert()
+	{
+		bNoInternetAlert = true;
+		noInternetAlert_Heading.text = CALVILIO_Constants.NoInternet;
+		noInternetAlert_Description.text = CALVILIO_Constants.CheckConnection;
+		NoInternetConnectionAlert.SetActive(true);
+	}
+
+	public void HS_CloseNoInternetAlert()
+	{
+		MP_CloseNoInternetAlert();
+	}
+
+	public static void MP_CloseNoInternetAlert()
+	{
+		bNoInternetAlert = false;
+		NoInternetConnectionAlert.SetActive(false);
+	}
+
+	public static void start_AchievementAlert(string sDescription)
+	{
+		bAchievementAlert = true;
+		completed_achievement = sDescription;
+		AchievementTitleTxt.text = CALVILIO_Constants.Achievement;
+		A_DescriptionTxt.text = sDescription;
+		AchievementTitleTxt.enabled = true;
+		A_DescriptionTxt.enabled = true;
+		if (AchievementAlertCanvas.activeInHierarchy)
+			AchievementAlertCanvas.SetActive(false);
+		AchievementAlertCanvas.SetActive(true);
+	}
+
+	/// <summary>
+	/// A purchase adds its items on the store screen by counting them up from nFrom to nTo
+	/// (type 0 lives, 1 keys, 2 coins); the store adds them when the count ends.
+	/// </summary>
+	public static void purchase_Items_Adding_Anim(int nType, int nFrom, int nTo)
+	{
+		switch (nType)
+		{
+			case 0:
+				nPurchaseWindow_Anim_Life_Src = nFrom;
+				nPurchaseWindow_Anim_Life_Des = nTo;
+				bPurchaseWindow_LifeAdd = true;
+				break;
+			case 1:
+				nPurchaseWindow_Anim_Key_Src = nFrom;
+				nPurchaseWindow_Anim_Key_Des = nTo;
+				bPurchaseWindow_KeyAdd = true;
+				break;
+			case 2:
+				nPurchaseWindow_Anim_Coin_Src = nFrom;
+				nPurchaseWindow_Anim_Coin_Des = nTo;
+				bPurchaseWindow_coinAdd = true;
+				break;
+		}
+	}
+
+	// The free tab's share texts in the current language, with the coins each share pays.
+	public static void setFreeTabLanguageSwitching()
+	{
+		CALVILIO_Constants.whatsAppText = ReplaceWord(pHero.pPurchaseItemsData_Free[4].ProductDescription, "999", ((int)Firebase.RemoteConfig.FirebaseRemoteConfig.GetValue("shop_whatsapp_coins").DoubleValue).ToString());
+		CALVILIO_Constants.smsText = ReplaceWord(pHero.pPurchaseItemsData_Free[5].ProductDescription, "999", ((int)Firebase.RemoteConfig.FirebaseRemoteConfig.GetValue("shop_msg_coins").DoubleValue).ToString());
+		CALVILIO_Constants.mailText = ReplaceWord(pHero.pPurchaseItemsData_Free[6].ProductDescription, "999", ((int)Firebase.RemoteConfig.FirebaseRemoteConfig.GetValue("shop_mail_coins").DoubleValue).ToString());
+	}
+
+	// Start-up offers show only online, and not over the update alert.
+	public bool CanShowStartUpAlerts()
+	{
+		return pHero.isConnectedInternet() && !bGameUpdateAlert;
+	}
+
+	/// <summary>
+	/// Picks the start-up offer (a StartupAlertWin id) by the odds of its remote config key; the
+	/// Facebook one only while not logged in.
+	/// </summary>
+	public int Select_startupAlertWinType()
+	{
+		string[] names = System.Enum.GetNames(typeof(StartupAlertWin));
+		int[] odds = new int[names.Length];
+		int nSum = 0;
+		for (int i = 0; i < names.Length; i++)
+		{
+			if (i == (int)StartupAlertWin.FB && pFacebook.isFBLoginSucess())
+				continue;
+			odds[i] = (int)Firebase.RemoteConfig.FirebaseRemoteConfig.GetValue("startupalert_" + names[i]).DoubleValue;
+			nSum += odds[i];
+		}
+		int nRand = RandomValueGen(0, System.Math.Max(nSum, 1));
+		for (int i = 0; i < odds.Length; i++)
+		{
+			if (nRand < odds[i])
+				return i;
+			nRand -= odds[i];
+		}
+		return (int)StartupAlertWin.Coin;
+	}
+
+	/// <summary>
+	/// Buys item nIndex of a purchase list (0 the store, 1 the deals) from an alert; the store
+	/// answers through the hero's purchase listener.
+	/// </summary>
+	public void checkAlertScreens_Purchase_for_GivenIDs(int nList, int nIndex)
+	{
+		CALVILIO_PurchaseItemsData item = (nList == 0) ? pHero.pPurchaseItemsData_Store[nIndex] : pHero.pPurchaseItemsData_Deals[nIndex];
+		pHero.StartPurchase(nGetCurrentPlatform() == 1 ? item.ProductID_IOSAppStore : item.ProductID_GooglePlayStore);
+	}
+
 }

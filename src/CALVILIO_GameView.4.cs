@@ -792,4 +792,283 @@ public partial class CALVILIO_GameView : MonoBehaviour
 
     }
 
+
+	// Fetches the remote config; the values are taken when the fetch is done.
+	public System.Threading.Tasks.Task FetchDataAsync ()
+	{
+		return FirebaseRemoteConfig.FetchAsync (System.TimeSpan.Zero).ContinueWith (FetchComplete, System.Threading.Tasks.TaskContinuationOptions.ExecuteSynchronously);
+	}
+
+	void FetchComplete (System.Threading.Tasks.Task fetchTask)
+	{
+		FirebaseRemoteConfig.ActivateFetched ();
+		CALVILIO_Hero.fps_low = (int)FirebaseRemoteConfig.GetValue ("fps_low").DoubleValue;
+		CALVILIO_Hero.fps_medium = (int)FirebaseRemoteConfig.GetValue ("fps_medium").DoubleValue;
+		nMp_ButtonState = (int)FirebaseRemoteConfig.GetValue ("mp_button").DoubleValue;
+	}
+
+	// The collection item pictures the canvases show.
+	void loadAllCollectionImages ()
+	{
+		CALVILIO_Constants.CanvasCollectionImg = pHero.CanvasCollectionImg;
+	}
+
+	// One 3D hero per character for the canvases that show the player's hero (the multiplayer
+	// boards), with the camera they are seen through. All start hidden.
+	void Instantiate_3DGUIcharacters ()
+	{
+		pOnGUI_3dObj_Camera = new GameObject ("OnGUI_3dObj_Camera");
+		pOnGUI_3dObj_Camera.AddComponent<Camera> ();
+		pOnGUI_3dObj_Camera.SetActive (false);
+
+		pOnGui_3dObj_Hero = new GameObject[pHero.pHeroData.Count];
+		for (int i = 0; i < pOnGui_3dObj_Hero.Length; i++)
+		{
+			pOnGui_3dObj_Hero[i] = Instantiate (Resources.Load (CALVILIO_Constants.Path_Hero_Prefab_Low + charDisplayMapping (i)), Vector3.one * -1000, Quaternion.Euler (0, 180, 0)) as GameObject;
+			pOnGui_3dObj_Hero[i].name = "OnGui_3dObj_Hero_" + i;
+			pOnGui_3dObj_Hero[i].SetActive (false);
+		}
+		is3dObjNeeded = false;
+	}
+
+	static Vector3 characters_Centre = new Vector3 (0, -500, 0);
+
+	/// <summary>
+	/// The menu's character carousel: one character per hero on a circle, ang_btwn_Characters
+	/// apart from HScam_start_angle, seen by the selection camera from inside the circle. The saved
+	/// purchases say which are owned (the first always is) and the saved menu hero is the one
+	/// played, which the hero then takes.
+	/// </summary>
+	public static void InstantiateCharacter_select ()
+	{
+		array_size = pHero.pHeroData.Count;
+		characters_List = new GameObject[array_size];
+		CS_hero_anim = new Animator[array_size];
+		Character_DisplayString = new string[array_size];
+		ready_character_idx = new int[array_size];
+
+		ang_btwn_Characters = 20.0f;
+		HScam_start_angle = 270.0f;
+		characters_circle_radius = 3.0f;
+		camera_circle_radius = 1.0f;
+
+		heroSelection_onGUICam = new GameObject ("HeroSelectionCamera");
+		HS_selectionCamera = heroSelection_onGUICam.AddComponent<Camera> ();
+		heroSelection_onGUICam.SetActive (false);
+
+		string[] purchased = CALVILIO_Preference.getInstance ()._Get<string> (CALVILIO_Constants.playerPref_hero_purchase, string.Empty).Split ('~');
+		for (int i = 0; i < array_size; i++)
+		{
+			int j = charDisplayMapping (i);
+			float rad = (HScam_start_angle + i * ang_btwn_Characters) * Mathf.Deg2Rad;
+			characters_List[i] = Instantiate (Resources.Load (CALVILIO_Constants.Path_Hero_Prefab_Low + j), characters_Centre + new Vector3 (Mathf.Cos (rad), 0, Mathf.Sin (rad)) * characters_circle_radius, Quaternion.identity) as GameObject;
+			characters_List[i].name = "SelectHero_" + i;
+			characters_List[i].transform.LookAt (characters_Centre);
+			CS_hero_anim[i] = characters_List[i].GetComponent<Animator> ();
+			characters_List[i].SetActive (false);
+			Character_DisplayString[i] = pHero.pHeroData[i].Name;
+			ready_character_idx[i] = (i == 0 || (j < purchased.Length && purchased[j] == "1")) ? 1 : 0;
+		}
+
+		playing_character = CALVILIO_Preference.getInstance ()._Get<int> (CALVILIO_Constants.playerPref_hero_menu, 0);
+		if (playing_character >= array_size || ready_character_idx[playing_character] != 1)
+			playing_character = 0;
+		selected_character = centre_character = playing_character;
+		HScam_cur_angle = playing_character * ang_btwn_Characters + HScam_start_angle;
+		pHero.changeCharacter (playing_character);
+	}
+
+	string getDeviceID ()
+	{
+		return SystemInfo.deviceUniqueIdentifier;
+	}
+
+	/// <summary>
+	/// Shows (true) or closes (false) the lucky wheel screen; while it shows, Update turns the
+	/// wheel.
+	/// </summary>
+	public static void LuckyWheel_Setup (bool bShow)
+	{
+		bLuckyWheel = bShow;
+		CALVILIO_LuckyWheel.setLuckyWheelActive (bShow);
+		if (bShow && HomeScreenCanvas.activeSelf)
+			HomeScreenCanvas.SetActive (false);
+	}
+
+	// Share texts and links, and when each free-tab share was last paid.
+	void setSocialShareValues ()
+	{
+		shareURL = whatappShareUrl = mailShareUrl = twitterShareUrl = smsShareUrl = sGameUrl;
+		whatsappShareTime = (long)CALVILIO_Preference.getInstance ()._Get<float> (kWhatsappShareTime, 0.0f);
+		mailShareTime = (long)CALVILIO_Preference.getInstance ()._Get<float> (kMailShareTime, 0.0f);
+		smsShareTime = (long)CALVILIO_Preference.getInstance ()._Get<float> (kSmsShareTime, 0.0f);
+		canwhatsappShare = canmailShare = cansmsShare = false;
+		isPendingwhatsappShare = isPendingmailShare = isPendingsmsShare = 0;
+	}
+
+	public static string kWhatsappShareTime = "calviLio_kWhatsappShareTime";
+	public static string kMailShareTime = "calviLio_kMailShareTime";
+	public static string kSmsShareTime = "calviLio_kSmsShareTime";
+
+	// A free-tab share pays its coins (remote config) and waits its interval again.
+	public void shareWhatsAppSucess ()
+	{
+		whatsappShareTime = (long)currentTimeSecs ();
+		canwhatsappShare = false;
+		CALVILIO_Preference.getInstance ()._Set<float> (kWhatsappShareTime, whatsappShareTime);
+		addShareCoins ("shop_whatsapp_coins");
+	}
+
+	public void shareMailSucess ()
+	{
+		mailShareTime = (long)currentTimeSecs ();
+		canmailShare = false;
+		CALVILIO_Preference.getInstance ()._Set<float> (kMailShareTime, mailShareTime);
+		addShareCoins ("shop_mail_coins");
+	}
+
+	public void shareSMSSucess ()
+	{
+		smsShareTime = (long)currentTimeSecs ();
+		cansmsShare = false;
+		CALVILIO_Preference.getInstance ()._Set<float> (kSmsShareTime, smsShareTime);
+		addShareCoins ("shop_msg_coins");
+	}
+
+	void addShareCoins (string key)
+	{
+		CALVILIO_Constants.nTotNoOfCoins += (int)FirebaseRemoteConfig.GetValue (key).DoubleValue;
+		CALVILIO_Preference.getInstance ()._Set<int> (CALVILIO_Constants.playerPref_TotCoins, CALVILIO_Constants.nTotNoOfCoins);
+		CALVILIO_Preference.getInstance ()._SaveAll ();
+	}
+
+	// The new badge of more games comes back one interval after it was last seen.
+	bool canEnable_NewBadge_in_MoreGames_HomeScreen ()
+	{
+		float fLastSeen = CALVILIO_Preference.getInstance ()._Get<float> (CALVILIO_Constants.playerPref_NewBadgeMoreGamesHomeScreen_Time, 0.0f);
+		return (currentTimeSecs () - fLastSeen) >= FirebaseRemoteConfig.GetValue ("shop_moregames_interval").DoubleValue * 60;
+	}
+
+	// The time until the more-games offer of the free tab pays again, "hh:mm".
+	public static string getMoreGamesIntervalinFreeTab ()
+	{
+		double dInterval = FirebaseRemoteConfig.GetValue ("shop_moregames_interval").DoubleValue * 60;
+		return GetTimeIntervelFormat ((dInterval - (currentTimeSecs () - dMoregamesLastShownIntervalTimeSec)) / 60);
+	}
+
+	public static bool canEnableMoreGamesButtonInPurchaseWindow ()
+	{
+		return (currentTimeSecs () - dMoregamesLastShownIntervalTimeSec) >= FirebaseRemoteConfig.GetValue ("shop_moregames_interval").DoubleValue * 60;
+	}
+
+	// Interstitials wait one day after the first install.
+	public static bool CanIgnoreAdOnFirstInstall ()
+	{
+		if (CALVILIO_Preference.getInstance ()._Get<int> (CALVILIO_Constants.playerPref_AdsIgonreFirstInstall, 0) == 1)
+			return true;
+		if (currentTimeSecs () - CALVILIO_Preference.getInstance ()._Get<float> (CALVILIO_Constants.playerPref_AdsIgonreFirstInstall_StrtTime, currentTimeSecs ()) >= 24 * 60 * 60)
+		{
+			CALVILIO_Preference.getInstance ()._Set<int> (CALVILIO_Constants.playerPref_AdsIgonreFirstInstall, 1);
+			return true;
+		}
+		return false;
+	}
+
+	// Minutes between rewarded videos, as the ad server says.
+	public static void setRewardVideoTimeFromPhp (int nMinutes)
+	{
+		dRewardedVideoLastShowTimeIntervelMin = CALVILIO_Constants.REWARD_VIDEO_TOTAL_TIME = nMinutes;
+		CALVILIO_Preference.getInstance ()._Set<int> (CALVILIO_Constants.playerPref_rewardedTimeInterVal, nMinutes);
+	}
+
+	// Time left until the next rewarded video, "00:00" once one may be watched.
+	public string getRewardedVideoTimeIntervel ()
+	{
+		double dLeft = dRewardedVideoLastShowTimeIntervelMin * 60 - (currentTimeSecs () - dRewardedVideoLastShowIntervelSec);
+		bRewardedVideoTimeUp = dLeft <= 0;
+		return GetTimeIntervelFormat (dLeft);
+	}
+
+	// A rewarded video was watched: the store pays its coins, the save-me alert revives, and on a
+	// result screen the run's coins are doubled.
+	void delegateRewardedVideoAd (string type, double amount)
+	{
+		if (ShopScreenManager.rewardVideoFromShop)
+		{
+			ShopScreenManager.rewardVideoFromShop = false;
+			dRewardedVideoLastShowIntervelSecShop = currentTimeSecs ();
+			CALVILIO_Preference.getInstance ()._Set<int> (CALVILIO_Constants.playerPref_RewardedVideoLastShow_Shop, (int)dRewardedVideoLastShowIntervelSecShop);
+			addShareCoins ("shop_video_coins");
+			return;
+		}
+		dRewardedVideoLastShowIntervelSec = currentTimeSecs ();
+		CALVILIO_Preference.getInstance ()._Set<int> (CALVILIO_Constants.playerPref_RewardedVideoLastShow, (int)dRewardedVideoLastShowIntervelSec);
+		if (SaveMeAlertCanvas.activeInHierarchy)
+		{
+			SaveMeScript.canShowWatchVideoOnce = false;
+			SaveMeAlertCanvas.SetActive (false);
+			UsekeyButEvent (false);
+		}
+		else if (ChaseEndCanvas.activeInHierarchy || MissionEndCanvas.activeInHierarchy)
+		{
+			fCoinWatchVideoPrevVal = CALVILIO_Constants.nNoOfCollectedCoins;
+			CALVILIO_Constants.nTotNoOfCoins += CALVILIO_Constants.nNoOfCollectedCoins;
+			CALVILIO_Constants.nNoOfCollectedCoins *= 2;
+			CALVILIO_Preference.getInstance ()._Set<int> (CALVILIO_Constants.playerPref_TotCoins, CALVILIO_Constants.nTotNoOfCoins);
+			bCoinWatchVideoEnable = false;
+			bCoinWatchVideo_Sound = true;
+			pAnim_NoSpin.resetAllValues ();
+		}
+	}
+
+	// The video closed: the next one is asked for.
+	void delegateRewardedVideoAd_CloseBut (bool bCompleted)
+	{
+		pAds.RequestRewardBasedVideo ();
+	}
+
+	// The game's sounds pause while a full-screen ad shows.
+	void delegateAdView (bool bShown)
+	{
+		pHero.isPausedSounds (bShown);
+	}
+
+	// A finished chase (type 0) or mission (type 1) changes the boards: they load again.
+	void gameMissionsLeveUpItems (int nLevel, int nStars, int nScore, int nType)
+	{
+		if (nType == 0)
+			nLeaderBoard_Chase_DispState = 0;
+		else
+			nLeaderBoard_Mission_DispState = 0;
+		fLoadingStrtTime = Time.time;
+	}
+
+	void callGetScoreFunction (int nType)
+	{
+		getScoreFromInternet (nType);
+	}
+
+	// The boards: offline they say so (1); online they load (0) until the scores come or the
+	// loading times out (3).
+	public void getScoreFromInternet (int nType)
+	{
+		if (fLoadingTotTime <= 0)
+			fLoadingTotTime = 10.0f;
+		int nState = pHero.isConnectedInternet () ? 0 : 1;
+		if (nType == 1)
+			nLeaderBoard_Mission_DispState = nState;
+		else
+			nLeaderBoard_Chase_DispState = nState;
+		fLoadingStrtTime = Time.time;
+		bCanGetScoreFrmInternet = nState == 0;
+	}
+
+	// Debug: wipes the saved game.
+	public void clearData ()
+	{
+		PlayerPrefs.DeleteAll ();
+		CALVILIO_Preference.getInstance ()._SaveAll ();
+		pMapObj.deleteMapData ();
+	}
+
 }

@@ -1,5 +1,6 @@
 using System.Linq;
 using System;
+using System.Collections.Generic;
 
 #if UNITY_EDITOR
     using UnityEditor;
@@ -565,4 +566,336 @@ public partial class CALVILIO_GameView : MonoBehaviour {
 		}
 		return _iosInstalledAppList;
 	}
+
+	// -----------------------------------------------------------------
+	// Button events of the game
+
+	// The endless chase: the robbery intro starts, and the game screen follows it.
+	public static void Chase_ButtonEvents()
+	{
+		bDailyChallenge = false;
+		pHero.nGameMode = CALVILIO_Constants.GAME_MODE_CHASE;
+		pHero.setLevelData();
+		CALVILIO_Hero.bStrtButton = true;
+		CALVILIO_Hero.bMissionIntro = true;
+		setScreenMode(20);
+		pHero.post_Analytics_Screen_Button_Datas("HomeScreen", "Chase", true);
+	}
+
+	/// <summary>
+	/// Starts a mission (or the daily challenge nMission while bDailyChallenge): the level is set
+	/// up and its mission info shown; tapping it starts the run. Only the tutorial missions open with
+	/// the robbery scene.
+	/// </summary>
+	public static void mission_ButtonEvents(int nMission)
+	{
+		pHero.nGameMode = CALVILIO_Constants.GAME_MODE_MISSION;
+		if (bDailyChallenge)
+			nDailyChallengeCurIndex = nMission;
+		pHero.Chase_RobbScene_DataSel();
+		pHero.setLevelData(nMission);
+		CALVILIO_Hero.bStrtButton = true;
+		CALVILIO_Hero.bMissionIntro = false;
+		CALVILIO_Hero.bRobbingSceneFinished = bDailyChallenge || pMultiplayerManager.pMultiplyerData.bMultiPlayerMode || nMission >= pHero.nTutorialLevelCount;
+		setScreenMode(7);
+	}
+
+	public static void Msn_NextBtnEvent()
+	{
+		if (canPlayGameUsingLife() || (pHero.nMissionID + 1) < 10)
+			mission_ButtonEvents(pHero.nMissionID + 1);
+		else
+			NoMoLiveAlertScreen();
+	}
+
+	// Home: the scene goes back to the robbery set and the home screen shows; from multiplayer
+	// the match is left first.
+	public static void homeScreenButtonEvents()
+	{
+		if (pMultiplayerManager.pMultiplyerData.bMultiPlayerMode)
+		{
+			MultiplayerBackButtonEvent();
+			return;
+		}
+		bDailyChallenge = false;
+		pHero.ReducingPlayerAlphaWhileUsingUseKey(true);
+		pHero.Chase_RobbScene_DataSel();
+		setScreenMode(0);
+	}
+
+	// A game may start while a life is left.
+	public static bool canPlayGameUsingLife()
+	{
+		return pHero.pCalviLio_LifeCalc.getCurrentLifeCount() > 0;
+	}
+
+	public static void NoMoLiveAlertScreen()
+	{
+		bNoMoreLiveAlert = true;
+		NoMoreLivesCanvas.SetActive(true);
+		pHero.post_Analytics_Popup("NoMoreLives");
+	}
+
+	// Pause: the run stops behind the pause alert. In multiplayer the match goes on and only the
+	// leave alert shows.
+	public static void pauseButtonEvents()
+	{
+		if (pMultiplayerManager.pMultiplyerData.bMultiPlayerMode)
+		{
+			CanMultiPlayerGameQuitCanvas.SetActive(true);
+			return;
+		}
+		CALVILIO_Hero.bPauseButton = true;
+		pHero.bCanResume = false;
+		setScreenMode(2);
+		CALVILIO_Constants.fPauseScreenStrtTime = Time.time;
+		freezeAnimators(true);
+		pHero.isPausedSounds(true);
+	}
+
+	public static void MP_ResumeButtonEvents()
+	{
+		CanMultiPlayerGameQuitCanvas.SetActive(false);
+	}
+
+	// The save-me offer was declined or ran out: the run fails.
+	public static void surviveCloseButEvents()
+	{
+		SaveMeAlertCanvas.SetActive(false);
+		CALVILIO_Hero.bLevelFailed = true;
+		CALVILIO_AnimStatesCntrler.nGameOverAnimFinshd = 0;
+	}
+
+	/// <summary>
+	/// Saved: with bPayKeys the keys are paid (the next save costs twice as many), then the run
+	/// goes on after the count down.
+	/// </summary>
+	public static void UsekeyButEvent(bool bPayKeys)
+	{
+		if (bPayKeys)
+		{
+			CALVILIO_Constants.nTotKeysCount -= CALVILIO_Constants.nNoOfKeysToRevive;
+			CALVILIO_Constants.nNoOfKeysToRevive *= 2;
+			CALVILIO_Preference.getInstance()._Set<int>(CALVILIO_Constants.playerPref_TotKeyCount, CALVILIO_Constants.nTotKeysCount);
+		}
+		SaveMeAlertCanvas.SetActive(false);
+		pHero.bUseKey = true;
+		CALVILIO_Constants.fUseKeyCountDownStrtTime = Time.time;
+		inst.CountDownCanvas.SetActive(true);
+	}
+
+	// Holds (true) or releases the run, as behind the bring-back demo.
+	public static void freezeGame(bool bFreeze)
+	{
+		CALVILIO_Hero.bPauseButton = bFreeze;
+		freezeAnimators(bFreeze);
+	}
+
+	static void freezeAnimators(bool bFreeze)
+	{
+		if (CALVILIO_AnimStatesCntrler.HeroAnimator != null)
+		{
+			if (bFreeze)
+				CALVILIO_AnimStatesCntrler.HeroAnimator.StartPlayback();
+			else
+				CALVILIO_AnimStatesCntrler.HeroAnimator.StopPlayback();
+		}
+		if (pHero.isAIplayerAvailable && CALVILIO_AIPlayer.pAIPlayerAnimController != null)
+		{
+			if (bFreeze)
+				CALVILIO_AIPlayer.pAIPlayerAnimController.AIHeroAnimator.StartPlayback();
+			else
+				CALVILIO_AIPlayer.pAIPlayerAnimController.AIHeroAnimator.StopPlayback();
+		}
+	}
+
+	// -----------------------------------------------------------------
+	// Multiplayer
+
+	// The multiplayer home: the league board with its play button.
+	public static void MultiplayerButtonEvent()
+	{
+		pMultiplayerManager.pMultiplyerData.bMultiPlayerMode = false;
+		pMultiplayerManager.bMP_PlayBtnClicked = false;
+		bMP_GameOverFinishedBtnClick = false;
+		pHero.Chase_RobbScene_DataSel();
+		pMultiplayerManager.createMP_Manager();
+		setScreenMode(23);
+		if (pMultiplayerManager.pMP_LeaderboardScript != null)
+		{
+			pMultiplayerManager.pMP_LeaderboardScript.setMP_CanvasData();
+			pMultiplayerManager.pMP_LeaderboardScript.setMP_PlayCanvasData(false);
+		}
+	}
+
+	// Play: the league's entry coins must be there (they are paid when the match starts); then the
+	// network manager looks for a room and the timer starts the match.
+	public static void MultiplayerPlayBtn_Event()
+	{
+		int nCoin = getLeagueEntryCoins();
+		if (CALVILIO_Constants.nTotNoOfCoins < nCoin)
+		{
+			pMultiplayerManager.pMP_LeaderboardScript.setMP_NotEnoughCoinAlert(nCoin);
+			return;
+		}
+		if (!pHero.isConnectedInternet())
+		{
+			HS_ShowNoInternetAlert();
+			return;
+		}
+		pMultiplayerManager.createMP_Manager();
+		pMultiplayerManager.createTimer();
+		pMultiplayerManager.bMP_PlayBtnClicked = true;
+		pMultiplayerManager.pMP_LeaderboardScript.setMP_PlayCanvasData(true);
+	}
+
+	static int getLeagueEntryCoins()
+	{
+		int[] coins = pMultiplayerManager.pMultiplyerData.arr_LeagueCoin;
+		return coins[Math.Min(pMultiplayerManager.pMultiplyerData.nCurrLeague, coins.Length - 1)];
+	}
+
+	// The match's entry coins are paid and the attempt counted.
+	public static void Decrease_Coin_SavePref()
+	{
+		CALVILIO_Constants.nTotNoOfCoins -= getLeagueEntryCoins();
+		CALVILIO_Preference.getInstance()._Set<int>(CALVILIO_Constants.playerPref_TotCoins, CALVILIO_Constants.nTotNoOfCoins);
+		pMultiplayerManager.pMultiplyerData.nMPAttempts++;
+		CALVILIO_Preference.getInstance()._Set<int>(CALVILIO_Constants.playerPref_MPAttempts, pMultiplayerManager.pMultiplyerData.nMPAttempts);
+		CALVILIO_Preference.getInstance()._SaveAll();
+	}
+
+	// Leaves the multiplayer home (or a search for a room) for the home screen.
+	public static void MultiplayerBackButtonEvent()
+	{
+		pMultiplayerManager.disconnect();
+		pMultiplayerManager.destroyTimer();
+		pMultiplayerManager.destroyMP_Manager();
+		CALVILIO_MP_NetworkManager.players.Clear();
+		pMultiplayerManager.bMP_PlayBtnClicked = false;
+		pMultiplayerManager.pMultiplyerData.bMultiPlayerMode = false;
+		pHero.Chase_RobbScene_DataSel();
+		setScreenMode(0);
+	}
+
+	// The match's level: a mode row by the mode odds (sMp_ModeProbData), then one of its levels.
+	public static int MP_ModeProbData()
+	{
+		string[] sProb = sMp_ModeProbData.Split('~');
+		nArrModeProb = new int[sProb.Length];
+		for (int i = 0; i < sProb.Length; i++)
+			nArrModeProb[i] = int.Parse(sProb[i]);
+
+		int[,] levels = pMultiplayerManager.pMultiplyerData.MP_ModeLevelData;
+		int nRand = RandomValueGen(0, 100);
+		int nRow = levels.GetLength(0) - 1;
+		int nSum = 0;
+		for (int i = 0; i < nArrModeProb.Length && i < levels.GetLength(0); i++)
+		{
+			nSum += nArrModeProb[i];
+			if (nRand < nSum)
+			{
+				nRow = i;
+				break;
+			}
+		}
+		nMP_ModeGameType = 2;
+		return levels[nRow, RandomValueGen(0, levels.GetLength(1))];
+	}
+
+	// The match starts on its level, as a mission without the robbery scene.
+	public static void MP_mission_ButtonEvents(int nLevel)
+	{
+		dGameStartTime = currentTimeSecs();
+		mission_ButtonEvents(nLevel);
+	}
+
+	/// <summary>
+	/// The local player's match is over (nState 0 game over, 1 out of energy, 2 connection lost):
+	/// the score goes to the room and the multiplayer game over shows; a lost connection has no
+	/// game over screen.
+	/// </summary>
+	public static void MultiplayerGameoverEvent(int nScore, int nState)
+	{
+		pMultiplayerManager.bMultiPlayerGameOver = true;
+		pMultiplayerManager.pMultiplyerData.bMultiplayerGameOver = true;
+		if (nScore >= 0)
+			CALVILIO_MP_NetworkManager.UpdateLocalPlayerScore(nScore);
+		CALVILIO_Hero.bStrtButton = false;
+		if (nState == (int)CALVILIO_GameEnums.eMP_GameStates.eMGS_ConnectionLost)
+			return;
+		bMP_GameOverFinishedBtnClick = true;
+		setScreenMode(24);
+	}
+
+	// Back from the multiplayer game over to the multiplayer home.
+	public static void GameInterfaceButtonEvent()
+	{
+		pMultiplayerManager.disconnect();
+		pMultiplayerManager.destroyTimer();
+		pMultiplayerManager.destroyMP_Manager();
+		CALVILIO_MP_NetworkManager.players.Clear();
+		MultiplayerButtonEvent();
+	}
+
+	// The league, level and points saved for the league board.
+	public static void setMP_LeagueInfo()
+	{
+		nRewardPoints_pref = CALVILIO_Preference.getInstance()._Get<int>(CALVILIO_Constants.playerPref_MP_Points, 0);
+		nLevelNo_pref = CALVILIO_Preference.getInstance()._Get<int>(CALVILIO_Constants.playerPref_MP_LevelNum, 0);
+		nLeagueNo_pref = CALVILIO_Preference.getInstance()._Get<int>(CALVILIO_Constants.playerPref_MP_LeagueNum, 0);
+	}
+
+	// Ranks the racers by score; a racer whose rank changed moves on the board.
+	public static void MP_playerGroupSwapLogic()
+	{
+		List<playerInfo> players = CALVILIO_MP_NetworkManager.players;
+		for (int i = 0; i < players.Count; i++)
+		{
+			int nRank = 1;
+			for (int j = 0; j < players.Count; j++)
+			{
+				if (players[j].nNextScore > players[i].nNextScore || (players[j].nNextScore == players[i].nNextScore && j < i))
+					nRank++;
+			}
+			if (nRank != players[i].nPlayerRank)
+			{
+				players[i].nPlayer_PreRank = players[i].nPlayerRank;
+				players[i].nPlayerRank = nRank;
+				players[i].bChangeAnim = true;
+				players[i].fMoveAnimTime = 0;
+			}
+		}
+	}
+
+	// Test racers: the player and the first robbers.
+	public static void testPlayers()
+	{
+		for (int i = 0; i < 4; i++)
+		{
+			playerInfo player = new playerInfo();
+			player.PlayerID = player.nPlayerIndex = i;
+			player.nPlayerRank = i + 1;
+			player.isLocalPlayer = (i == 0);
+			player.name = (i == 0) ? strNickName : pHero.pAIPlayerData[i].Name;
+			player.bIsPlaying = true;
+			CALVILIO_MP_NetworkManager.players.Add(player);
+		}
+	}
+
+	// Debug buttons: racer n finishes.
+	static void PlayerAnim(int n)
+	{
+		if (n < CALVILIO_MP_NetworkManager.players.Count)
+		{
+			CALVILIO_MP_NetworkManager.players[n].bIsGameCompleted = true;
+			bPlayerMoveGOverAnim = true;
+		}
+	}
+	void PlayerAnim1() { PlayerAnim(0); }
+	void PlayerAnim2() { PlayerAnim(1); }
+	void PlayerAnim3() { PlayerAnim(2); }
+	void PlayerAnim4() { PlayerAnim(3); }
+	void PlayerAnim5() { PlayerAnim(4); }
+	void PlayerAnim6() { PlayerAnim(5); }
 }

@@ -82,7 +82,7 @@ public partial class CALVILIO_GameView : MonoBehaviour{
 
 	public static bool bRewardedVideoTimeUp;
 
-	private static DateTime June2017;
+	private static DateTime June2017 = new DateTime(2017, 6, 1, 0, 0, 0, DateTimeKind.Utc);
 
 	#endregion
 
@@ -201,7 +201,9 @@ public partial class CALVILIO_GameView : MonoBehaviour{
 	static CALVILIO_Button But_Language_Germ;
 	static CALVILIO_Button But_Language_Jap;
 	
-	public static string[] sLanguages;
+	// Read by CALVILIO_Hero.MultiLanguageDataSel before this view exists, so it is set here; the
+	// order follows the language buttons (index 0, English, is the default).
+	public static string[] sLanguages = new string[] { "English", "Spanish", "Portuguese", "French", "German", "Japanese" };
 	public static string[] UI_Languages;
 	
 	Rect rect_LanguageWindow;
@@ -618,9 +620,9 @@ public partial class CALVILIO_GameView : MonoBehaviour{
 	Rect rect_AllShareBg;
 	Rect rect_MailBoxWin;
 	int nMailType;
-	public static Dictionary <string, string> dictAskReqID;
-	public static Dictionary <string, string> dictSendReqID;
-	public static List <MailBoxAskSendInfo> listAskSend;
+	public static Dictionary <string, string> dictAskReqID = new Dictionary<string, string>();
+	public static Dictionary <string, string> dictSendReqID = new Dictionary<string, string>();
+	public static List <MailBoxAskSendInfo> listAskSend = new List<MailBoxAskSendInfo>();
 	public static List <CALVILIO_MP_PlayerDetails> List_MP_PlayerDetails;
 	public static CALVILIO_MP_Timer pMP_timer;
 	public static MP_ScoreManager scoreManger;
@@ -641,8 +643,8 @@ public partial class CALVILIO_GameView : MonoBehaviour{
 	public   static float	nCoinEndPosition_Y ; //430, 305
 	#endregion
 	
-	public static List<MailBoxAskSendInfo> listSendLife;
-	public static List<MailBoxAskSendInfo> listAskLife;
+	public static List<MailBoxAskSendInfo> listSendLife = new List<MailBoxAskSendInfo>();
+	public static List<MailBoxAskSendInfo> listAskLife = new List<MailBoxAskSendInfo>();
 	
 	
 	
@@ -656,7 +658,7 @@ public partial class CALVILIO_GameView : MonoBehaviour{
 	public static lib_FaceBook pFacebook;
 	
 
-	public static Dictionary <string, FBFriendInfoList> fbList;
+	public static Dictionary <string, FBFriendInfoList> fbList = new Dictionary<string, FBFriendInfoList>();
 
 	public static CALVILIO_RateIt pRateit;
 	
@@ -1268,5 +1270,312 @@ public partial class CALVILIO_GameView : MonoBehaviour{
 	static GameObject MP_GOver_LevelImage;
 	static GameObject LeagueImage;
 	
+	#endregion
+
+	#region Screen modes
+
+	// Screen states, compared (cast to int) with nScreenMode.
+	public enum ScreenModes
+	{
+		InGame = 1,
+		LevelUp = 3,
+		LevelUp_ExpandShrink = 4,
+		CongratulationsEndless = 5,	// the result screen: chase end, or a mission that failed
+		UseItem = 8,				// save me
+		LevelUp_MissionComplete = 10,
+		GameNotOver = 13,
+		InShopFrmUseItem = 16,		// not enough keys, over the save-me alert
+		InShopFrmObj = 21			// the tutorial game screen, where kicks and throws work as in InGame
+	}
+
+	// The same numbers, as plain ints for the store flow.
+	public static class SCREEN_MODE
+	{
+		public const int MODE_HOMESCREEN = 0;
+		public const int MODE_PAUSE = 2;
+		public const int MODE_RUNNING = 6;			// the store itself is the screen running
+		public const int MODE_MENUSCREEN = 11;
+		public const int MODE_MULTIHOMESCREEN = 23;
+		public const int MODE_MULTIPLAYER = 24;	// left from the multiplayer game over, which is rebuilt
+	}
+
+	// Slots of the hero's sound clips.
+	public enum SOUNDS
+	{
+		SOUND_BUTTON = 6
+	}
+
+	/// <summary>
+	/// Switches the screen: the mode's canvas is shown and the other screen canvases hidden. Modes:
+	/// 0 home, 1 game, 2 pause, 3/4 level up (4 shows tap to continue), 5 result (chase end or mission
+	/// end), 6 store, 7 mission info, 8 save me, 9 mission map, 10 mission complete, 11 menu,
+	/// 16 not enough keys, 20 between screens (home once no run is started), 21 tutorial game,
+	/// 22 daily challenges, 23 multiplayer home, 24 multiplayer game over.
+	/// </summary>
+	public static void setScreenMode(int mode)
+	{
+		nBeforePrevScreenMode = nPrevScreenMode;
+		nPrevScreenMode = nScreenMode;
+		nScreenMode = mode;
+
+		bool bChase = pHero.nGameMode == CALVILIO_Constants.GAME_MODE_CHASE;
+		bool bMP = pMultiplayerManager.pMultiplyerData.bMultiPlayerMode;
+		bool bInGame = (mode == 1 || mode == 21);
+
+		showCanvas(HomeScreenCanvas, mode == 0);
+		showCanvas(PauseAlertCanvas, mode == 2);
+		showCanvas(ChaseTapToContinue, mode == 4);
+		showCanvas(ChaseEndCanvas, mode == 5 && bChase && !bMP);
+		showCanvas(MissionEndCanvas, (mode == 5 && !bChase && !bMP) || mode == 10);
+		showCanvas(ShopScreenCanvas, mode == 6);
+		showCanvas(MissionInfoCanvas, mode == 7);
+		showCanvas(SaveMeAlertCanvas, mode == 8 || mode == 16);
+		showCanvas(MapScreenCanvas, mode == 9);
+		showCanvas(MenuScreenCanvas, mode == 11);
+		showCanvas(DailyChallengeScreenCanvas, mode == 22);
+		showCanvas(pMultiplayerManager.MP_Leaderboard_canvas, mode == 23);
+		showCanvas(pMultiplayerManager.MP_GameOver_canvas, mode == 24);
+
+		// The game canvases: shown on the game screens, kept over pause, level up and save me,
+		// hidden on every other screen.
+		bool bOutOfGame = (mode == 0 || mode == 5 || mode == 6 || mode == 7 || mode == 9 || mode == 10 || mode == 11 || mode == 22 || mode == 23 || mode == 24);
+		if (bInGame || bOutOfGame)
+		{
+			int nHud = (bInGame && !bMP) ? getGameCanvasType() : -1;
+			showCanvas(GameCanvas, nHud == 0);
+			showCanvas(Msn_SingleCollection, nHud == 1);
+			showCanvas(ChallengeMsnCanvas, nHud == 2);
+			showCanvas(WordFindingCanvas, nHud == 3);
+			showCanvas(BBCanvas, nHud == 4);
+			showCanvas(Msn_DoubleCollection, nHud == 5);
+			showCanvas(Msn_TripleCollection, nHud == 6);
+			showCanvas(pMultiplayerManager.MP_Game_canvas, bInGame && bMP);
+			if (bOutOfGame)
+				showCanvas(SplPowerShowingCanvas, false);
+		}
+		showCanvas(PauseButtonCanvas, bInGame);
+
+		if (mode == 9 && nPrevScreenMode != 9)
+		{
+			pMapObj.destroyandReInitGameObj();
+			pMapObj.placeLevelObjects1();
+		}
+		else if (mode != 9 && nPrevScreenMode == 9)
+		{
+			pMapObj.destroyMapBtnObjs();
+		}
+		if (mode != 11 && heroSelection_onGUICam != null && heroSelection_onGUICam.activeSelf)
+		{
+			heroSelection_onGUICam.SetActive(false);
+			for (int i = 0; i < array_size; i++)
+				characters_List[i].SetActive(false);
+		}
+	}
+
+	// Which game canvas the current run uses: 0 the chase header, 1 single collection, 2 challenge,
+	// 3 word finding, 4 bring back, 5/6 double/triple collection (as draw_GameScreen fills them).
+	static int getGameCanvasType()
+	{
+		if (pHero.nGameMode != CALVILIO_Constants.GAME_MODE_MISSION || pHero.pMissionData == null)
+			return 0;
+		switch (pHero.pMissionData.nMissionType)
+		{
+			case CALVILIO_Constants.MISSIONTYPE_SINGLE:
+				return 1;
+			case CALVILIO_Constants.MISSIONTYPE_CHALLENGE:
+				if (pHero.pMissionData.nChallengesInnerItemType == CALVILIO_Constants.MISSION_COLLECTTYPE_TEXTTYPE_1 || pHero.pMissionData.nChallengesInnerItemType == CALVILIO_Constants.MISSION_COLLECTTYPE_SINGLE)
+					return 0;
+				return 2;
+			case CALVILIO_Constants.MISSIONTYPE_WORDFINDING:
+				return 3;
+			case CALVILIO_Constants.MISSIONTYPE_BRINGBACK:
+				return 4;
+			case CALVILIO_Constants.MISSIONTYPE_MULTI_COLLECTION:
+				return pHero.pMissionData.nNumOfMultipleCollection == 3 ? 6 : 5;
+		}
+		return 0;
+	}
+
+	static void showCanvas(GameObject canvas, bool bShow)
+	{
+		if (canvas != null && canvas.activeSelf != bShow)
+			canvas.SetActive(bShow);
+	}
+
+	// Per-frame driver of the screens.
+	void Update()
+	{
+		// Mode 20 waits between screens; with no run started it ends on the home screen (start-up,
+		// and after a run's result).
+		if (nScreenMode == 20 && !CALVILIO_Hero.bStrtButton)
+			setScreenMode(0);
+
+		if (bLuckyWheel)
+			pLuckyWheel.wheelRotationSpdDataSel();
+
+		switch (nScreenMode)
+		{
+			case 1:
+			case 21:
+				if (pMultiplayerManager.pMultiplyerData.bMultiPlayerMode)
+					MP_draw_GameScreen();
+				else
+					draw_GameScreen();
+				break;
+			case 9:
+				if (!MapScreenCanvas.activeInHierarchy || NoInternetConnectionAlert.activeInHierarchy)
+					break;
+				foreach (Touch touch in Input.touches)
+					pMapObj.mapButtonEventChecking(touch.position, touch.phase, mapLevelClicked);
+				pMapObj.updateRotationAngle();
+				break;
+			case 11:
+				characterSelection_Update();
+				break;
+		}
+	}
+
+	// A level button of the mission map.
+	static void mapLevelClicked(int nLevel)
+	{
+		pHero.playSound((int)SOUNDS.SOUND_BUTTON, 1.0f, false);
+		if (canPlayGameUsingLife() || nLevel <= 10)
+		{
+			bDailyChallenge = false;
+			mission_ButtonEvents(nLevel - 1);
+		}
+		else
+		{
+			NoMoLiveAlertScreen();
+		}
+	}
+
+	// The menu's character carousel: the camera turns ang_btwn_Characters per character around the
+	// circle of characters, by the arrow buttons or a swipe.
+	void characterSelection_Update()
+	{
+		if (heroSelection_onGUICam == null)
+			return;
+		if (!mov_btn && canScrollInMenuScreen)
+		{
+			foreach (Touch touch in Input.touches)
+			{
+				if (touch.phase == TouchPhase.Began)
+					tmp_XBegan = touch.position.x;
+				else if (touch.phase == TouchPhase.Ended)
+				{
+					diff_X = touch.position.x - tmp_XBegan;
+					if (Mathf.Abs(diff_X) > Screen.width * 0.1f)
+					{
+						float dest = HScam_cur_angle + (diff_X < 0 ? ang_btwn_Characters : -ang_btwn_Characters);
+						if (dest >= HScam_start_angle && dest <= HScam_start_angle + ang_btwn_Characters * (array_size - 1))
+						{
+							btn_SourceAngle = HScam_cur_angle;
+							btn_DestinationAngle = dest;
+							mov_btn = true;
+							HSbtn_start_tym = Time.time;
+						}
+					}
+				}
+			}
+		}
+		if (mov_btn)
+		{
+			HScam_move_tym = Mathf.Clamp01((Time.time - HSbtn_start_tym) / 0.3f);
+			HScam_cur_angle = Mathf.Lerp(btn_SourceAngle, btn_DestinationAngle, HScam_move_tym);
+			if (HScam_move_tym >= 1.0f)
+			{
+				mov_btn = false;
+				centre_character = Mathf.Clamp(Mathf.RoundToInt((HScam_cur_angle - HScam_start_angle) / ang_btwn_Characters), 0, array_size - 1);
+				// An owned character becomes the one played; others are only looked at.
+				if (ready_character_idx[centre_character] == 1)
+					selected_character = playing_character = centre_character;
+				for (int i = 0; i < array_size; i++)
+					CS_hero_anim[i].SetInteger("animate", i == centre_character ? centre_character : 50);
+			}
+		}
+		float rad = HScam_cur_angle * Mathf.Deg2Rad;
+		heroSelection_onGUICam.transform.position = characters_Centre + new Vector3(Mathf.Cos(rad), 0, Mathf.Sin(rad)) * camera_circle_radius + Vector3.up * 0.9f;
+		heroSelection_onGUICam.transform.LookAt(characters_Centre + new Vector3(Mathf.Cos(rad), 0, Mathf.Sin(rad)) * characters_circle_radius + Vector3.up * 0.9f);
+	}
+
+	#endregion
+
+	#region Common functions
+
+	public static int RandomValueGen(int min, int max)
+	{
+		return UnityEngine.Random.Range(min, max);
+	}
+
+	public static float RandomValueGen(float min, float max)
+	{
+		return UnityEngine.Random.Range(min, max);
+	}
+
+	// In a multiplayer game every client draws from the room-seeded generator, so all of them
+	// place the same things; otherwise the common generator is used.
+	public static int RandomValueGen_Obj(int min, int max, System.Random seeded, string name)
+	{
+		if (pMultiplayerManager.pMultiplyerData.bMultiPlayerMode && seeded != null)
+			return seeded.Next(min, max);
+		return RandomValueGen(min, max);
+	}
+
+	public static float RandomValueGen_Obj(double min, double max, System.Random seeded, string name)
+	{
+		if (pMultiplayerManager.pMultiplyerData.bMultiPlayerMode && seeded != null)
+			return (float)(min + seeded.NextDouble() * (max - min));
+		return RandomValueGen((float)min, (float)max);
+	}
+
+	// Seconds since June 2017, small enough to be kept as a float preference.
+	public static float currentTimeSecs()
+	{
+		return (float)(DateTime.UtcNow - June2017).TotalSeconds;
+	}
+
+	// 0 Android, 1 iOS, 2 any other build (treated as offline).
+	public static int nGetCurrentPlatform()
+	{
+#if UNITY_ANDROID
+		return 0;
+#elif UNITY_IOS
+		return 1;
+#else
+		return CALVILIO_WinPlatform.CALVILIO_WIN7_PLATFORM;
+#endif
+	}
+
+	public static int charDisplayMapping(int i)
+	{
+		return CALVILIO_Hero.charDisplayMapping(i);
+	}
+
+	// "mm:ss"
+	public static string GetTimeIntervelFormat(double secs)
+	{
+		if (secs < 0)
+			secs = 0;
+		return string.Format("{0:00}:{1:00}", (int)secs / 60, (int)secs % 60);
+	}
+
+	public static double GetTimeIntervelFormattoSec(string time)
+	{
+		string[] parts = time.Split(':');
+		if (parts.Length < 2)
+			return 0;
+		return int.Parse(parts[0]) * 60 + int.Parse(parts[1]);
+	}
+
+	// The waiting dots of the multiplayer room: one to three, one more each half second.
+	public static string CALVILIO_MP_DrawConnectionDots()
+	{
+		return new string('.', 1 + ((int)(Time.time * 2) % 3));
+	}
+
+	// Seconds the coin count takes to count up after a coin video.
+	public static float easeAmount = 1.0f;
+
 	#endregion
 }//Class

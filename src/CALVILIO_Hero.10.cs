@@ -432,6 +432,34 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
         PlayerObj.prevSpeedProportion = pHeroData[nHeroIndex].prevSpdProPortion;
     }
 
+    /// <summary>
+    /// The robber rows, in the hero rows' layout, and the robber's own path follower.
+    /// </summary>
+    void AIPlayerDataSelfrmFile()
+    {
+        pAIPlayerData = new List<CALVILIO_AIPlayerData>();
+        for (int i = 0; i < CALVILIO_FileReading.nAIPlayerCount; i++)
+        {
+            string[] st = CALVILIO_FileReading.AIPlayerDatas[i].Split('~');
+            pAIPlayerData.Add(new CALVILIO_AIPlayerData(int.Parse(st[0]), st[1], float.Parse(st[2]), float.Parse(st[3]), float.Parse(st[4]),
+                float.Parse(st[5]), float.Parse(st[6]), float.Parse(st[7]), float.Parse(st[8]), float.Parse(st[9])));
+        }
+        CALVILIO_AIPlayer.AI_PlayerObj = new CALVILIO_PathInfo();
+    }
+
+    void AIParametersSel(int aiIdx)
+    {
+        CALVILIO_PathInfo ai = CALVILIO_AIPlayer.AI_PlayerObj;
+        ai.speed = ai.PrevSpeed = ai.BaseSpeed = ai.prevBaseSpeed = pAIPlayerData[aiIdx].BaseSpeed;
+        ai.MinSpeed = pAIPlayerData[aiIdx].MinSpeed;
+        ai.MaxSpeed = ai.PrevMaxSpeed = pAIPlayerData[aiIdx].MaxSpeed;
+        ai.SpeedAccelerationFactor = pAIPlayerData[aiIdx].SpdAccelerationFactor;
+        ai.EnergyDeAcceleratorFactorPerSecond = pAIPlayerData[aiIdx].EnergyDeAccelerationFactorPerSecond;
+        ai.EnergyDecMinVal = pAIPlayerData[aiIdx].EnergyIncreasingMinValue;
+        ai.EnergyDecMaxVal = pAIPlayerData[aiIdx].EnergyIncreasingMaxVal;
+        ai.prevSpeedProportion = pAIPlayerData[aiIdx].prevSpdProPortion;
+    }
+
 
     /// <summary>
     /// Turns a roster position into the resource number used in asset paths. Character_DisplayOrder

@@ -269,6 +269,75 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
         }
         nAIPlayerIndex = -1;
     }
+    /// <summary>
+    /// Replaces any robber by robber aiIdx (model, tag AIPlayer + aiIdx, robber animator) with its
+    /// data, at the given path point.
+    /// </summary>
+    public void AIPlayerSelection(int aiIdx, int pathID, int pointID)
+    {
+        DestroyAllAIPlayersUsingTags();
+        GameObject ai = Instantiate(Resources.Load((n3dModelUsageMode == 0 ? CALVILIO_Constants.Path_AIPlayerModels_Low : CALVILIO_Constants.Path_AIPlayerModels) + CALVILIO_Constants.AIPlayerString + aiIdx)) as GameObject;
+        ai.SetActive(true);
+        ai.tag = CALVILIO_Constants.AIPlayerString + aiIdx;
+        setLayerToAllChildrens(ai, CALVILIO_Constants.layer_Characters);
+        ai.GetComponent<Animator>().runtimeAnimatorController = Resources.Load(CALVILIO_Constants.Path_Controller_AIPlayer) as RuntimeAnimatorController;
+        ai.GetComponent<Animator>().applyRootMotion = false;
+        // The robber models carry these two scripts; a model without them gets them here.
+        if (ai.GetComponent<CALVILIO_AIPlayerAnimStateCtrl>() == null)
+            ai.AddComponent<CALVILIO_AIPlayerAnimStateCtrl>();
+        if (ai.GetComponent<CALVILIO_AIPlayer>() == null)
+            ai.AddComponent<CALVILIO_AIPlayer>();
+        nAIPlayerIndex = aiIdx;
+        CALVILIO_AIPlayer.init_AiplayerComponents();
+        AIParametersSel(aiIdx);
+        CALVILIO_AIPlayer.AI_player_Restart(pathID, pointID);
+    }
+
+    /// <summary>
+    /// Spawn step 14: with the chance nSurpriseAI_SelProb, one of the hidden surprise characters
+    /// stands 15 ahead on the hero's path, in the centre lane, with a random action.
+    /// </summary>
+    public void SurpriseAIPlayerDataSelection()
+    {
+        System.Random seeded = CALVILIO_GameView.pMultiplayerManager.sysRandomWithSeed_AISurprise;
+        if (CALVILIO_SurpriseAIplayer.SurpriseAI != null || CALVILIO_GameView.RandomValueGen_Obj(0, 100, seeded, "sysRandomWithSeed_AISurprise") >= CALVILIO_Constants.nSurpriseAI_SelProb)
+            return;
+        int pid = PlayerObj.currentPathIndex;
+        float fDist = PlayerObj.fDistFrmStrtPnt + 15f;
+        if (fDist > PlayerObj.pathLength[pid] - 2f)
+            return;
+        if (CALVILIO_SurpriseAIplayer.Surprise_PlayerObj == null)
+            CALVILIO_SurpriseAIplayer.Surprise_PlayerObj = new CALVILIO_PathInfo();
+        CALVILIO_SurpriseAIplayer.Surprise_PlayerObj.currentPathIndex = pid;
+
+        GameObject ai = SurpriseCharacters[CALVILIO_GameView.RandomValueGen_Obj(0, SurpriseCharacters.Length, seeded, "sysRandomWithSeed_AISurprise")];
+        ai.SetActive(true);
+        ai.transform.position = CALVILIO_SurpriseAIplayer.Surprise_PlayerObj.findPos(pid, PlayerObj.bTraverseReverse ? PlayerObj.pathLength[pid] - fDist : fDist, 0);
+        ai.transform.LookAt(new Vector3(player.transform.position.x, ai.transform.position.y, player.transform.position.z));
+        ai.AddComponent<CALVILIO_SurpriseAIplayer>();
+        CALVILIO_SurpriseAIplayer.SurpriseAI = ai;
+        CALVILIO_SurpriseAIplayer.surpriseAIAnimator = ai.GetComponent<Animator>();
+        CALVILIO_SurpriseAIplayer.bCanStart = false;
+        CALVILIO_SurpriseAIplayer.setSurprisePlayerAction(CALVILIO_GameView.RandomValueGen_Obj(0, 3, seeded, "sysRandomWithSeed_AISurprise"));
+        isSurpriseAiAvailable = true;
+    }
+
+    /// <summary>
+    /// The surprise character goes back to hiding at -2000, to be used again.
+    /// </summary>
+    public void destroy_SurprisePlayer()
+    {
+        if (CALVILIO_SurpriseAIplayer.SurpriseAI != null)
+        {
+            Destroy(CALVILIO_SurpriseAIplayer.SurpriseAI.GetComponent<CALVILIO_SurpriseAIplayer>());
+            CALVILIO_SurpriseAIplayer.SurpriseAI.transform.position = Vector3.one * -2000;
+            CALVILIO_SurpriseAIplayer.SurpriseAI.SetActive(false);
+        }
+        CALVILIO_SurpriseAIplayer.SurpriseAI = null;
+        CALVILIO_SurpriseAIplayer.bCanStart = false;
+        isSurpriseAiAvailable = false;
+    }
+
     public void destroyUnwantedGameobjects()
     {
         destroy_SurprisePlayer();

@@ -5,6 +5,15 @@ using UnityEngine;
 public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 {
     /// <summary>
+    /// After a catch in the chase the next robber (the following index, wrapping) takes over
+    /// where the caught one stands.
+    /// </summary>
+    void NextAIplayerDataSelectionAftrLevelUp()
+    {
+        AIPlayerSelection((nAIPlayerIndex + 1) % pAIPlayerData.Count, CALVILIO_AIPlayer.AI_PlayerObj.currentPathIndex, CALVILIO_AIPlayer.AI_PlayerObj.bTraverseReverse ? CALVILIO_AIPlayer.AI_PlayerObj.currentPoint : CALVILIO_AIPlayer.AI_PlayerObj.currentPoint - 1);
+    }
+
+    /// <summary>
     /// Marks a word as found once all of its letters are enabled, and adds the word's length to the
     /// multiplayer word score only the first time.
     /// </summary>

@@ -937,4 +937,19 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
         pCalviLio_LifeCalc.lifeAddingProcessCalc();
 
     }
+
+    /// <summary>
+    /// Frames per second, taken once a second.
+    /// </summary>
+    void calcFPS()
+    {
+        nDispFrames++;
+        if (Time.time - fLastFPSTick >= 1.0)
+        {
+            fDispFPS = nDispFrames / (Time.time - fLastFPSTick);
+            nDispFPS = (int)fDispFPS;
+            nDispFrames = 0;
+            fLastFPSTick = Time.time;
+        }
+    }
 }

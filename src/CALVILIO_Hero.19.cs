@@ -731,6 +731,100 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
         }
 	}
 
+    /// <summary>
+    /// Runs the hero speed * deltaTime along its path in its lane, and moves the target waypoint
+    /// on as it is passed (currentPoint going forward, currentPoint - 1 in reverse). At the path
+    /// end the next path is chosen from the turn input, else straight on, left or right, and
+    /// bMovingFinishdInPath starts the move between the paths.
+    /// </summary>
+    public void PlayerMovement()
+    {
+        int pid = PlayerObj.currentPathIndex;
+        float fStep = PlayerObj.speed * Time.deltaTime;
+        PlayerObj.fDistFrmStrtPnt = Mathf.Min(PlayerObj.fDistFrmStrtPnt + fStep, PlayerObj.pathLength[pid]);
+        PlayerObj.fTotDistTraveled += fStep;
+        float fPathDist = PlayerObj.bTraverseReverse ? PlayerObj.pathLength[pid] - PlayerObj.fDistFrmStrtPnt : PlayerObj.fDistFrmStrtPnt;
+
+        int nTarget = PlayerObj.bTraverseReverse ? PlayerObj.currentPoint - 1 : PlayerObj.currentPoint;
+        float fTargetDist = PlayerObj.objDistFrmStrtPoint(pid, nTarget, PlayerObj.waypoints[nTarget].position);
+        if (PlayerObj.bTraverseReverse ? fPathDist <= fTargetDist : fPathDist >= fTargetDist)
+        {
+            PlayerObj.bTargetReached = true;
+            if (PlayerObj.bTraverseReverse ? nTarget == 0 : nTarget == PlayerObj.pointCount[pid] - 1)
+            {
+                PlayerObj.bTotalTarReached = true;
+            }
+            else
+            {
+                PlayerObj.currentPoint += PlayerObj.bTraverseReverse ? -1 : 1;
+                PlayerObj.noOfTargetReached++;
+            }
+        }
+
+        playerbeforePrevPos = PlayerprevPos;
+        PlayerprevPos = PlayerCurPos;
+        PlayerCurPos = PlayerObj.findPos(pid, fPathDist, PlayerObj.bTraverseReverse ? -offset_Laneoffset : offset_Laneoffset);
+        player.transform.position = PlayerCurPos;
+        if (PlayerCurPos != PlayerprevPos)
+        {
+            player.transform.LookAt(PlayerCurPos + (PlayerCurPos - PlayerprevPos));
+        }
+
+        if (PlayerObj.bTotalTarReached)
+        {
+            int nLast = PlayerObj.bTraverseReverse ? PlayerObj.currentPoint - 1 : PlayerObj.currentPoint;
+            int nBefore = PlayerObj.bTraverseReverse ? PlayerObj.currentPoint : PlayerObj.currentPoint - 1;
+            PlayerObj.prevPathIndex = pid;
+            PlayerObj.bTravRevFrPrevPath = PlayerObj.bTraverseReverse;
+            PlayerObj.prevPathID_LastPointID[0, 0] = PlayerObj.prevPathID_BeforeLastPointID[0, 0] = pid;
+            PlayerObj.prevPathID_LastPointID[0, 1] = nLast;
+            PlayerObj.prevPathID_BeforeLastPointID[0, 1] = nBefore;
+            int[] inputs = { nUserInput, 0, 1, 2 };
+            bNxtPathAvail = false;
+            for (int i = 0; i < inputs.Length && !bNxtPathAvail; i++)
+            {
+                bNxtPathAvail = PlayerObj.findNearstPath(pid, PlayerObj.waypoints[nBefore].position, PlayerObj.waypoints[nLast].position, inputs[i], true);
+            }
+            if (bNxtPathAvail)
+            {
+                PlayerObj.bMovingFinishdInPath = true;
+                bHeroPathSelctionUptoReachAnotherPathEndFinishd = false;
+                fDistBw2Points = 0;
+            }
+            nUserInput = 0;
+        }
+    }
+
+    /// <summary>
+    /// Moves the hero on the curve from the old path's end (cur) to the new path's start (next);
+    /// prev and nextToTar shape it. Returns true while on the way; on arrival the hero is on the
+    /// new path, bMovingFinishdInPath is cleared and false is returned.
+    /// </summary>
+    public bool MovingInBetweenPath(Vector3 cur, Vector3 next, Vector3 prev, Vector3 nextToTar)
+    {
+        fDistBw2Points += PlayerObj.speed * Time.deltaTime;
+        PlayerObj.fTotDistTraveled += PlayerObj.speed * Time.deltaTime;
+        PlayerprevPos = PlayerCurPos;
+        if (fDistBw2Points < Vector3.Distance(cur, next))
+        {
+            PlayerCurPos = PlayerObj.CurvePoints(prev, cur, next, nextToTar, fDistBw2Points);
+            player.transform.position = PlayerCurPos;
+            if (PlayerCurPos != PlayerprevPos)
+            {
+                player.transform.LookAt(PlayerCurPos + (PlayerCurPos - PlayerprevPos));
+            }
+            return true;
+        }
+        PlayerCurPos = next;
+        player.transform.position = next;
+        fDistBw2Points = 0;
+        PlayerObj.fDistFrmStrtPnt = 0;
+        PlayerObj.currentPoint += PlayerObj.bTraverseReverse ? -1 : 1;
+        PlayerObj.bTargetReached = PlayerObj.bTotalTarReached = false;
+        PlayerObj.bMovingFinishdInPath = false;
+        return false;
+    }
+
     private void PartialObjPlacementTechnique()
     {
         if (PlayerObj.fDistFrmStrtPnt > PartialObjPlacement_MinDist * CALVILIO_Constants.PartialObjPlacement_MaxStep)

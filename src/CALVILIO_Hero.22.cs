@@ -70,6 +70,34 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
     }
 
     /// <summary>
+    /// The turn input (0 straight, 1 left, 2 right) whose next path leads nearest to the robber;
+    /// the robber's own path wins outright.
+    /// </summary>
+    public int selectpathNearToAI()
+    {
+        int nInput = 0;
+        float fMinDist = float.MaxValue;
+        for (int side = 0; side < 3; side++)
+        {
+            int adj = PlayerObj.getAdjPathID(PlayerObj.currentPathIndex, PlayerObj.bTraverseReverse, side);
+            if (adj == -1)
+                continue;
+            if (adj == CALVILIO_AIPlayer.AI_PlayerObj.currentPathIndex)
+                return side;
+            foreach (int pnt in new int[] { 0, PlayerObj.pointCount[adj] - 1 })
+            {
+                float fDist = Vector3.Distance(new Vector3(PlayerObj.pointPos[adj, pnt, 0], PlayerObj.pointPos[adj, pnt, 1], PlayerObj.pointPos[adj, pnt, 2]), CALVILIO_AIPlayer.AI_Player.transform.position);
+                if (fDist < fMinDist)
+                {
+                    fMinDist = fDist;
+                    nInput = side;
+                }
+            }
+        }
+        return nInput;
+    }
+
+    /// <summary>
     /// Returns 0 to stop the AI (a destroyer, or a cloud on offset 0), 1 for a district hit, and 11
     /// when nothing blocks. A dodge is reported only through fprevOffet and fDestinationLaneOffset,
     /// and a later match in either loop overwrites an earlier one. A 0 or 1 return ends the scan at

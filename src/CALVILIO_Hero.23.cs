@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using UnityEngine;
+using CALVILIO_Constants_Names;
 using UnityEngine.Networking;
 using DG.Tweening;
 using System;

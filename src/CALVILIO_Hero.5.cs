@@ -4,6 +4,7 @@ using System.Linq;
 using System.Xml.Serialization;
 using System.Collections;
 using UnityEngine;
+using CALVILIO_Constants_Names;
 using UnityEngine.SocialPlatforms;
 using Stores;
 using DG.Tweening;
@@ -20,6 +21,19 @@ enum TutorialInfo { BreakeInChalReject = 0, PurseCollecting = 1, RobberChasing =
 
 public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 {
+    /// <summary>
+    /// Both runners go back to their base parameters (the hero's and the robber's data rows)
+    /// before the mode's own setup adjusts them.
+    /// </summary>
+    void Endless_Mode_DataSel()
+    {
+        HeroParametersSel();
+        if (nAIPlayerIndex >= 0)
+        {
+            AIParametersSel(nAIPlayerIndex);
+        }
+    }
+
     /// <summary>
     /// Resets all per-round state and then configures the round for the current nGameMode: mode 0
     /// is the free chase, mode 1 covers daily challenge, multiplayer, tutorial and saved or
@@ -248,11 +262,11 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 
         CALVILIO_GameView.bCatchMode_End = false;
 
-        // Removes objects left from the previous round but keeps explosion objects.
-        PlayerObj.DestroyAllTypesofObjects(deleteExplosionObj: false);
+        // Removes every object left from the previous round.
+        PlayerObj.DestroyAllTypesofObjects(bDestroyOnlyObjstacles: false);
         CALVILIO_Constants.fMission_Spd_Multiplier = 1f;
         // Restores the hero's full opacity in case the round ended during the use-key fade.
-        ReducingPlayerAlphaWhileUsingUseKey(bOpacity_Increment: true);
+        ReducingPlayerAlphaWhileUsingUseKey(bShowOriginal: true);
         // Clears the display properties from the previous round.
         CALVILIO_GameView.pCalvilioDispProp.Clear();
 
@@ -1385,7 +1399,7 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 
                                     collectionTargetPos = PlayerObj.findPos(7, 10f, 0f);
                                     PlayerObj.speed = 2.75f;
-                                    PlayerObj.pObj.missionObj_PlacedDetails.Add(new CALVILIO_ObjInfo(1, 7, 10f, 0, collectionTargetPos, Vector3.zero, -1, -1, "null", 0.5f, 0.25f, 0.35f, 0.25f, false, Time.time, 5f, 2f));
+                                    PlayerObj.pObj.missionObj_PlacedDetails.Add(new CALVILIO_ObjInfo(1, 7, 10f, 0, collectionTargetPos, Vector3.zero, -1, -1, "null", 0.5f, 0.25f, 0.35f, 0.25f, false, Time.time, 5f, 2f, false));
                                 }
                             }
 
@@ -1607,7 +1621,7 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
                 heroine_DataSel(PlayerCurPos + direction * 0.3f + right * 0.25f, player.transform.rotation);
 
                 Heroine.transform.LookAt(player.transform);
-                PlayerObj.pObj.missionObj_PlacedDetails.Add(new CALVILIO_ObjInfo(1, PlayerObj.nGameStrtPath, PlayerObj.fDistFrmStrtPnt, PlayerObj.fTotalOffsetDeviation, Heroine.transform.position, Vector3.zero, -1, -1, "null", 0.5f, 0.5f, 0.25f, 0.25f, false, Time.time, 10f, 7f));
+                PlayerObj.pObj.missionObj_PlacedDetails.Add(new CALVILIO_ObjInfo(1, PlayerObj.nGameStrtPath, PlayerObj.fDistFrmStrtPnt, PlayerObj.fTotalOffsetDeviation, Heroine.transform.position, Vector3.zero, -1, -1, "null", 0.5f, 0.5f, 0.25f, 0.25f, false, Time.time, 10f, 7f, false));
             }
         }
 

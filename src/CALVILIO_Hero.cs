@@ -43,10 +43,10 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 	/// </summary>
 	public static int nUserInput;
 	/// <summary>
-	/// This has no initializer, so it is null until assigned. Enqueue or Dequeue before that throws
-	/// NullReferenceException. It is static, so every instance shares one queue.
+	/// The touch handler's action codes, read by the hero. It is static, so every instance shares
+	/// one queue.
 	/// </summary>
-	public static Queue<int> userInputQueue;
+	public static Queue<int> userInputQueue = new Queue<int>();
 	public static bool bGameOver;
 	public static bool bLevelUp;
 	bool bNxtPathAvail;
@@ -147,6 +147,9 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 	
 	public bool bAIMode = false;
 	public int nAIPlayerIndex;
+	// Rows of the mission-end leaderboard: 4 plain rows, the 5th after the dots.
+	public int nLBListCount = 4;
+	public int nLBDotListCount = 5;
 
 	public bool bNextAIPlayerGonnaPickPurse = false;
 	public bool bLevelUpButtonPressed = false;

@@ -256,7 +256,7 @@ public partial class CALVILIO_PathInfo
 			{
 				if (CALVILIO_GameView.pHero.pMissionData.nCollectionInnerItemType == 0)
 				{
-					Coin_PlacingInfoSel(nAdjPIDs, isCollObj: true);
+					Coin_PlacingInfoSel(nAdjPIDs, bCoinMission: true);
 				}
 				else if (CALVILIO_GameView.pHero.pMissionData.nCollectionInnerItemType != 0)
 				{

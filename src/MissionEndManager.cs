@@ -274,7 +274,7 @@ public class MissionEndManager : MonoBehaviour {
 			gameViewOBJ.getScoreFromInternet(1);
 		}
 		
-		CALVILIO_GameView.pHero.playEnvironmentSound(Constants.GetDirectorySoundPath() + ("light_puzzle2.mp3"), 1,Vector3.zero, 0.6f,false,true,0,0);
+		CALVILIO_GameView.pHero.playEnvironmentSound(14, 1,Vector3.zero, 0.6f,false,true,0,0);
 		
 		Star1.SetActive(false);
 		Star2.SetActive(false);

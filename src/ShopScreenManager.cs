@@ -1578,7 +1578,7 @@ public class ShopScreenManager : MonoBehaviour
     /// Starts the scroll lerp and also sets currentTab to tabVal, so callers do not need to set it
     /// separately.
     /// </summary>
-    public static void setScrollValInTab(float src, float dest, float duration, int tabVal)
+    public static void setScrollValInTab(float src, float dest, float duration = 0.6f, int tabVal = 0)
     {
         isScrolling = true;
         scrollTimer = 0f;

@@ -1,0 +1,9 @@
+
+/// <summary>
+/// CALVILIO_Hero.nGameMode: 0 chase, 1 mission.
+/// </summary>
+public enum CALVILIO_GameMode
+{
+    Mode_Chase = 0,
+    Mode_Mission = 1
+}

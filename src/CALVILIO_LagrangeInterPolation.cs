@@ -1,0 +1,53 @@
+
+/// <summary>
+/// Lagrange polynomial through a set of reference points, used to map the speed ratio to the run
+/// animation speed. x is held to the range of the reference points, since the polynomial swings
+/// wildly outside it.
+/// </summary>
+public class CALVILIO_LagrangeInterPolation
+{
+    float[] fRefX;
+    float[] fRefY;
+
+    /// <summary>
+    /// xy holds flat (x, y) pairs.
+    /// </summary>
+    public void addReferenceValues(float[] xy)
+    {
+        int nCount = xy.Length / 2;
+        fRefX = new float[nCount];
+        fRefY = new float[nCount];
+        for (int i = 0; i < nCount; i++)
+        {
+            fRefX[i] = xy[i * 2];
+            fRefY[i] = xy[i * 2 + 1];
+        }
+    }
+
+    public float getResultValue(float x)
+    {
+        float fMin = fRefX[0], fMax = fRefX[0];
+        for (int i = 1; i < fRefX.Length; i++)
+        {
+            if (fRefX[i] < fMin) fMin = fRefX[i];
+            if (fRefX[i] > fMax) fMax = fRefX[i];
+        }
+        if (x < fMin) x = fMin;
+        if (x > fMax) x = fMax;
+
+        float fResult = 0;
+        for (int i = 0; i < fRefX.Length; i++)
+        {
+            float fTerm = fRefY[i];
+            for (int j = 0; j < fRefX.Length; j++)
+            {
+                if (j != i)
+                {
+                    fTerm *= (x - fRefX[j]) / (fRefX[i] - fRefX[j]);
+                }
+            }
+            fResult += fTerm;
+        }
+        return fResult;
+    }
+}

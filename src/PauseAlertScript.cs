@@ -1,0 +1,26 @@
+using UnityEngine;
+
+/// <summary>
+/// The pause alert. The back key may pause the game only once the alert's open animation has
+/// finished, so the alert cannot be stacked while it is still coming in.
+/// </summary>
+public class PauseAlertScript : MonoBehaviour
+{
+    /// <summary>
+    /// Static so isAnimFinished can read it; the latest instance's Awake sets it.
+    /// </summary>
+    static Animation PauseAlertAnim = null;
+
+    void Awake()
+    {
+        PauseAlertAnim = transform.Find("ParentObj").GetComponent<Animation>();
+    }
+
+    /// <summary>
+    /// True when no alert animation is playing, including before any pause alert exists.
+    /// </summary>
+    public static bool isAnimFinished()
+    {
+        return PauseAlertAnim == null || PauseAlertAnim.isPlaying == false;
+    }
+}

@@ -1,0 +1,51 @@
+
+/// <summary>
+/// Slots of the hero's sound clip array, which is sized from this enum. The slot numbers are the
+/// ones playSound is called with (6 the button click, 16 the coin count loop, 38 the score tick),
+/// so the first two slots are spare.
+/// </summary>
+public enum SoundIdx
+{
+    iSpare0,
+    iSpare1,
+    iCoin,
+    iLevelComplete,
+    iGlassBreaking,
+    iSlap,
+    iButtonClick,
+    iPowerPickup,
+    iJump,
+    iSlide,
+    iGlassFalling,
+    iKick,
+    iThrowing,
+    iWater,
+    iForest,
+    iWind,
+    iScoreUp,
+    iCar,
+    iMarket,
+    iICTruck,
+    iPoliceVehicle,
+    iGotHitSound_barrel,
+    iCharacterSwipeSound,
+    iGotHitSound_Wood_1,
+    iGotHitSound_Wood_3,
+    iPeopleSwipeSound,
+    iHumanRollSound,
+    iFootstep,
+    iFallingToPit,
+    iManScreaming,
+    iCountdown,
+    iBallBounce,
+    iConstruction,
+    iBallMiss,
+    iGateClose,
+    iCharacterInvincible,
+    iGetHitSound_car,
+    iLowEnergy,
+    iLoopLevelComplete,
+    iSmokeBomb,
+    iMPScoreUp,
+    iMPScoreDown
+}
