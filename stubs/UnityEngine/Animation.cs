@@ -50,15 +50,10 @@ namespace UnityEngine
 
 	public class AnimatorOverrideController : RuntimeAnimatorController
 	{
-		readonly Dictionary<string, AnimationClip> overrides = new Dictionary<string, AnimationClip>();
-
 		public RuntimeAnimatorController runtimeAnimatorController { get; set; }
 
-		public AnimationClip this[string name]
-		{
-			get { AnimationClip c; return overrides.TryGetValue(name, out c) ? c : null; }
-			set { overrides[name] = value; }
-		}
+		// The controllers have no clips to swap here.
+		public AnimationClip this[string name] { set { } }
 	}
 
 	public struct AnimatorStateInfo
