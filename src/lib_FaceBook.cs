@@ -21,14 +21,15 @@ public class lib_FaceBook
 	// Whether the last login granted user_friends.
 	public bool HaveFrndListPermission;
 
-	// Kept for the friend cache file; nothing is cached yet.
-	string strDbFileName;
 	Action pAppActivated;
 	int nProfilePicSize = 50;
 
+	/// <summary>
+	/// dbFileName names a friend cache that this build does not keep. onAppActivated runs once the
+	/// SDK is initialised and the app activation is logged.
+	/// </summary>
 	public lib_FaceBook(string dbFileName, Action onAppActivated)
 	{
-		strDbFileName = dbFileName;
 		pAppActivated = onAppActivated;
 		if (!FB.IsInitialized)
 			FB.Init(OnInitComplete);

@@ -4,7 +4,7 @@ using ExitGames.Client.Photon;
 
 namespace Photon.Realtime
 {
-	public enum DisconnectCause { None, ExceptionOnConnect, Exception, ServerTimeout, ClientTimeout, DisconnectByServerLogic, DisconnectByClientLogic, InvalidAuthentication }
+	public enum DisconnectCause { None, ExceptionOnConnect, ServerTimeout, DisconnectByClientLogic, InvalidAuthentication }
 
 	public interface IConnectionCallbacks
 	{

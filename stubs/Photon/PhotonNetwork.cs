@@ -2,7 +2,8 @@
 // client. Connecting reaches the "master server", a random join finds no room, a created room holds only the
 // local player (actor 1, master client); LeaveRoom goes back to the master server and Disconnect ends it.
 // Every answer comes through the normal callbacks on the next frame, dispatched by a hidden PhotonMono object
-// as PUN does; Engine.Reset drops the client. Time is Unity's time while connected, 0 otherwise.
+// as PUN does; Engine.Reset drops the client. Time is Unity's time while connected, 0 otherwise. Also
+// MonoBehaviourPun and MonoBehaviourPunCallbacks (a callback target while enabled).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -62,7 +63,7 @@ namespace Photon.Pun
 		{
 			if (state != State.ConnectedToMaster) return false;
 			state = State.Joining;
-			Room room = new Room(roomName ?? Guid.NewGuid().ToString(), roomOptions ?? new RoomOptions());
+			Room room = new Room(roomOptions ?? new RoomOptions());
 			Raise<IMatchmakingCallbacks>(t => t.OnCreatedRoom(), () =>
 			{
 				if (!Move(State.Joining, State.Joined)) return false;
@@ -137,18 +138,18 @@ namespace Photon.Pun
 			pending.Enqueue(() =>
 			{
 				if (when != null && !when()) return;
-				foreach (T target in targets.OfType<T>().ToList()) callback(target);
+				foreach (T target in targets.OfType<T>().ToList())
+				{
+					try { callback(target); }
+					catch (Exception e) { Debug.LogException(e); }
+				}
 			});
 		}
 
 		internal static void Dispatch()
 		{
 			int n = pending.Count;
-			for (int i = 0; i < n && pending.Count > 0; i++)
-			{
-				try { pending.Dequeue()(); }
-				catch (Exception e) { Debug.LogException(e); }
-			}
+			for (int i = 0; i < n && pending.Count > 0; i++) pending.Dequeue()();
 		}
 
 		// The world went away (Engine.Reset): the client is gone too.

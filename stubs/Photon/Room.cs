@@ -1,5 +1,6 @@
-// Stands in for Photon.Realtime.Room (PUN 2 before 2.4x: PlayerCount is a byte). Room properties merge locally at
-// once and every callback target hears OnRoomPropertiesUpdate on the next frame, as the server's echo.
+// Stands in for Photon.Realtime.Room (PUN 2 before 2.4x: PlayerCount is a byte) and RoomOptions. Room properties
+// merge locally at once and every callback target hears OnRoomPropertiesUpdate on the next frame, as the
+// server's echo.
 using System.Collections.Generic;
 using ExitGames.Client.Photon;
 
@@ -7,7 +8,6 @@ namespace Photon.Realtime
 {
 	public class Room
 	{
-		public string Name { get; private set; }
 		public byte MaxPlayers { get; set; }
 		public bool IsOpen { get; set; } = true;
 		public bool IsVisible { get; set; } = true;
@@ -16,12 +16,9 @@ namespace Photon.Realtime
 		public byte PlayerCount { get { return (byte)Players.Count; } }
 		internal int MasterClientId;
 
-		internal Room(string name, RoomOptions options)
+		internal Room(RoomOptions options)
 		{
-			Name = name;
 			MaxPlayers = options.MaxPlayers;
-			IsOpen = options.IsOpen;
-			IsVisible = options.IsVisible;
 			if (options.CustomRoomProperties != null) CustomProperties.Merge(options.CustomRoomProperties);
 		}
 
@@ -46,8 +43,6 @@ namespace Photon.Realtime
 	public class RoomOptions
 	{
 		public byte MaxPlayers;
-		public bool IsOpen = true;
-		public bool IsVisible = true;
 		public Hashtable CustomRoomProperties;
 		public string[] CustomRoomPropertiesForLobby;
 	}

@@ -9,9 +9,9 @@ using System.Collections.Generic;
 namespace UnityEngine.Purchasing
 {
 	public enum ProductType { Consumable, NonConsumable, Subscription }
-	public enum PurchaseProcessingResult { Complete, Pending }
-	public enum InitializationFailureReason { PurchasingUnavailable, NoProductsAvailable, AppNotKnown }
-	public enum PurchaseFailureReason { PurchasingUnavailable, ExistingPurchasePending, ProductUnavailable, SignatureInvalid, UserCancelled, PaymentDeclined, DuplicateTransaction, Unknown }
+	public enum PurchaseProcessingResult { Complete }
+	public enum InitializationFailureReason { PurchasingUnavailable }
+	public enum PurchaseFailureReason { ProductUnavailable, PaymentDeclined }
 
 	public interface IStoreListener
 	{
@@ -48,7 +48,6 @@ namespace UnityEngine.Purchasing
 	public class ProductDefinition
 	{
 		public string id { get; internal set; }
-		public ProductType type { get; internal set; }
 	}
 
 	public class ProductMetadata
@@ -91,7 +90,7 @@ namespace UnityEngine.Purchasing
 		public ConfigurationBuilder AddProduct(string id, ProductType type, IDs storeIDs)
 		{
 			if (products.WithID(id) == null)
-				products.all.Add(new Product { definition = new ProductDefinition { id = id, type = type } });
+				products.all.Add(new Product { definition = new ProductDefinition { id = id } });
 			return this;
 		}
 	}

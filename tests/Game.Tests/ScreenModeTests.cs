@@ -1,40 +1,39 @@
-using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
 // Issue 8: the screens switch as the game says.
 public class ScreenModeTests
 {
+	static void AssertShown(GameObject shown)
+	{
+		foreach (GameObject canvas in new[] { CALVILIO_GameView.HomeScreenCanvas, CALVILIO_GameView.ShopScreenCanvas, CALVILIO_GameView.MapScreenCanvas, CALVILIO_GameView.MenuScreenCanvas })
+			Assert.Equal(canvas == shown, canvas.activeSelf);
+	}
+
 	[Fact]
 	public void HomeShopAndMapModesShowTheirCanvasAndHideTheOthers()
 	{
-		Engine.Reset();
-		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "screens-" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(Application.persistentDataPath);
-		GameObject major = new GameObject("MajorComponent");
-		major.tag = "Player";
-		major.SetActive(false);
-		major.AddComponent<CALVILIO_Hero>();
-		major.SetActive(true);
-		major.AddComponent<CALVILIO_GameView>();
-		CALVILIO_GameView.pMapObj = new MapAPI();
+		GameObject player = GameWorld.Start();
+		Assert.NotNull(player.GetComponent<CALVILIO_Hero>());
+		Assert.NotNull(player.GetComponent<CALVILIO_GameView>());
+		Assert.Equal(0, CALVILIO_GameView.nScreenMode);
+		AssertShown(CALVILIO_GameView.HomeScreenCanvas);
 
-		CALVILIO_GameView.setScreenMode(0);
 		CALVILIO_GameView.setScreenMode(6);
-		Assert.True(CALVILIO_GameView.ShopScreenCanvas.activeSelf);
-		Assert.False(CALVILIO_GameView.HomeScreenCanvas.activeSelf);
+		Engine.Run(3);
+		AssertShown(CALVILIO_GameView.ShopScreenCanvas);
 		Assert.Equal(6, CALVILIO_GameView.nScreenMode);
 		Assert.Equal(0, CALVILIO_GameView.nPrevScreenMode);
 
 		CALVILIO_GameView.setScreenMode(9);
-		Assert.True(CALVILIO_GameView.MapScreenCanvas.activeSelf);
-		Assert.False(CALVILIO_GameView.ShopScreenCanvas.activeSelf);
+		Engine.Run(3);
+		AssertShown(CALVILIO_GameView.MapScreenCanvas);
+		Assert.Equal(9, CALVILIO_GameView.nScreenMode);
 		Assert.Equal(6, CALVILIO_GameView.nPrevScreenMode);
 
 		CALVILIO_GameView.setScreenMode(0);
-		Assert.True(CALVILIO_GameView.HomeScreenCanvas.activeSelf);
-		Assert.False(CALVILIO_GameView.MapScreenCanvas.activeSelf);
+		Engine.Run(3);
+		AssertShown(CALVILIO_GameView.HomeScreenCanvas);
 		Assert.Equal(0, CALVILIO_GameView.nScreenMode);
 		Assert.Equal(9, CALVILIO_GameView.nPrevScreenMode);
 	}

@@ -51,6 +51,7 @@ namespace UnityEngine
 			Resources.cache.Clear();
 			Application.lastOpenedURL = null;
 			Application.quitRequested = false;
+			Application.internetReachability = NetworkReachability.NotReachable;
 			if (Resetting != null) Resetting();
 		}
 

@@ -128,6 +128,14 @@ namespace UnityEngine
 				}
 				if (i < 0 && (!name.StartsWith("/") || t.parentT == null)) return go;
 			}
+			// Under a placeholder the rest of the path answers blank children, as transform.Find does.
+			if (parts.Length > 1)
+				foreach (GameObject go in Engine.gameObjects.ToArray())
+					if (!go.destroyed && go.isPlaceholder && go.name == parts[0] && go.activeInHierarchy && (!name.StartsWith("/") || go.tf.parentT == null))
+					{
+						Transform t = go.tf.Find(string.Join("/", parts, 1, parts.Length - 1));
+						if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+					}
 			return null;
 		}
 

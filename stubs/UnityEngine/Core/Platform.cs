@@ -31,7 +31,8 @@ namespace UnityEngine
 		public static string streamingAssetsPath { get { return Path.Combine(dataPath, "StreamingAssets"); } }
 		public static string version { get { return "1.0.0"; } }
 		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
-		public static NetworkReachability internetReachability { get { return NetworkReachability.NotReachable; } }
+		// No network here; the driver or a test may say the device is online.
+		public static NetworkReachability internetReachability { get; set; } = NetworkReachability.NotReachable;
 		public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
 		public static int targetFrameRate { get; set; } = -1;
 

@@ -1,0 +1,98 @@
+using System;
+using System.IO;
+using UnityEngine;
+
+// The shared start for the job tests: a fresh world with the main scene's roots (player/Program.cs), the scene
+// content CALVILIO_Hero.Start reads (30 SWS paths, Terrian's streets and joints, the lucky wheel) and the canvas
+// prefabs carrying their scripts, run for some frames. Scene objects are placeholders: blank children and
+// engine components answer where the code looks them up.
+public static class GameWorld
+{
+	static readonly (string prefab, Type[] scripts)[] canvasScripts = {
+		("CanvasPrefabs/HomeScreenCanvas", new[] { typeof(HomeScreenManager) }),
+		("CanvasPrefabs/MenuScreenCanvas", new[] { typeof(MenuScreenManager), typeof(CALVILIO_CollectionAnim) }),
+		("CanvasPrefabs/ShopScreenCanvas", new[] { typeof(ShopScreenManager), typeof(CALVILIO_CollectionAnim) }),
+		("CanvasPrefabs/MissionEndCanvas", new[] { typeof(MissionEndManager) }),
+		("CanvasPrefabs/ChaseEndCanvas", new[] { typeof(ChaseEndManager) }),
+		("CanvasPrefabs/SaveMeAlertCanvas", new[] { typeof(SaveMeScript) }),
+		("CanvasPrefabs/RateItAlertCanvas", new[] { typeof(RateItAlert) }),
+		("CanvasPrefabs/ToastCanvas", new[] { typeof(ToastScript) }),
+		("CanvasPrefabs/AskFriendsCanvas", new[] { typeof(AskFriendsCanvasScript) }),
+		("CanvasPrefabs/MissionInfoCanvas", new[] { typeof(MissionInfoScript) }),
+		("CanvasPrefabs/PauseAlertCanvas", new[] { typeof(PauseAlertScript) }),
+		("CanvasPrefabs/EditNickNameCanvas", new[] { typeof(NickNameScreenManager) }),
+		("CanvasPrefabs/StartUpAlertCanvas", new[] { typeof(StartUpAlerts) }),
+		("CanvasPrefabs/CountDownCanvas", new[] { typeof(CountDownAnimation) }),
+		("CanvasPrefabs/PickupAnimCanvas", new[] { typeof(PickupAnimScript) }),
+		("CanvasPrefabs/ChaseTapToContinue", new[] { typeof(ChaseTapToContinue) }),
+		("CanvasPrefabs/CanMultiPlayerGameQuit", new[] { typeof(CanMultiPlayerGameQuitScript) }),
+		("CanvasPrefabs/MultiPlayerConnectionLost", new[] { typeof(MP_ConnectioLost) }),
+		("MP_CanvasPrefabs/MP_Canvas", new[] { typeof(MP_LeaderboardCanvasScript), typeof(CALVILIO_CollectionAnim) }),
+		("MP_CanvasPrefabs/MP_Gameover_Canvas", new[] { typeof(MP_GameOverCanvasScript), typeof(CALVILIO_CollectionAnim) }),
+		("MP_CanvasPrefabs/MP_ExitAlert", new[] { typeof(MP_ExitAlert) }),
+	};
+
+	static readonly string[] joints = { "Joint_00_01_07", "Joint_00_06_07_22", "Joint_01_03_20", "Joint_02_03_14_29",
+		"Joint_02_13_15_29", "Joint_04_09_21_27", "Joint_04_17_19", "Joint_05_08_21_26", "Joint_05_18_20", "Joint_06_16_24",
+		"Joint_08_09_23_25", "Joint_10_11_12", "Joint_10_11_17", "Joint_12_18_24", "Joint_13_14_22", "Joint_15_16_19", "Joint_25_26_27" };
+
+	// Starts the game on a fresh world (new PlayerPrefs folder unless one is given) and runs the frames; returns the
+	// Player-tagged object (CALVILIO_Hero and the CALVILIO_GameView it added).
+	public static GameObject Start(int frames = 10, string dataPath = null)
+	{
+		Engine.Reset();
+		SWS.WaypointManager.Paths.Clear();
+		Application.persistentDataPath = dataPath ?? Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(Application.persistentDataPath);
+		foreach (var (prefab, scripts) in canvasScripts)
+			foreach (Type script in scripts)
+				Resources.Load<GameObject>(prefab).AddComponent(script);
+		// Prefabs saved active (the shop canvas hides itself in Awake; the companion models): kept under an inactive
+		// holder, so only their clones are in the scene.
+		GameObject assets = Blank("Prefabs");
+		foreach (string path in new[] { "CanvasPrefabs/ShopScreenCanvas", "HeroMaterials/Hero_0", "HeroMaterials/Girl" })
+		{
+			Resources.Load<GameObject>(path).transform.SetParent(assets.transform);
+			Resources.Load<GameObject>(path).SetActive(true);
+		}
+		// Inspector arrays of sprites (missing art: blank entries).
+		var info = Resources.Load<GameObject>("CanvasPrefabs/MissionInfoCanvas").GetComponent<MissionInfoScript>();
+		info.AiFaceImg = new Sprite[10];
+		info.CollecttionImage = new Sprite[10];
+
+		GameObject terrian = Blank("Terrian"), wheel = Blank("Wheel");
+		for (int i = 0; i < 30; i++)
+		{
+			if (i != 28) terrian.transform.Find("street_" + i.ToString("00"));
+			GameObject path = new GameObject("Path_" + i + "_6_0_0");
+			var manager = path.AddComponent<SWS.PathManager>();
+			manager.waypoints = new Transform[3];
+			for (int k = 0; k < 3; k++)
+			{
+				manager.waypoints[k] = new GameObject("Waypoint " + k).transform;
+				manager.waypoints[k].SetParent(path.transform);
+				manager.waypoints[k].localPosition = new Vector3(i * 100f, 0f, k * 50f);
+			}
+		}
+		foreach (string joint in joints) terrian.transform.Find(joint);
+		wheel.AddComponent<CALVILIO_LuckyWheel>();
+		Program.LoadMainScene();
+		var hero = GameObject.FindGameObjectWithTag("Player").GetComponent<CALVILIO_Hero>();
+		hero.heroFaceSprites = new Sprite[13];
+		hero.enemyFaceSprite = new Sprite[10];
+		hero.CanvasBringBack = new Sprite[7];
+		hero.CanvasCollectionImg = new Sprite[10];
+		terrian.SetActive(true);
+		wheel.SetActive(true);
+		Engine.Run(frames);
+		return GameObject.FindGameObjectWithTag("Player");
+	}
+
+	static GameObject Blank(string name)
+	{
+		GameObject go = new GameObject(name);
+		go.isPlaceholder = true;
+		go.SetActive(false);
+		return go;
+	}
+}

@@ -1,0 +1,58 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// Issue 2: saved settings, the run patterns and the local object store, through the game's own code.
+public class PreferenceAndStorageTests
+{
+	static void NewWorld()
+	{
+		Engine.Reset();
+		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(Application.persistentDataPath);
+	}
+
+	[Fact]
+	public void SavedValuesSurviveARestartAndHandEditsAreRefused()
+	{
+		NewWorld();
+		CALVILIO_Preference pref = CALVILIO_Preference.getInstance();
+		pref._Set<int>("coins", 1250);
+		pref._Set<float>("volume", 2.5f);
+		pref._Set<string>("name", "Player One");
+		string raw = PlayerPrefs.GetString("coins");
+
+		Engine.Reset();
+		Assert.Equal(1250, pref._Get<int>("coins", 0));
+		Assert.Equal(2.5f, pref._Get<float>("volume", 0f));
+		Assert.Equal("Player One", pref._Get<string>("name", ""));
+
+		// The stored text is "encoded@checksum": another value under the old checksum is refused.
+		PlayerPrefs.SetString("coins", "zz" + raw.Substring(raw.IndexOf('@')));
+		Assert.Equal(7, pref._Get<int>("coins", 7));
+	}
+
+	[Fact]
+	public void RunPatternsLoadFromInfoPatterns()
+	{
+		NewWorld();
+		CALVILIO_PatternDataLoading patterns = new CALVILIO_PatternDataLoading();
+
+		Assert.Equal(1, patterns.nTotalPatternCount);
+		Assert.Equal(new[] { 3, 0, 0, 30, 10 }, patterns.nPatternParams[0]);
+		Assert.Equal(new[] { new[] { -1, 200, -1 }, new[] { -1, -1, -1 }, new[] { 203, -1, 203 } }, patterns.nPatternDatas[0]);
+	}
+
+	[Fact]
+	public void AnObjectIsStoredLocallyAndReadBack()
+	{
+		NewWorld();
+		calvilio_SerializerLocalStore.Save("caught.dat", new CALVILIO_CaughtDetails("Robber", 4, 3));
+
+		CALVILIO_CaughtDetails back = calvilio_SerializerLocalStore.Load<CALVILIO_CaughtDetails>("caught.dat");
+		Assert.Equal("Robber", back.Name);
+		Assert.Equal(4, back.nAttempts);
+		Assert.Equal(3, back.nCaughtCount);
+	}
+}

@@ -1,0 +1,37 @@
+using System;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// Issue 9: the start, with the main scene's roots as player/ loads them.
+public class StartTests
+{
+	[Fact]
+	public void StartUpLoadsTheDataAndStopsAtTheMissingStreets()
+	{
+		Engine.Reset();
+		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "start-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(Application.persistentDataPath);
+
+		CALVILIO_FileReading.nobjLen = CALVILIO_FileReading.nHeroTotCount = CALVILIO_FileReading.nAIPlayerCount = 0; // left by earlier tests
+
+		Program.LoadMainScene();
+		Engine.Run(300);
+
+		Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "LevelInfo.db")));
+		Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "DCinfo.db")));
+		Assert.True(CALVILIO_FileReading.nobjLen > 0);
+		Assert.True(CALVILIO_FileReading.nHeroTotCount > 0);
+		Assert.True(CALVILIO_FileReading.nAIPlayerCount > 0);
+		CALVILIO_PathInfo path = GameObject.FindGameObjectWithTag("Player").GetComponent<CALVILIO_Hero>().PlayerObj;
+		var patterns = (CALVILIO_PatternDataLoading)typeof(CALVILIO_PathInfo).GetField("pCALVILIO_PatternDataLoading", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(path);
+		Assert.True(patterns.nTotalPatternCount > 0);
+
+		// The first exception is the one start-up stops at: no SWS waypoint paths in this scene.
+		string first = Debug.Logs.Find(line => line.StartsWith("Exception: "));
+		Assert.StartsWith("Exception: IndexOutOfRangeException", first);
+		Assert.Contains("CALVILIO_PathInfo.Load_StreetReferences()", first);
+		Assert.Contains("CALVILIO_Hero.Start()", first);
+	}
+}
