@@ -239,20 +239,20 @@ public class CALVILIO_Constants
 		public static string Path_AIPlayer_HeadforShadow = "Body/hip/spine/chest/neck/head";
 		public static string Path_AIPlayerWrist_Right = "Body/hip/spine/chest/shoulder.R/upper_arm.R/forearm.R/hand.R";
 		public static string Path_AIPlayer_Head = "Body/hip/spine/chest/neck/head/head_end";
-		public static string Hero_headfor_shadow = "Body/hip";
+		public static string Hero_headfor_shadow = "/Body/hip";
 
 
 		/// <summary>
 		/// This is a name prefix; code appends an index or suffix to it. It matches Tag_Hero below.
 		/// </summary>
 		public static string Hero_String = "Hero_";
-		public static string Path_Hero_Head = "Body/hip/spine/chest/neck/head/head_end";
-		public static string Path_Hero_Wrist = "Body/hip/spine/chest/shoulder.R/upper_arm.R/forearm.R/hand.R/hand.R_end";
-		public static string Path_Hero_Wrist_Left = "Body/hip/spine/chest/shoulder.L/upper_arm.L/forearm.L/hand.L/hand.L_end";
+		public static string Path_Hero_Head = "/Body/hip/spine/chest/neck/head/head_end";
+		public static string Path_Hero_Wrist = "/Body/hip/spine/chest/shoulder.R/upper_arm.R/forearm.R/hand.R/hand.R_end";
+		public static string Path_Hero_Wrist_Left = "/Body/hip/spine/chest/shoulder.L/upper_arm.L/forearm.L/hand.L/hand.L_end";
 
 		//Hero Rescue path
-		public static string Path_Hero_Chest = "Body/hip/spine/chest";
-		public static string Path_Hero_thingR = "Body/hip/thigh.R";
+		public static string Path_Hero_Chest = "/Body/hip/spine/chest";
+		public static string Path_Hero_thingR = "/Body/hip/thigh.R";
 		
 
 

@@ -7,5 +7,6 @@ namespace SWS
 	public class WaypointManager : MonoBehaviour
 	{
 		public static Dictionary<string, PathManager> Paths = new Dictionary<string, PathManager>();
+		static WaypointManager() { Engine.Resetting += Paths.Clear; }
 	}
 }

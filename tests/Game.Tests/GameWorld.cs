@@ -41,7 +41,6 @@ public static class GameWorld
 	public static GameObject Start(int frames = 10, string dataPath = null)
 	{
 		Engine.Reset();
-		SWS.WaypointManager.Paths.Clear();
 		Application.persistentDataPath = dataPath ?? Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(Application.persistentDataPath);
 		foreach (var (prefab, scripts) in canvasScripts)
