@@ -811,6 +811,11 @@ public partial class CALVILIO_GameView : MonoBehaviour
 	void loadAllCollectionImages ()
 	{
 		CALVILIO_Constants.CanvasCollectionImg = pHero.CanvasCollectionImg;
+		// One image name per collection item (as the canvas images) and per bring-back item.
+		CALVILIO_Constants.collectionItemsImg = new string[pHero.CanvasCollectionImg.Length];
+		for (int i = 0; i < CALVILIO_Constants.collectionItemsImg.Length; i++)
+			CALVILIO_Constants.collectionItemsImg [i] = CALVILIO_Constants.Path_CollectionItemsImages + i;
+		CALVILIO_Constants.BringBackItemsImg = System.Array.ConvertAll (System.Enum.GetNames (typeof(CALVILIO_Constants_Names.BringBackItems)), name => CALVILIO_Constants.Path_CollectionItemsImages + name);
 	}
 
 	// One 3D hero per character for the canvases that show the player's hero (the multiplayer

@@ -812,8 +812,8 @@ public partial class CALVILIO_GameView : MonoBehaviour {
 
 	/// <summary>
 	/// The local player's match is over (nState 0 game over, 1 out of energy, 2 connection lost):
-	/// the score goes to the room and the multiplayer game over shows; a lost connection has no
-	/// game over screen.
+	/// the score goes to the room; then the finish too, and the multiplayer game over shows the
+	/// racers by rank. A lost connection has no game over screen.
 	/// </summary>
 	public static void MultiplayerGameoverEvent(int nScore, int nState)
 	{
@@ -824,8 +824,21 @@ public partial class CALVILIO_GameView : MonoBehaviour {
 		CALVILIO_Hero.bStrtButton = false;
 		if (nState == (int)CALVILIO_GameEnums.eMP_GameStates.eMGS_ConnectionLost)
 			return;
+		PhotonNetwork.LocalPlayer.Set_MP_PlayerCompletedStatus(true);
 		bMP_GameOverFinishedBtnClick = true;
 		setScreenMode(24);
+		MP_setGameOverList();
+	}
+
+	// The game over's result rows, one per racer at its rank; results arriving later rebuild them.
+	public static void MP_setGameOverList()
+	{
+		CALVILIO_MP_CanvasManager.Canvas_GameOver_Clear();
+		foreach (playerInfo player in CALVILIO_MP_NetworkManager.players)
+		{
+			player.playerGroupRank = player.nPlayerRank;
+			pMultiplayerManager.pMP_GameOverScript.Canvas_GameOver_CreatePlayer(player, player.nPlayerRank - 1);
+		}
 	}
 
 	// Back from the multiplayer game over to the multiplayer home.

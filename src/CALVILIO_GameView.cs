@@ -55,7 +55,7 @@ public partial class CALVILIO_GameView : MonoBehaviour{
 	public static bool bDefaultNickNameText;
 	public static bool dMailBoxisLoading;
 	//Used in Home Screen & Load screen script
-	public static string strNickName;
+	public static string strNickName = "";
 	public static string strDeviceID;
 	public static bool bInviteReLogin;
 	public static bool bShareReLogin;
@@ -1535,16 +1535,14 @@ public partial class CALVILIO_GameView : MonoBehaviour{
 		return (float)(DateTime.UtcNow - June2017).TotalSeconds;
 	}
 
-	// 0 Android, 1 iOS, 2 any other build (treated as offline).
+	// 1 iOS, 2 the Windows build (treated as offline), 0 Android and any other build (the Google Play store).
 	public static int nGetCurrentPlatform()
 	{
-#if UNITY_ANDROID
+		if (Application.platform == RuntimePlatform.IPhonePlayer)
+			return 1;
+		if (Application.platform == RuntimePlatform.WindowsPlayer)
+			return CALVILIO_WinPlatform.CALVILIO_WIN7_PLATFORM;
 		return 0;
-#elif UNITY_IOS
-		return 1;
-#else
-		return CALVILIO_WinPlatform.CALVILIO_WIN7_PLATFORM;
-#endif
 	}
 
 	public static int charDisplayMapping(int i)

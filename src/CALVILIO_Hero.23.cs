@@ -671,7 +671,7 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 
         // The added-time is stamped only after the new entry is saved. The countdown then restarts
         // from this moment, not from the interval boundary.
-        CALVILIO_Preference.getInstance()._Set(CALVILIO_Constants.playerPref_DailyChallenge_LastAddedTime, CALVILIO_GameView.currentTimeSecs());
+        CALVILIO_Preference.getInstance()._Set(CALVILIO_Constants.playerPref_DailyChallenge_LastAddedTime, (double)CALVILIO_GameView.currentTimeSecs());
         // The count shown is one more than the stored list, matching the value set when the list
         // is loaded.
         CALVILIO_GameView.nDailyChallengeCount = (pCALVILIO_DailyChallenge.Count + 1);

@@ -522,6 +522,7 @@ public class CALVILIO_LuckyWheel : MonoBehaviour
 			if (wheelVal >= wheelAngle % 360) {
 				if(fWheel_RotationalAngle >= 357.6f && fWheel_RotationalAngle <= 359f)
 				{
+					tmpindx = 9;
 					LuckyOfffer = value_str [9];
 				}
 				else

@@ -184,6 +184,8 @@ public class CALVILIO_MP_NetworkManager : MonoBehaviourPunCallbacks
         if (changedProps.ContainsKey("isComplete"))
             info.bIsGameCompleted = targetPlayer.Get_MP_PlayerCompleted();
         checkAllPlayerComplete();
+        if (CALVILIO_GameView.nScreenMode == CALVILIO_Constants.STATE_MP_GAMEOVER_SCREEN)
+            CALVILIO_GameView.MP_setGameOverList();
     }
 
     /// <summary>

@@ -75,6 +75,7 @@ public static class GameWorld
 		}
 		foreach (string joint in joints) terrian.transform.Find(joint);
 		wheel.AddComponent<CALVILIO_LuckyWheel>();
+		wheel.AddComponent<CALVILIO_CollectionAnim>(); // the wheel's reward animation (CALVILIO_LuckyWheel.Awake fetches it)
 		Program.LoadMainScene();
 		var hero = GameObject.FindGameObjectWithTag("Player").GetComponent<CALVILIO_Hero>();
 		hero.heroFaceSprites = new Sprite[13];

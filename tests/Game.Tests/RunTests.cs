@@ -1,0 +1,53 @@
+using UnityEngine;
+using Xunit;
+
+// Issue 10, job 1: run input and the hero's collision check, through the hero's own touch handler and object lists.
+public class RunTests
+{
+	static Touch At(TouchPhase phase, float x, float y)
+	{
+		return new Touch { phase = phase, position = new Vector2(x, y), deltaPosition = new Vector2(1f, 0f), deltaTime = 0.1f, tapCount = 1 };
+	}
+
+	[Fact]
+	public void SwipesBecomeLaneJumpAndSlideCodes()
+	{
+		CALVILIO_Hero hero = GameWorld.Start().GetComponent<CALVILIO_Hero>();
+		CALVILIO_Hero.userInputQueue.Clear();
+		// left, right, up, down from the middle of the screen; the run loop calls TchObj.TouchProcessingArea each frame.
+		var swipes = new (float dx, float dy, int code)[] { (-300f, 0f, 1), (300f, 0f, 2), (0f, 300f, 3), (0f, -300f, 4) };
+		foreach (var (dx, dy, code) in swipes)
+		{
+			Input.touches = new[] { At(TouchPhase.Began, 540f, 960f) };
+			hero.TchObj.TouchProcessingArea();
+			Input.touches = new[] { At(TouchPhase.Moved, 540f + dx, 960f + dy) };
+			hero.TchObj.TouchProcessingArea();
+			Assert.Equal(new[] { code }, CALVILIO_Hero.userInputQueue.ToArray());
+			CALVILIO_Hero.userInputQueue.Dequeue();
+		}
+	}
+
+	[Fact]
+	public void CollisionCheckGivesTheCodeTheRunSwitchesOn()
+	{
+		CALVILIO_Hero hero = GameWorld.Start().GetComponent<CALVILIO_Hero>();
+		CALVILIO_Objects objects = hero.PlayerObj.pObj;
+		int path = objects.nPathID;
+		// Rows of Info/ObjectDatas: the jump obstacle (type 0, height 0.6) and the ball (type 4).
+		var obstacle = new CALVILIO_ObjInfo(1, path, 10f, 0f, Vector3.zero, Vector3.zero, 200, 0, "Obstacle_Jump", 1.0f, 0.5f, 0.6f, 0f, false, 0f, 30f, 4f, false);
+		var ball = new CALVILIO_ObjInfo(1, path, 11f, 0f, Vector3.zero, Vector3.zero, 500, 4, "Ball", 0.4f, 0.4f, 0.4f, 0f, false, 0f, 30f, 6f, false);
+		objects.ObjListInCurPathOfHero.Clear();
+		objects.ObjListInCurPathOfHero.Add(obstacle);
+		Vector3 feet = new Vector3(0f, CALVILIO_AnimStatesCntrler.feetPos, 0f);
+
+		Assert.Equal(10, objects.CheckCollisions(10f, feet, 0f, false, 100f, 5f)); // ran into it: the run ends
+		Assert.Equal(0, objects.CheckCollisions(10f, feet, 1f, false, 100f, 5f)); // the next lane is clear
+		Assert.Equal(0, objects.CheckCollisions(10f, feet - new Vector3(0f, 1f, 0f), 0f, false, 100f, 5f)); // feet 1 above its ground: jumped over
+
+		objects.ObjListInCurPathOfHero[0] = ball;
+		Assert.Equal(4, objects.CheckCollisions(10f, feet, 0f, false, 100f, 5f)); // a ball ahead: kick
+		Assert.Equal(0, objects.kickObjId);
+		Assert.Equal(0, objects.CheckCollisions(12f, feet, 0f, false, 100f, 5f)); // passed: marked crossed
+		Assert.True(ball.bplyrCrsd);
+	}
+}
