@@ -40,9 +40,7 @@ public static class GameWorld
 	// Player-tagged object (CALVILIO_Hero and the CALVILIO_GameView it added).
 	public static GameObject Start(int frames = 10, string dataPath = null)
 	{
-		Engine.Reset();
-		Application.persistentDataPath = dataPath ?? Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(Application.persistentDataPath);
+		Empty(dataPath);
 		foreach (var (prefab, scripts) in canvasScripts)
 			foreach (Type script in scripts)
 				Resources.Load<GameObject>(prefab).AddComponent(script);
@@ -65,12 +63,12 @@ public static class GameWorld
 			if (i != 28) terrian.transform.Find("street_" + i.ToString("00"));
 			GameObject path = new GameObject("Path_" + i + "_6_0_0");
 			var manager = path.AddComponent<SWS.PathManager>();
-			manager.waypoints = new Transform[3];
-			for (int k = 0; k < 3; k++)
+			manager.waypoints = new Transform[10];
+			for (int k = 0; k < 10; k++)
 			{
 				manager.waypoints[k] = new GameObject("Waypoint " + k).transform;
 				manager.waypoints[k].SetParent(path.transform);
-				manager.waypoints[k].localPosition = new Vector3(i * 100f, 0f, k * 50f);
+				manager.waypoints[k].localPosition = new Vector3(i * 100f, 0f, k * 20f);
 			}
 		}
 		foreach (string joint in joints) terrian.transform.Find(joint);
@@ -86,6 +84,14 @@ public static class GameWorld
 		wheel.SetActive(true);
 		Engine.Run(frames);
 		return GameObject.FindGameObjectWithTag("Player");
+	}
+
+	// A fresh, empty world whose PlayerPrefs and databases live in the given folder (a new temporary one by default).
+	public static void Empty(string dataPath = null)
+	{
+		Engine.Reset();
+		Application.persistentDataPath = dataPath ?? Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(Application.persistentDataPath);
 	}
 
 	static GameObject Blank(string name)

@@ -6,17 +6,10 @@ using Xunit;
 // Issue 2: saved settings, the run patterns and the local object store, through the game's own code.
 public class PreferenceAndStorageTests
 {
-	static void NewWorld()
-	{
-		Engine.Reset();
-		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(Application.persistentDataPath);
-	}
-
 	[Fact]
 	public void SavedValuesSurviveARestartAndHandEditsAreRefused()
 	{
-		NewWorld();
+		GameWorld.Empty();
 		CALVILIO_Preference pref = CALVILIO_Preference.getInstance();
 		pref._Set<int>("coins", 1250);
 		pref._Set<float>("volume", 2.5f);
@@ -36,7 +29,7 @@ public class PreferenceAndStorageTests
 	[Fact]
 	public void RunPatternsLoadFromInfoPatterns()
 	{
-		NewWorld();
+		GameWorld.Empty();
 		CALVILIO_PatternDataLoading patterns = new CALVILIO_PatternDataLoading();
 
 		Assert.Equal(1, patterns.nTotalPatternCount);
@@ -47,7 +40,7 @@ public class PreferenceAndStorageTests
 	[Fact]
 	public void AnObjectIsStoredLocallyAndReadBack()
 	{
-		NewWorld();
+		GameWorld.Empty();
 		calvilio_SerializerLocalStore.Save("caught.dat", new CALVILIO_CaughtDetails("Robber", 4, 3));
 
 		CALVILIO_CaughtDetails back = calvilio_SerializerLocalStore.Load<CALVILIO_CaughtDetails>("caught.dat");

@@ -7,13 +7,6 @@ using Xunit;
 // Issue 3: the level, daily-challenge and map-star data kept in SQLite through the SQLite4Unity3d facade.
 public class SaveDataTests
 {
-	static void NewWorld()
-	{
-		Engine.Reset();
-		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "savedata-" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(Application.persistentDataPath);
-	}
-
 	static byte[] Saved(string text)
 	{
 		return CALVILIO_EncodeDecode.encrypt(Encoding.ASCII.GetBytes(text));
@@ -22,7 +15,7 @@ public class SaveDataTests
 	[Fact]
 	public void LevelDataReadsBackTheLastBytesWritten()
 	{
-		NewWorld();
+		GameWorld.Empty();
 		var levels = new CALVILIO_saveLevelData();
 		levels.insertTableInfo(4, 1, Saved("{\"first\":1} written on the first run of level 4"));
 		levels.updateTableInfo(4, 1, Saved("{\"second\":2}"));
@@ -36,7 +29,7 @@ public class SaveDataTests
 	[Fact]
 	public void DailyChallengeDataReadsBackTheLastBytesWritten()
 	{
-		NewWorld();
+		GameWorld.Empty();
 		var challenges = new CALVILIO_SaveDailyChallengesDatas();
 		challenges.insertTableInfo(2, 0, Saved("{\"day\":1}"));
 		challenges.updateTableInfo(2, 0, Saved("{\"day\":2} after the challenge was played again"));
@@ -50,7 +43,7 @@ public class SaveDataTests
 	[Fact]
 	public void FailingInsertReachesTheGamesCatch()
 	{
-		NewWorld();
+		GameWorld.Empty();
 		var map = new CALVILIO_MapAPI(new Rect(0, 0, 320, 480), new Vector2[10], new Texture2D[1], "off", "on", 10, 10);
 		map.insertLevelStarData(3, 2);
 		// Fewer stars change no row, so the map tries a second row for level 3, which the table refuses.

@@ -10,17 +10,10 @@ using Xunit;
 // Issue 4: the toast, and Play Games sign-in refused, through the game's own code.
 public class ScreenScriptTests
 {
-	static void NewWorld()
-	{
-		Engine.Reset();
-		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "screens-" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(Application.persistentDataPath);
-	}
-
 	[Fact]
 	public void ToastKeepsFullColourForTwoSecondsThenFadesAndHidesAfterThree()
 	{
-		NewWorld();
+		GameWorld.Empty();
 		// The prefab carries ToastScript; the canvas is made as CALVILIO_GameView makes it.
 		Resources.Load<GameObject>("CanvasPrefabs/ToastCanvas").AddComponent<ToastScript>();
 		GameObject toast = CALVILIO_GameView.ToastCanvas = UnityEngine.Object.Instantiate<GameObject>(Resources.Load<GameObject>("CanvasPrefabs/ToastCanvas"));
@@ -60,7 +53,7 @@ public class ScreenScriptTests
 	[Fact]
 	public void PlayGamesSignInIsRefusedAndNothingIsReportedSignedOut()
 	{
-		NewWorld();
+		GameWorld.Empty();
 		CALVILIO_LeaderboardAchievements board = new CALVILIO_LeaderboardAchievements();
 		Assert.IsType<PlayGamesPlatform>(Social.Active);
 		Assert.True(board.isGameCenterProcessed); // Authenticate answered

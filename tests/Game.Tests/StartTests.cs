@@ -10,9 +10,7 @@ public class StartTests
 	[Fact]
 	public void StartUpLoadsTheDataAndStopsAtTheMissingStreets()
 	{
-		Engine.Reset();
-		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "start-" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(Application.persistentDataPath);
+		GameWorld.Empty();
 
 		CALVILIO_FileReading.nobjLen = CALVILIO_FileReading.nHeroTotCount = CALVILIO_FileReading.nAIPlayerCount = 0; // left by earlier tests
 
