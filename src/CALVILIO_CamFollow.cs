@@ -26,13 +26,10 @@ public class CALVILIO_CamFollow
         float k = Mathf.Clamp01(5f * Time.deltaTime);
         currentRotation = Quaternion.Euler(0f, Mathf.LerpAngle(cam.eulerAngles.y, camTarget.eulerAngles.y, k), 0);
         CamCurPos = camTarget.position - currentRotation * Vector3.forward * CamdistFrmTarget;
-        mCamPrevPos = CamCurPos;
         cam.position = new Vector3(CamCurPos.x, camTarget.position.y + CamheightFrmGround + CALVILIO_Constants.fDist_GroundTo_HeroHead * 0.75f, CamCurPos.z);
 
         Vector3 dir = camTarget.position - cam.position;
         dir.Normalize();
-        fAngleNeedtoRotate = Vector3.Angle(camPrevDir_Lookat, dir);
-        fAvgAngleToRotate = (fAvgAngleToRotate + fAngleNeedtoRotate) / 2f;
         camPrevDir_Lookat = Vector3.Lerp(camPrevDir_Lookat, dir, k);
         camPrevDir_Lookat.Normalize();
         cam.LookAt(cam.position + camPrevDir_Lookat);

@@ -4,6 +4,5 @@
 /// </summary>
 public enum CALVILIO_GameMode
 {
-    Mode_Chase = 0,
     Mode_Mission = 1
 }

@@ -768,10 +768,7 @@ public partial class CALVILIO_GameView : MonoBehaviour {
 	// Leaves the multiplayer home (or a search for a room) for the home screen.
 	public static void MultiplayerBackButtonEvent()
 	{
-		pMultiplayerManager.disconnect();
-		pMultiplayerManager.destroyTimer();
-		pMultiplayerManager.destroyMP_Manager();
-		CALVILIO_MP_NetworkManager.players.Clear();
+		leaveMatch();
 		pMultiplayerManager.bMP_PlayBtnClicked = false;
 		pMultiplayerManager.pMultiplyerData.bMultiPlayerMode = false;
 		pHero.Chase_RobbScene_DataSel();
@@ -844,11 +841,17 @@ public partial class CALVILIO_GameView : MonoBehaviour {
 	// Back from the multiplayer game over to the multiplayer home.
 	public static void GameInterfaceButtonEvent()
 	{
+		leaveMatch();
+		MultiplayerButtonEvent();
+	}
+
+	// The connection, the timer and the network manager go, and the racers with them.
+	static void leaveMatch()
+	{
 		pMultiplayerManager.disconnect();
 		pMultiplayerManager.destroyTimer();
 		pMultiplayerManager.destroyMP_Manager();
 		CALVILIO_MP_NetworkManager.players.Clear();
-		MultiplayerButtonEvent();
 	}
 
 	// The league, level and points saved for the league board.

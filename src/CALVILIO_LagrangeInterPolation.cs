@@ -1,8 +1,7 @@
 
 /// <summary>
 /// Lagrange polynomial through a set of reference points, used to map the speed ratio to the run
-/// animation speed. x is held to the range of the reference points, since the polynomial swings
-/// wildly outside it.
+/// animation speed.
 /// </summary>
 public class CALVILIO_LagrangeInterPolation
 {
@@ -26,15 +25,6 @@ public class CALVILIO_LagrangeInterPolation
 
     public float getResultValue(float x)
     {
-        float fMin = fRefX[0], fMax = fRefX[0];
-        for (int i = 1; i < fRefX.Length; i++)
-        {
-            if (fRefX[i] < fMin) fMin = fRefX[i];
-            if (fRefX[i] > fMax) fMax = fRefX[i];
-        }
-        if (x < fMin) x = fMin;
-        if (x > fMax) x = fMax;
-
         float fResult = 0;
         for (int i = 0; i < fRefX.Length; i++)
         {

@@ -140,8 +140,8 @@ public class CALVILIO_Objects
 
     /// <summary>
     /// The tutorial missions' hint: sets CALVILIO_GameView.nArrowAnimType for the next object
-    /// ahead in the hero's lane within 4 units (0 jump, 1 slide, 2 kick, 3 pick, 4 throw while a
-    /// bottle is held), or -1.
+    /// ahead in the hero's lane within 4 units (0 jump, 1 slide, 2 kick, 3 pick), or -1. While a
+    /// bottle is held it keeps the hero's 4 (throw).
     /// </summary>
     public int CheckCollisions_Tutorial(float PlayerdistFrmStrtPnt, Vector3 playerPos, float offset, bool TravRev, float TotPathLength, float playerSpd, int pathIndex, bool bThrwObjPicked, int missionID)
     {

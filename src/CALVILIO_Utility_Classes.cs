@@ -5,7 +5,6 @@ namespace CALVILIO_Utility_Classes
     /// </summary>
     public enum egamemode
     {
-        chaseEndless = 0,
         chaseMission = 1
     }
 

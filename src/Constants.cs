@@ -23,12 +23,4 @@ public static class Constants
     /// Ease type of CALVILIO_Animator.easeFunctions; 0 is linear.
     /// </summary>
     public const int nTweenerFunction = 0;
-
-    /// <summary>
-    /// Resources folder of the sound clips.
-    /// </summary>
-    public static string GetDirectorySoundPath()
-    {
-        return CALVILIO_Constants.AudioClipsPath;
-    }
 }

@@ -153,9 +153,9 @@ public class lib_FaceBook
 	}
 
 	/// <summary>
-	/// Fetches the pending app requests into the mailbox: one row per sender in listAskSend, and the
-	/// request id per sender in dictAskReqID ("~Ask~" requests) or dictSendReqID ("~Send~"). The
-	/// callback runs when the answer is in, whether or not it succeeded.
+	/// Fetches the pending app requests: the request id per sender in dictAskReqID ("~Ask~"
+	/// requests) or dictSendReqID ("~Send~"). The callback, which lists them in the mailbox, runs
+	/// when the answer is in, whether or not it succeeded.
 	/// </summary>
 	public void ProcessAppRequest(Action onComplete)
 	{
@@ -163,7 +163,6 @@ public class lib_FaceBook
 		{
 			if (string.IsNullOrEmpty(result.Error) && result.ResultDictionary != null)
 			{
-				CALVILIO_GameView.listAskSend.Clear();
 				CALVILIO_GameView.dictAskReqID.Clear();
 				CALVILIO_GameView.dictSendReqID.Clear();
 				foreach (object o in (List<object>)result.ResultDictionary["data"])
@@ -172,13 +171,8 @@ public class lib_FaceBook
 					string fromId = (string)((Dictionary<string, object>)request["from"])["id"];
 					string[] parts = ((string)request["data"]).Split('~');
 					Dictionary<string, string> reqIds = parts.Length > 1 && parts[1] == "Send" ? CALVILIO_GameView.dictSendReqID : CALVILIO_GameView.dictAskReqID;
-					if (reqIds.ContainsKey(fromId))
-						continue;
-					reqIds[fromId] = (string)request["id"];
-					MailBoxAskSendInfo info = new MailBoxAskSendInfo();
-					info.userID = fromId;
-					info.bCheckbox = false;
-					CALVILIO_GameView.listAskSend.Add(info);
+					if (!reqIds.ContainsKey(fromId))
+						reqIds[fromId] = (string)request["id"];
 				}
 			}
 			if (onComplete != null)

@@ -1,6 +1,6 @@
 // Stands in for the Facebook SDK for Unity (Facebook.Unity): initialises, but stays logged out. A login attempt,
 // a Graph API call and an app request all fail through their normal callbacks. Answers come on the next frame
-// (the SDK answers asynchronously), dispatched by a hidden UnityFacebookSDKPlugin object.
+// (the SDK answers asynchronously), dispatched by a hidden FBDispatcher object.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -62,13 +62,13 @@ namespace Facebook.Unity
 
 		public static void API(string query, HttpMethod method, FacebookDelegate<IGraphResult> callback)
 		{
-			Later(() => { if (callback != null) callback(new Result { Error = "An active access token must be used to query information about the current user." }); });
+			Later(() => { if (callback != null) callback(new Result { Error = "not logged in" }); });
 		}
 
 		public static void AppRequest(string message, IEnumerable<string> to = null, IEnumerable<object> filters = null, IEnumerable<string> excludeIds = null,
 			int? maxRecipients = null, string data = "", string title = "", FacebookDelegate<IAppRequestResult> callback = null)
 		{
-			Later(() => { if (callback != null) callback(new Result { Error = "An active access token must be used." }); });
+			Later(() => { if (callback != null) callback(new Result { Error = "not logged in" }); });
 		}
 
 		static readonly Queue<Action> pending = new Queue<Action>();
@@ -76,7 +76,7 @@ namespace Facebook.Unity
 
 		static void Later(Action answer)
 		{
-			if (dispatcher == null) dispatcher = new GameObject("UnityFacebookSDKPlugin").AddComponent<FBDispatcher>();
+			if (dispatcher == null) dispatcher = new GameObject("FBDispatcher").AddComponent<FBDispatcher>();
 			pending.Enqueue(answer);
 		}
 

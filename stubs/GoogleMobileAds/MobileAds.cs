@@ -24,8 +24,8 @@ namespace GoogleMobileAds.Api
 
 	public class Reward : EventArgs
 	{
-		public string Type { get; set; }
-		public double Amount { get; set; }
+		public string Type { get; }
+		public double Amount { get; }
 	}
 
 	public class BannerView
@@ -79,7 +79,7 @@ namespace GoogleMobileAds.Api
 
 		internal static void NoFill(Action<AdFailedToLoadEventArgs> raise)
 		{
-			if (executor == null) executor = new GameObject("MobileAdsMainThreadExecuter").AddComponent<MobileAdsEventExecutor>();
+			if (executor == null) executor = new GameObject("MobileAdsEvents").AddComponent<MobileAdsEventExecutor>();
 			pending.Enqueue(() => raise(new AdFailedToLoadEventArgs { Message = "No fill" }));
 		}
 

@@ -55,7 +55,7 @@ namespace Photon.Pun
 		{
 			if (state != State.ConnectedToMaster) return false;
 			state = State.Joining;
-			Raise<IMatchmakingCallbacks>(t => t.OnJoinRandomFailed(32760, "No match found"), () => Move(State.Joining, State.ConnectedToMaster));
+			Raise<IMatchmakingCallbacks>(t => t.OnJoinRandomFailed(1, "no other client: offline in this process"), () => Move(State.Joining, State.ConnectedToMaster));
 			return true;
 		}
 

@@ -21,11 +21,7 @@ namespace SQLite4Unity3d
 
 	public static class SQLite3
 	{
-		public enum Result
-		{
-			OK = 0, Error = 1, Busy = 5, Locked = 6, ReadOnly = 8, IOError = 10, Corrupt = 11, Full = 13,
-			CannotOpen = 14, Constraint = 19, Mismatch = 20, Misuse = 21, NonDBFile = 26, Row = 100, Done = 101
-		}
+		public enum Result { }
 
 		// SQLiteEx.cs is compiled into the game's assembly, which this one cannot reference: its exception is
 		// reached by name, through its own static New(Result, string).
@@ -111,24 +107,14 @@ namespace SQLite4Unity3d
 		}
 	}
 
-	// Named only by SQLiteEx.cs (NotNullConstraintViolationException); it wraps the package's mapping.
+	// Named only by SQLiteEx.cs (NotNullConstraintViolationException); nothing here creates one.
 	public class TableMapping
 	{
 		public Column[] Columns { get; private set; }
 
-		internal TableMapping(SQLite.TableMapping mapping)
-		{
-			Columns = mapping.Columns.Select(c => new Column(c)).ToArray();
-		}
-
 		public class Column
 		{
 			readonly SQLite.TableMapping.Column column;
-
-			internal Column(SQLite.TableMapping.Column column)
-			{
-				this.column = column;
-			}
 
 			public bool IsNullable { get { return column.IsNullable; } }
 

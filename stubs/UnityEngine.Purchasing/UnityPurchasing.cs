@@ -10,13 +10,12 @@ namespace UnityEngine.Purchasing
 {
 	public enum ProductType { Consumable, NonConsumable, Subscription }
 	public enum PurchaseProcessingResult { Complete }
-	public enum InitializationFailureReason { PurchasingUnavailable }
+	public enum InitializationFailureReason { }
 	public enum PurchaseFailureReason { ProductUnavailable, PaymentDeclined }
 
 	public interface IStoreListener
 	{
 		void OnInitialized(IStoreController controller, IExtensionProvider extensions);
-		void OnInitializeFailed(InitializationFailureReason error);
 		PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs e);
 		void OnPurchaseFailed(Product product, PurchaseFailureReason failureReason);
 	}
@@ -52,7 +51,7 @@ namespace UnityEngine.Purchasing
 
 	public class ProductMetadata
 	{
-		public string localizedPriceString { get; internal set; } = string.Empty;
+		public string localizedPriceString { get; } = string.Empty;
 	}
 
 	public class Product

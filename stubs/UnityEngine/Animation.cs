@@ -19,7 +19,7 @@ namespace UnityEngine
 		AnimationClip playingClip;
 		float playStart;
 
-		public AnimationClip clip { get; set; }
+		public AnimationClip clip { get; }
 
 		public bool playAutomatically { get; set; } = true;
 

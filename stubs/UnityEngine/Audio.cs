@@ -2,7 +2,7 @@
 // No sound is made: a played clip counts as playing for its length, or until stopped when it loops.
 namespace UnityEngine
 {
-	public enum AudioRolloffMode { Logarithmic, Linear, Custom }
+	public enum AudioRolloffMode { Linear = 1 }
 
 	public class AudioClip : Object
 	{

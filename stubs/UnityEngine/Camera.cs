@@ -6,7 +6,7 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public float fieldOfView { get; set; } = 60f;
-		public float nearClipPlane { get; set; } = 0.3f;
+		public float nearClipPlane { get; } = 0.3f;
 		public float farClipPlane { get; set; } = 1000f;
 
 		// The first enabled camera on an active object tagged "MainCamera".

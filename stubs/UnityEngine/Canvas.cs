@@ -2,7 +2,7 @@
 // It only holds its settings; nothing is drawn.
 namespace UnityEngine
 {
-	public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
+	public enum RenderMode { ScreenSpaceOverlay }
 
 	public class Canvas : Behaviour
 	{

@@ -3,9 +3,9 @@
 // hits nothing.
 namespace UnityEngine
 {
-	public enum ForceMode { Force, Acceleration = 5, Impulse = 1, VelocityChange = 2 }
+	public enum ForceMode { Impulse = 1 }
 
-	public enum CollisionDetectionMode { Discrete, Continuous, ContinuousDynamic }
+	public enum CollisionDetectionMode { Discrete }
 
 	public struct Ray
 	{

@@ -7,7 +7,7 @@ namespace UnityEngine.Rendering
 
 namespace UnityEngine
 {
-	public enum MotionVectorGenerationMode { Camera, Object }
+	public enum MotionVectorGenerationMode { Object = 1 }
 
 	public class Material : Object
 	{

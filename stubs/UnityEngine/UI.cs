@@ -61,7 +61,7 @@ namespace UnityEngine.UI
 
 	public class CanvasScaler : UnityEngine.EventSystems.UIBehaviour
 	{
-		public enum ScaleMode { ConstantPixelSize, ScaleWithScreenSize }
+		public enum ScaleMode { ScaleWithScreenSize = 1 }
 
 		public enum ScreenMatchMode { MatchWidthOrHeight }
 

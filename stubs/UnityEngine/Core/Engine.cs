@@ -4,14 +4,13 @@
 // Driver API (used by the start program and the tests):
 //   Engine.Reset()      destroys every object (no callbacks), clears coroutines, Invokes and pending Destroys,
 //                       resets Time, Input, Debug.Logs, the PlayerPrefs cache (the next access reloads the file),
-//                       the Resources cache, Application.lastOpenedURL/quitRequested and raises Engine.Resetting
+//                       the Resources cache, Application.lastOpenedURL and internetReachability, and raises Engine.Resetting
 //                       (other stand-ins hook their statics there, e.g. Camera.main).
 //   Engine.Step()       one frame: Time advances by 1/60 s (times timeScale); pending Start calls; FixedUpdate
 //                       (every fixedDeltaTime of game time, deltaTime = fixedDeltaTime there); Update (Start
 //                       first for a component not yet started); coroutines (null, WaitForSeconds, Coroutine, CustomYieldInstruction) and Invokes; LateUpdate;
 //                       WaitForEndOfFrame coroutines; due Destroys; Input's one-frame key/button sets are cleared.
 //   Engine.Run(frames)  Step() that many times.
-//   Engine.ApplicationPause(paused) sends OnApplicationPause(paused); Engine.ApplicationQuit() sends OnApplicationQuit.
 // Messages are found by name (private or public), like Unity; an exception thrown in one is logged with
 // Debug.LogException and the frame goes on.
 using System;
@@ -50,7 +49,6 @@ namespace UnityEngine
 			PlayerPrefs.cache = null;
 			Resources.cache.Clear();
 			Application.lastOpenedURL = null;
-			Application.quitRequested = false;
 			Application.internetReachability = NetworkReachability.NotReachable;
 			if (Resetting != null) Resetting();
 		}
@@ -81,8 +79,6 @@ namespace UnityEngine
 			Input.EndFrame();
 		}
 
-		public static void ApplicationPause(bool paused) { foreach (Behaviour b in behaviours.ToArray()) if (b.isOn) Send(b, "OnApplicationPause", paused); }
-		public static void ApplicationQuit() { foreach (Behaviour b in behaviours.ToArray()) if (b.isOn) Send(b, "OnApplicationQuit"); }
 
 		static void StartIfDue(Behaviour b)
 		{
@@ -107,7 +103,7 @@ namespace UnityEngine
 				if (inv.due > Time.time || !invokes.Contains(inv)) continue;
 				if (inv.rate > 0f) inv.due += inv.rate; else invokes.Remove(inv);
 				MethodInfo m = FindMethod(inv.owner.GetType(), inv.method, 0);
-				if (m == null) Debug.LogError("Trying to Invoke method: " + inv.owner.GetType().Name + "." + inv.method + " couldn't be called.");
+				if (m == null) Debug.LogError("Invoke: " + inv.owner.GetType().Name + " has no method " + inv.method);
 				else Call(inv.owner, m, null);
 			}
 		}
@@ -120,7 +116,7 @@ namespace UnityEngine
 				pendingDestroys.Remove(d);
 				if (Object.IsNull(d.Key)) continue;
 				if (d.Key is GameObject go) DestroyTree(go, true);
-				else if (d.Key is Transform) Debug.LogError("Destroying the transform component is not permitted.");
+				else if (d.Key is Transform) Debug.LogError("Destroy: a Transform goes only with its GameObject");
 				else if (d.Key is Component c) DestroyComponent(c);
 				else d.Key.destroyed = true;
 			}

@@ -13,7 +13,7 @@ namespace UnityEngine
 
 		internal static Object Clone(Object original, Transform parent, bool place, Vector3 position, Quaternion rotation)
 		{
-			if (Object.IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
+			if (Object.IsNull(original)) throw new ArgumentException("Instantiate: the original is null");
 			if (!(original is GameObject) && !(original is Component))
 			{
 				Object copy = original.MemberwiseCopy();

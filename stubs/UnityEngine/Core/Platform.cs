@@ -7,15 +7,9 @@ using System.IO;
 
 namespace UnityEngine
 {
-	public enum RuntimePlatform { OSXPlayer = 1, WindowsPlayer = 2, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+	public enum RuntimePlatform { WindowsPlayer = 2, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
 	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
-	public enum SystemLanguage
-	{
-		Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English, Estonian,
-		Faroese, Finnish, French, German, Greek, Hebrew, Hungarian, Icelandic, Indonesian, Italian, Japanese, Korean,
-		Latvian, Lithuanian, Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian, Slovak, Slovenian, Spanish,
-		Swedish, Thai, Turkish, Ukrainian, Vietnamese, ChineseSimplified, ChineseTraditional, Unknown
-	}
+	public enum SystemLanguage { English = 10 }
 
 	public static class Application
 	{
@@ -33,14 +27,13 @@ namespace UnityEngine
 		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
 		// No network here; the driver or a test may say the device is online.
 		public static NetworkReachability internetReachability { get; set; } = NetworkReachability.NotReachable;
-		public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
+		public static SystemLanguage systemLanguage { get; } = SystemLanguage.English;
 		public static int targetFrameRate { get; set; } = -1;
 
-		// The last URL the game opened, and whether it asked to quit (for the driver and tests).
+		// The last URL the game opened (for the driver and tests).
 		public static string lastOpenedURL;
-		public static bool quitRequested;
 		public static void OpenURL(string url) { lastOpenedURL = url; }
-		public static void Quit() { quitRequested = true; }
+		public static void Quit() { }
 	}
 
 	public static class Time
@@ -55,8 +48,8 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width { get; set; } = 1080;
-		public static int height { get; set; } = 1920;
+		public static int width { get; } = 1080;
+		public static int height { get; } = 1920;
 	}
 
 	public static class SystemInfo
@@ -104,7 +97,7 @@ namespace UnityEngine
 
 	public static class Debug
 	{
-		// Every message logged, prefixed "Log: ", "Warning: ", "Error: " or "Exception: "; Echo also prints them.
+		// Every message logged, prefixed "Log: ", "Error: " or "Exception: "; Echo also prints them.
 		public static readonly List<string> Logs = new List<string>();
 		public static bool Echo;
 
@@ -114,7 +107,6 @@ namespace UnityEngine
 			if (Echo) Console.WriteLine(line);
 		}
 		public static void Log(object message) { Add("Log: " + message); }
-		public static void LogWarning(object message) { Add("Warning: " + message); }
 		public static void LogError(object message) { Add("Error: " + message); }
 		public static void LogException(Exception exception)
 		{
@@ -141,7 +133,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum FogMode { Linear = 1, Exponential, ExponentialSquared }
+	public enum FogMode { Linear = 1 }
 
 	public sealed class RenderSettings : Object
 	{

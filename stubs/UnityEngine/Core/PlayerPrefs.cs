@@ -9,7 +9,7 @@ namespace UnityEngine
 {
 	public class PlayerPrefs
 	{
-		// key -> "i:<int>", "f:<float>" or "s:<string>"; null until first use after Engine.Reset (then read from the file)
+		// key -> "i:<int>" or "s:<string>"; null until first use after Engine.Reset (then read from the file)
 		internal static Dictionary<string, string> cache;
 
 		static string FilePath { get { return Path.Combine(Application.persistentDataPath, "PlayerPrefs.json"); } }
@@ -31,12 +31,8 @@ namespace UnityEngine
 		}
 
 		public static void SetInt(string key, int value) { Set(key, "i:" + value.ToString(CultureInfo.InvariantCulture)); }
-		public static void SetFloat(string key, float value) { Set(key, "f:" + value.ToString("R", CultureInfo.InvariantCulture)); }
 		public static void SetString(string key, string value) { Set(key, "s:" + value); }
-		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue) { string v = Get(key, "i:"); return v == null ? defaultValue : int.Parse(v, CultureInfo.InvariantCulture); }
-		public static float GetFloat(string key) { return GetFloat(key, 0f); }
-		public static float GetFloat(string key, float defaultValue) { string v = Get(key, "f:"); return v == null ? defaultValue : float.Parse(v, CultureInfo.InvariantCulture); }
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue) { return Get(key, "s:") ?? defaultValue; }
 		public static bool HasKey(string key) { return Prefs.ContainsKey(key); }

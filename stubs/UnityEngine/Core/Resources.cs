@@ -14,7 +14,6 @@ namespace UnityEngine
 		TextAsset() : this(new byte[0]) { }
 		internal TextAsset(byte[] bytes) { data = bytes; }
 		public string text { get { return Encoding.UTF8.GetString(data); } }
-		public byte[] bytes { get { return data; } }
 	}
 
 	public class ScriptableObject : Object { }
