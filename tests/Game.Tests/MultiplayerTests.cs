@@ -12,6 +12,7 @@ public class MultiplayerTests
 		GameWorld.Start();
 		CALVILIO_MultiplayerManager manager = CALVILIO_GameView.pMultiplayerManager;
 		Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+		CALVILIO_Constants.nTotNoOfCoins = 1000; // enough for the league's entry
 		CALVILIO_GameView.MultiplayerButtonEvent();
 		CALVILIO_GameView.MultiplayerPlayBtn_Event();
 		Engine.Run(5);
