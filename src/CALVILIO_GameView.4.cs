@@ -811,6 +811,7 @@ public partial class CALVILIO_GameView : MonoBehaviour
 	void loadAllCollectionImages ()
 	{
 		CALVILIO_Constants.CanvasCollectionImg = pHero.CanvasCollectionImg;
+		CALVILIO_Constants.CanvasBringBack = pHero.CanvasBringBack;
 		// One image name per collection item (as the canvas images) and per bring-back item.
 		CALVILIO_Constants.collectionItemsImg = new string[pHero.CanvasCollectionImg.Length];
 		for (int i = 0; i < CALVILIO_Constants.collectionItemsImg.Length; i++)

@@ -575,6 +575,8 @@ public partial class CALVILIO_GameView : MonoBehaviour {
 	{
 		bDailyChallenge = false;
 		pHero.nGameMode = CALVILIO_Constants.GAME_MODE_CHASE;
+		// The chase starts with the first robber, who snatches the bag on path 25 (the robbery scene).
+		pHero.AIPlayerSelection(0, 25, 0);
 		pHero.setLevelData();
 		CALVILIO_Hero.bStrtButton = true;
 		CALVILIO_Hero.bMissionIntro = true;
@@ -593,6 +595,9 @@ public partial class CALVILIO_GameView : MonoBehaviour {
 		if (bDailyChallenge)
 			nDailyChallengeCurIndex = nMission;
 		pHero.Chase_RobbScene_DataSel();
+		// The first tutorials open with the robbery scene: their robber is there before the level is set.
+		if (!bDailyChallenge && !pMultiplayerManager.pMultiplyerData.bMultiPlayerMode && nMission <= 2)
+			pHero.AIPlayerSelection(pHero.nTutorialAIindex[nMission], pHero.nTutorialStartPath[nMission], 0);
 		pHero.setLevelData(nMission);
 		CALVILIO_Hero.bStrtButton = true;
 		CALVILIO_Hero.bMissionIntro = false;

@@ -68,7 +68,8 @@ public static class GameWorld
 			{
 				manager.waypoints[k] = new GameObject("Waypoint " + k).transform;
 				manager.waypoints[k].SetParent(path.transform);
-				manager.waypoints[k].localPosition = new Vector3(i * 100f, 0f, k * 20f);
+				// path 25 starts at the robbery scene, where the robber snatches the bag
+				manager.waypoints[k].localPosition = i == 25 ? new Vector3(1f, 0f, -69f + k * 20f) : new Vector3(i * 100f, 0f, k * 20f);
 			}
 		}
 		foreach (string joint in joints) terrian.transform.Find(joint);

@@ -28,6 +28,28 @@ public class RunTests
 	}
 
 	[Fact]
+	public void ChaseStartsWithTheRobberAndASwipeShiftsTheHerosLane()
+	{
+		CALVILIO_Hero hero = GameWorld.Start().GetComponent<CALVILIO_Hero>();
+		hero.nTutorial = 1; // the chase is open
+		CALVILIO_GameView.HomeScreenCanvas.GetComponent<HomeScreenManager>().HS_ChaseBtn();
+		Engine.Run(600); // the robbery scene, then the run
+		Assert.Equal(0, hero.nAIPlayerIndex);
+		Assert.True(CALVILIO_Hero.bRobbingSceneFinished);
+		Assert.Equal(1, CALVILIO_GameView.nScreenMode);
+		float lane = hero.offset_Laneoffset;
+		Input.touches = new[] { At(TouchPhase.Began, 540f, 960f) };
+		Engine.Step();
+		Input.touches = new[] { At(TouchPhase.Moved, 240f, 960f) };
+		Engine.Step();
+		Input.touches = new Touch[0];
+		Assert.Equal(1, CALVILIO_Hero.nUserInput);
+		Engine.Run(30);
+		Assert.True(hero.offset_Laneoffset < lane);
+		Assert.DoesNotContain(Debug.Logs, line => line.StartsWith("Exception: "));
+	}
+
+	[Fact]
 	public void CollisionCheckGivesTheCodeTheRunSwitchesOn()
 	{
 		CALVILIO_Hero hero = GameWorld.Start().GetComponent<CALVILIO_Hero>();

@@ -124,7 +124,10 @@ namespace UnityEngine
 		internal static Component Blank(GameObject go, Type type)
 		{
 			if (!go.isPlaceholder || !typeof(Component).IsAssignableFrom(type) || !IsEngineType(type)) return null;
-			return go.AddComponent(type);
+			Component c = go.AddComponent(type);
+			// A blank renderer of missing art carries a blank material, as the prefab's renderer would.
+			if (c is Renderer) ((Renderer)c).material = (Material)Asset(typeof(Material), go.name);
+			return c;
 		}
 
 		internal static Transform Child(Transform parent, string name)
