@@ -605,6 +605,13 @@ public partial class CALVILIO_GameView : MonoBehaviour {
 		setScreenMode(7);
 	}
 
+	// The daily-challenge screen's play button: challenge nChallenge starts as a mission run.
+	public static void dailyChallenge_ButtonEvents(int nChallenge)
+	{
+		bDailyChallenge = true;
+		mission_ButtonEvents(nChallenge);
+	}
+
 	public static void Msn_NextBtnEvent()
 	{
 		if (canPlayGameUsingLife() || (pHero.nMissionID + 1) < 10)

@@ -776,6 +776,12 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
             int nBefore = PlayerObj.bTraverseReverse ? PlayerObj.currentPoint : PlayerObj.currentPoint - 1;
             PlayerObj.prevPathIndex = pid;
             PlayerObj.bTravRevFrPrevPath = PlayerObj.bTraverseReverse;
+            // The paths at the junction just passed: read while a turn there can still be taken.
+            PlayerObj.nAdjpathToCurPath.Clear();
+            for (int i = 0; i < 3; i++)
+            {
+                PlayerObj.nAdjpathToCurPath.Add(PlayerObj.getAdjPathID(pid, PlayerObj.bTravRevFrPrevPath, i));
+            }
             PlayerObj.prevPathID_LastPointID[0, 0] = PlayerObj.prevPathID_BeforeLastPointID[0, 0] = pid;
             PlayerObj.prevPathID_LastPointID[0, 1] = nLast;
             PlayerObj.prevPathID_BeforeLastPointID[0, 1] = nBefore;

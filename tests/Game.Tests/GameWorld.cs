@@ -68,8 +68,10 @@ public static class GameWorld
 			{
 				manager.waypoints[k] = new GameObject("Waypoint " + k).transform;
 				manager.waypoints[k].SetParent(path.transform);
-				// path 25 starts at the robbery scene, where the robber snatches the bag
-				manager.waypoints[k].localPosition = i == 25 ? new Vector3(1f, 0f, -69f + k * 20f) : new Vector3(i * 100f, 0f, k * 20f);
+				// path 25 starts at the robbery scene, where the robber snatches the bag, and ends at the joint of 25, 26
+				// and 27, where 26 turns left and 27 right
+				manager.waypoints[k].localPosition = i == 25 ? new Vector3(1f, 0f, -69f + k * 20f) : i == 26 ? new Vector3(-2f - k * 20f, 0f, 113f)
+					: i == 27 ? new Vector3(4f + k * 20f, 0f, 113f) : new Vector3(i * 100f, 0f, k * 20f);
 			}
 		}
 		foreach (string joint in joints) terrian.transform.Find(joint);

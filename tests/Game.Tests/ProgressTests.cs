@@ -4,7 +4,8 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// Issue 10, jobs 8, 9 and 12: daily challenges, lives and progress, saved by the game and read back on a new start.
+// Issues 10 and 13: daily challenges, lives, going to the background, and progress saved by the game and read back on
+// a new start.
 public class ProgressTests
 {
 	static string NewFolder()
@@ -23,9 +24,19 @@ public class ProgressTests
 		Assert.Equal(22, CALVILIO_GameView.nScreenMode);
 		CALVILIO_DailyChallengeDatas first = Assert.Single(hero.pCALVILIO_DailyChallenge);
 		Assert.Equal(1, first.nDay);
-		// As a finished challenge is recorded (ScoreCalc_Missions).
-		first.bFinished = true;
-		hero.save_DailyChallenge_Details();
+		// The screen's play button: the challenge's run starts, and is won.
+		CALVILIO_GameView.dailyChallenge_ButtonEvents(0);
+		Assert.True(CALVILIO_GameView.bDailyChallenge);
+		Engine.Run(60);
+		CALVILIO_GameView.MissionInfoCanvas.GetComponent<MissionInfoScript>().HS_TapToContinue();
+		Engine.Run(200);
+		Assert.Equal(1, CALVILIO_GameView.nScreenMode);
+		Assert.Equal(0, CALVILIO_GameView.nDailyChallengeCurIndex);
+		hero.setData_MissionCompleted();
+		CALVILIO_AnimStatesCntrler.nGameOverAnimFinshd = 1; // what the success clip's end event leaves (blank clips fire none)
+		Engine.Run(5);
+		Assert.Equal((int)CALVILIO_GameView.ScreenModes.LevelUp_MissionComplete, CALVILIO_GameView.nScreenMode);
+		Assert.True(first.bFinished);
 
 		GameWorld.Start(10, dir);
 		CALVILIO_GameView.HomeScreenCanvas.GetComponent<HomeScreenManager>().HS_dailyCHallenge();
@@ -65,6 +76,27 @@ public class ProgressTests
 		Assert.Equal(2, GameWorld.Start(10, dir).GetComponent<CALVILIO_Hero>().pCalviLio_LifeCalc.getCurrentLifeCount());
 		LastLifeAddedIntervalsAgo(10);
 		Assert.Equal(3, GameWorld.Start(10, dir).GetComponent<CALVILIO_Hero>().pCalviLio_LifeCalc.getCurrentLifeCount());
+	}
+
+	[Fact]
+	public void GoingToTheBackgroundMidRunPastMission10TakesALifeAndPausesComingBackClearsTheReminders()
+	{
+		CALVILIO_Hero hero = GameWorld.Start().GetComponent<CALVILIO_Hero>();
+		CALVILIO_GameView.mission_ButtonEvents(12);
+		Engine.Run(60);
+		CALVILIO_GameView.MissionInfoCanvas.GetComponent<MissionInfoScript>().HS_TapToContinue();
+		Engine.Run(200);
+		Assert.Equal(1, CALVILIO_GameView.nScreenMode); // in play
+		var reminders = CALVILIO_AndroidLocalNotificationManager.getInstance().scheduled;
+
+		Engine.ApplicationPause(true);
+		Assert.Equal(2, hero.pCalviLio_LifeCalc.getCurrentLifeCount());
+		Assert.Equal(2, CALVILIO_GameView.nScreenMode); // the pause screen
+		Assert.True(CALVILIO_Hero.bPauseButton);
+		Assert.NotEmpty(reminders);
+		Engine.ApplicationPause(false);
+		Assert.Empty(reminders);
+		Assert.DoesNotContain(Debug.Logs, line => line.StartsWith("Exception: "));
 	}
 
 	[Fact]

@@ -1,7 +1,9 @@
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// Issue 10, job 1: run input and the hero's collision check, through the hero's own touch handler and object lists.
+// Issues 10 and 13: run input, turns at a junction, pickups and the hero's collision check, through the hero's own
+// touch handler and object lists.
 public class RunTests
 {
 	static Touch At(TouchPhase phase, float x, float y)
@@ -46,6 +48,37 @@ public class RunTests
 		Assert.Equal(1, CALVILIO_Hero.nUserInput);
 		Engine.Run(30);
 		Assert.True(hero.offset_Laneoffset < lane);
+
+		// A coin reaching the hero's body, delivered as Unity's physics delivers a trigger.
+		GameObject coin = new GameObject("Coin");
+		coin.tag = CALVILIO_Constants.Tag_Coin;
+		coin.transform.position = new Vector3(5f, 0f, 5f);
+		int coins = CALVILIO_Constants.nNoOfCollectedCoins;
+		var body = hero.player.transform.Find("Body").GetComponent<CALVILIO_EnergyItemCollision>();
+		typeof(CALVILIO_EnergyItemCollision).GetMethod("OnTriggerEnter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(body, new object[] { coin.AddComponent<BoxCollider>() });
+		Assert.Equal(coins + 1, CALVILIO_Constants.nNoOfCollectedCoins);
+		Assert.False(coin.activeSelf);
+		Assert.DoesNotContain(Debug.Logs, line => line.StartsWith("Exception: "));
+	}
+
+	[Fact]
+	public void ASideSwipeJustAfterAPathEndTurnsOntoThatSidesPath()
+	{
+		CALVILIO_Hero hero = GameWorld.Start().GetComponent<CALVILIO_Hero>();
+		hero.nTutorial = 1;
+		CALVILIO_GameView.HomeScreenCanvas.GetComponent<HomeScreenManager>().HS_ChaseBtn();
+		CALVILIO_PathInfo paths = hero.PlayerObj;
+		// The chase runs path 25 to its end, at the joint of 25, 26 and 27 (GameWorld), and goes on along a side path.
+		for (int i = 0; i < 3000 && !paths.bMovingFinishdInPath; i++) Engine.Step();
+		Assert.Equal(25, paths.prevPathIndex);
+		Input.touches = new[] { At(TouchPhase.Began, 540f, 960f) };
+		Engine.Step();
+		Input.touches = new[] { At(TouchPhase.Moved, 840f, 960f) }; // right, while the hero is still near the joint
+		Engine.Step();
+		Input.touches = new Touch[0];
+		Engine.Run(30);
+		Assert.Equal(paths.getAdjPathID(25, false, 2), paths.currentPathIndex);
+		Assert.NotEqual(-1, paths.currentPathIndex);
 		Assert.DoesNotContain(Debug.Logs, line => line.StartsWith("Exception: "));
 	}
 

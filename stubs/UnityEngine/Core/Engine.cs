@@ -11,6 +11,9 @@
 //                       first for a component not yet started); coroutines (null, WaitForSeconds, Coroutine, CustomYieldInstruction) and Invokes; LateUpdate;
 //                       WaitForEndOfFrame coroutines; due Destroys; Input's one-frame key/button sets are cleared.
 //   Engine.Run(frames)  Step() that many times.
+//   Engine.ApplicationPause(paused), Engine.ApplicationQuit()
+//                       the app going to the background (true) or coming back (false), and quitting:
+//                       OnApplicationPause / OnApplicationQuit to the active behaviours.
 // Messages are found by name (private or public), like Unity; an exception thrown in one is logged with
 // Debug.LogException and the frame goes on.
 using System;
@@ -79,6 +82,14 @@ namespace UnityEngine
 			Input.EndFrame();
 		}
 
+
+		public static void ApplicationPause(bool paused) { SendToActive("OnApplicationPause", paused); }
+		public static void ApplicationQuit() { SendToActive("OnApplicationQuit"); }
+
+		static void SendToActive(string message, params object[] args)
+		{
+			foreach (Behaviour b in behaviours.ToArray()) if (b.isOn && !b.destroyed) Send(b, message, args);
+		}
 
 		static void StartIfDue(Behaviour b)
 		{

@@ -95,7 +95,8 @@ namespace UnityEngine
 	}
 
 	// Missing art: blank objects of the asked type. Only engine/UI/TMPro types (declared in this Stubs assembly)
-	// are ever made up; the game's own scripts never are.
+	// are ever made up; the game's own scripts never are, nor is a Rigidbody (the game adds each one itself and
+	// tests for it to know whether an object is already set up).
 	static class Placeholders
 	{
 		static bool IsEngineType(Type t) { return t.Assembly == typeof(Object).Assembly && typeof(Object).IsAssignableFrom(t) && !t.IsAbstract; }
@@ -123,7 +124,7 @@ namespace UnityEngine
 
 		internal static Component Blank(GameObject go, Type type)
 		{
-			if (!go.isPlaceholder || !typeof(Component).IsAssignableFrom(type) || !IsEngineType(type)) return null;
+			if (!go.isPlaceholder || !typeof(Component).IsAssignableFrom(type) || !IsEngineType(type) || type == typeof(Rigidbody)) return null;
 			Component c = go.AddComponent(type);
 			// A blank renderer of missing art carries a blank material, as the prefab's renderer would.
 			if (c is Renderer) ((Renderer)c).material = (Material)Asset(typeof(Material), go.name);
