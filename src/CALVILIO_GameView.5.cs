@@ -594,7 +594,9 @@ public partial class CALVILIO_GameView : MonoBehaviour {
 		pHero.nGameMode = CALVILIO_Constants.GAME_MODE_MISSION;
 		if (bDailyChallenge)
 			nDailyChallengeCurIndex = nMission;
-		pHero.Chase_RobbScene_DataSel();
+		// The robbery-set reset destroys the rival: a retry (bRestart) keeps its rival, unless it opens with the robbery scene.
+		if (!pHero.bRestart || (!bDailyChallenge && nMission <= 2))
+			pHero.Chase_RobbScene_DataSel();
 		// The first tutorials open with the robbery scene: their robber is there before the level is set.
 		if (!bDailyChallenge && !pMultiplayerManager.pMultiplyerData.bMultiPlayerMode && nMission <= 2)
 			pHero.AIPlayerSelection(pHero.nTutorialAIindex[nMission], pHero.nTutorialStartPath[nMission], 0);

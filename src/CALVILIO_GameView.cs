@@ -980,7 +980,7 @@ public partial class CALVILIO_GameView : MonoBehaviour{
 	public static bool canpostFeedStory;
 	public static string feedString;
 
-	GameObject CountDownCanvas;
+	public GameObject CountDownCanvas;
 
 	GameObject GlowImg;
 	public static GameObject count3;

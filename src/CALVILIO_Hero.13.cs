@@ -6,11 +6,16 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 {
     /// <summary>
     /// After a catch in the chase the next robber (the following index, wrapping) takes over
-    /// where the caught one stands.
+    /// where the caught one stands. The level-up is over and the bag hand-over starts: Update
+    /// measures from the hero-to-robber direction taken here.
     /// </summary>
     void NextAIplayerDataSelectionAftrLevelUp()
     {
         AIPlayerSelection((nAIPlayerIndex + 1) % pAIPlayerData.Count, CALVILIO_AIPlayer.AI_PlayerObj.currentPathIndex, CALVILIO_AIPlayer.AI_PlayerObj.bTraverseReverse ? CALVILIO_AIPlayer.AI_PlayerObj.currentPoint : CALVILIO_AIPlayer.AI_PlayerObj.currentPoint - 1);
+        bGameOver = bLevelUp = bLevelUpButtonPressed = false;
+        bNextAIPlayerGonnaPickPurse = true;
+        PlayerToAIStrtVecwhileGonnaPickPurse = player.transform.position - CALVILIO_AIPlayer.AI_Player.transform.position;
+        PlayerToAIStrtVecwhileGonnaPickPurse.Normalize();
     }
 
     /// <summary>

@@ -23,4 +23,16 @@ public class PauseAlertScript : MonoBehaviour
     {
         return PauseAlertAnim == null || PauseAlertAnim.isPlaying == false;
     }
+
+    /// <summary>
+    /// The resume button: the alert hides and the run goes on after the count down
+    /// (CALVILIO_Hero.countDownChange).
+    /// </summary>
+    public void ResumeBtn()
+    {
+        gameObject.SetActive(false);
+        CALVILIO_GameView.pHero.bCanResume = true;
+        CALVILIO_Constants.fResumeCountDownStartTime = Time.time;
+        CALVILIO_GameView.inst.CountDownCanvas.SetActive(true);
+    }
 }

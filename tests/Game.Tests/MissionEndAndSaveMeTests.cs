@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Issue 10, jobs 3 and 4: skipping a level at the mission end, and paying keys to be saved.
+// Issues 10 and 14: skipping or retrying a level at the mission end, paying keys to be saved, and resuming a paused run.
 public class MissionEndAndSaveMeTests
 {
 	[Fact]
@@ -60,6 +60,54 @@ public class MissionEndAndSaveMeTests
 		Transform notEnoughKeys = CALVILIO_GameView.SaveMeAlertCanvas.transform.Find("ParentObj/NotEnoughKeys");
 		Assert.True(notEnoughKeys.gameObject.activeSelf);
 		Assert.Equal(CALVILIO_Constants.NotEnoughKeys, notEnoughKeys.Find("NotEnoughKeysTitle").GetComponent<Text>().text);
+		Assert.DoesNotContain(Debug.Logs, line => line.StartsWith("Exception: "));
+	}
+
+	// A mission's run, started as the player starts it: the mission info, then its tap.
+	static void StartRun(int mission)
+	{
+		CALVILIO_GameView.mission_ButtonEvents(mission);
+		Engine.Run(60);
+		CALVILIO_GameView.MissionInfoCanvas.GetComponent<MissionInfoScript>().HS_TapToContinue();
+		Engine.Run(200);
+	}
+
+	[Fact]
+	public void RetryingAMissionWithARivalStartsItAgainWithItsRival()
+	{
+		CALVILIO_Hero hero = GameWorld.Start().GetComponent<CALVILIO_Hero>();
+		StartRun(5); // a challenge against the robber
+		int rival = hero.nAIPlayerIndex;
+		Assert.NotEqual(-1, rival);
+		CALVILIO_GameView.MissionEndCanvas.SetActive(true);
+		CALVILIO_GameView.MissionEndCanvas.GetComponent<MissionEndManager>().MsnRetryBtn();
+		Engine.Run(60);
+		CALVILIO_GameView.MissionInfoCanvas.GetComponent<MissionInfoScript>().HS_TapToContinue();
+		Engine.Run(200);
+		Assert.Equal(1, CALVILIO_GameView.nScreenMode);
+		Assert.Equal(rival, hero.nAIPlayerIndex);
+		Assert.True(hero.isAIplayerAvailable && CALVILIO_AIPlayer.AI_Player != null);
+		Assert.DoesNotContain(Debug.Logs, line => line.StartsWith("Exception: "));
+	}
+
+	[Fact]
+	public void APausedRunGoesOnAfterTheResumeCountDown()
+	{
+		CALVILIO_Hero hero = GameWorld.Start().GetComponent<CALVILIO_Hero>();
+		StartRun(12);
+		CALVILIO_GameView.pauseButtonEvents();
+		Assert.Equal(2, CALVILIO_GameView.nScreenMode);
+		float distance = hero.PlayerObj.fTotDistTraveled;
+		Engine.Run(60);
+		Assert.Equal(distance, hero.PlayerObj.fTotDistTraveled);
+
+		CALVILIO_GameView.PauseAlertCanvas.GetComponent<PauseAlertScript>().ResumeBtn();
+		Assert.False(CALVILIO_GameView.PauseAlertCanvas.activeSelf);
+		Engine.Run(200); // the 3 s count down
+		Assert.False(CALVILIO_Hero.bPauseButton);
+		Assert.Equal(1, CALVILIO_GameView.nScreenMode);
+		Engine.Run(30);
+		Assert.True(hero.PlayerObj.fTotDistTraveled > distance);
 		Assert.DoesNotContain(Debug.Logs, line => line.StartsWith("Exception: "));
 	}
 }

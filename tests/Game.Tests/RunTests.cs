@@ -2,8 +2,8 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// Issues 10 and 13: run input, turns at a junction, pickups and the hero's collision check, through the hero's own
-// touch handler and object lists.
+// Issues 10, 13 and 14: run input, turns at a junction, pickups, the next thief after a catch and the hero's collision
+// check, through the hero's own touch handler and object lists.
 public class RunTests
 {
 	static Touch At(TouchPhase phase, float x, float y)
@@ -79,6 +79,29 @@ public class RunTests
 		Engine.Run(30);
 		Assert.Equal(paths.getAdjPathID(25, false, 2), paths.currentPathIndex);
 		Assert.NotEqual(-1, paths.currentPathIndex);
+		Assert.DoesNotContain(Debug.Logs, line => line.StartsWith("Exception: "));
+	}
+
+	[Fact]
+	public void AfterACatchTheBagsLandingHandsTheChaseToTheNextThief()
+	{
+		CALVILIO_Hero hero = GameWorld.Start().GetComponent<CALVILIO_Hero>();
+		hero.nTutorial = 1;
+		CALVILIO_GameView.HomeScreenCanvas.GetComponent<HomeScreenManager>().HS_ChaseBtn();
+		Engine.Run(600);
+		// The hero's clip events: the robber is caught (5), then the catch animation has ended (1).
+		CALVILIO_AnimStatesCntrler clips = hero.player.GetComponent<CALVILIO_AnimStatesCntrler>();
+		clips.EndOfAnimCheck(5);
+		clips.EndOfAnimCheck(1);
+		Engine.Run(320);
+		Assert.Equal((int)CALVILIO_GameView.ScreenModes.LevelUp_ExpandShrink, CALVILIO_GameView.nScreenMode);
+		CALVILIO_GameView.ChaseTapToContinue.GetComponent<ChaseTapToContinue>().HS_TapToContinue();
+		CALVILIO_AnimStatesCntrler.nGameOverAnimFinshd = 6; // the state the caught robber's clip leaves for the bag throw
+		for (int i = 0; i < 120 && !hero.bNextAIPlayerGonnaPickPurse; i++) Engine.Step();
+		Assert.Equal(1, hero.nAIPlayerIndex); // the bag has landed: the next thief comes for it
+		for (int i = 0; i < 1200 && hero.bNextAIPlayerGonnaPickPurse; i++) Engine.Step();
+		Assert.Equal((int)CALVILIO_GameView.ScreenModes.InGame, CALVILIO_GameView.nScreenMode);
+		Assert.False(CALVILIO_Hero.bGameOver);
 		Assert.DoesNotContain(Debug.Logs, line => line.StartsWith("Exception: "));
 	}
 
