@@ -89,6 +89,15 @@ public static class GameWorld
 		return GameObject.FindGameObjectWithTag("Player");
 	}
 
+	// A mission's run, started as the player starts it: the mission info, then its tap.
+	public static void StartRun(int mission)
+	{
+		CALVILIO_GameView.mission_ButtonEvents(mission);
+		Engine.Run(60);
+		CALVILIO_GameView.MissionInfoCanvas.GetComponent<MissionInfoScript>().HS_TapToContinue();
+		Engine.Run(200);
+	}
+
 	// A fresh, empty world whose PlayerPrefs and databases live in the given folder (a new temporary one by default).
 	public static void Empty(string dataPath = null)
 	{

@@ -63,20 +63,11 @@ public class MissionEndAndSaveMeTests
 		Assert.DoesNotContain(Debug.Logs, line => line.StartsWith("Exception: "));
 	}
 
-	// A mission's run, started as the player starts it: the mission info, then its tap.
-	static void StartRun(int mission)
-	{
-		CALVILIO_GameView.mission_ButtonEvents(mission);
-		Engine.Run(60);
-		CALVILIO_GameView.MissionInfoCanvas.GetComponent<MissionInfoScript>().HS_TapToContinue();
-		Engine.Run(200);
-	}
-
 	[Fact]
 	public void RetryingAMissionWithARivalStartsItAgainWithItsRival()
 	{
 		CALVILIO_Hero hero = GameWorld.Start().GetComponent<CALVILIO_Hero>();
-		StartRun(5); // a challenge against the robber
+		GameWorld.StartRun(5); // a challenge against the robber
 		int rival = hero.nAIPlayerIndex;
 		Assert.NotEqual(-1, rival);
 		CALVILIO_GameView.MissionEndCanvas.SetActive(true);
@@ -94,7 +85,7 @@ public class MissionEndAndSaveMeTests
 	public void APausedRunGoesOnAfterTheResumeCountDown()
 	{
 		CALVILIO_Hero hero = GameWorld.Start().GetComponent<CALVILIO_Hero>();
-		StartRun(12);
+		GameWorld.StartRun(12);
 		CALVILIO_GameView.pauseButtonEvents();
 		Assert.Equal(2, CALVILIO_GameView.nScreenMode);
 		float distance = hero.PlayerObj.fTotDistTraveled;

@@ -82,10 +82,7 @@ public class ProgressTests
 	public void GoingToTheBackgroundMidRunPastMission10TakesALifeAndPausesComingBackClearsTheReminders()
 	{
 		CALVILIO_Hero hero = GameWorld.Start().GetComponent<CALVILIO_Hero>();
-		CALVILIO_GameView.mission_ButtonEvents(12);
-		Engine.Run(60);
-		CALVILIO_GameView.MissionInfoCanvas.GetComponent<MissionInfoScript>().HS_TapToContinue();
-		Engine.Run(200);
+		GameWorld.StartRun(12);
 		Assert.Equal(1, CALVILIO_GameView.nScreenMode); // in play
 		var reminders = CALVILIO_AndroidLocalNotificationManager.getInstance().scheduled;
 

@@ -11,6 +11,15 @@ public class RunTests
 		return new Touch { phase = phase, position = new Vector2(x, y), deltaPosition = new Vector2(1f, 0f), deltaTime = 0.1f, tapCount = 1 };
 	}
 
+	// The chase, from the home screen's button.
+	static CALVILIO_Hero StartChase()
+	{
+		CALVILIO_Hero hero = GameWorld.Start().GetComponent<CALVILIO_Hero>();
+		hero.nTutorial = 1; // the chase is open
+		CALVILIO_GameView.HomeScreenCanvas.GetComponent<HomeScreenManager>().HS_ChaseBtn();
+		return hero;
+	}
+
 	[Fact]
 	public void SwipesBecomeLaneJumpAndSlideCodes()
 	{
@@ -32,9 +41,7 @@ public class RunTests
 	[Fact]
 	public void ChaseStartsWithTheRobberAndASwipeShiftsTheHerosLane()
 	{
-		CALVILIO_Hero hero = GameWorld.Start().GetComponent<CALVILIO_Hero>();
-		hero.nTutorial = 1; // the chase is open
-		CALVILIO_GameView.HomeScreenCanvas.GetComponent<HomeScreenManager>().HS_ChaseBtn();
+		CALVILIO_Hero hero = StartChase();
 		Engine.Run(600); // the robbery scene, then the run
 		Assert.Equal(0, hero.nAIPlayerIndex);
 		Assert.True(CALVILIO_Hero.bRobbingSceneFinished);
@@ -64,9 +71,7 @@ public class RunTests
 	[Fact]
 	public void ASideSwipeJustAfterAPathEndTurnsOntoThatSidesPath()
 	{
-		CALVILIO_Hero hero = GameWorld.Start().GetComponent<CALVILIO_Hero>();
-		hero.nTutorial = 1;
-		CALVILIO_GameView.HomeScreenCanvas.GetComponent<HomeScreenManager>().HS_ChaseBtn();
+		CALVILIO_Hero hero = StartChase();
 		CALVILIO_PathInfo paths = hero.PlayerObj;
 		// The chase runs path 25 to its end, at the joint of 25, 26 and 27 (GameWorld), and goes on along a side path.
 		for (int i = 0; i < 3000 && !paths.bMovingFinishdInPath; i++) Engine.Step();
@@ -85,9 +90,7 @@ public class RunTests
 	[Fact]
 	public void AfterACatchTheBagsLandingHandsTheChaseToTheNextThief()
 	{
-		CALVILIO_Hero hero = GameWorld.Start().GetComponent<CALVILIO_Hero>();
-		hero.nTutorial = 1;
-		CALVILIO_GameView.HomeScreenCanvas.GetComponent<HomeScreenManager>().HS_ChaseBtn();
+		CALVILIO_Hero hero = StartChase();
 		Engine.Run(600);
 		// The hero's clip events: the robber is caught (5), then the catch animation has ended (1).
 		CALVILIO_AnimStatesCntrler clips = hero.player.GetComponent<CALVILIO_AnimStatesCntrler>();
