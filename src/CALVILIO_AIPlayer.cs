@@ -68,7 +68,8 @@ public class CALVILIO_AIPlayer : MonoBehaviour
 
     void Update()
     {
-        if (CALVILIO_Hero.bGameOver || CALVILIO_Hero.bPauseButton || !CALVILIO_Hero.bAIplayerStart || AI_Player != gameObject)
+        // The robber runs after the intro's release or, in a run whose robbery scene is finished, once the run has started.
+        if (CALVILIO_Hero.bGameOver || CALVILIO_Hero.bPauseButton || !(CALVILIO_Hero.bAIplayerStart || (CALVILIO_Hero.bRobbingSceneFinished && CALVILIO_Hero.bMissionIntro)) || AI_Player != gameObject)
         {
             return;
         }

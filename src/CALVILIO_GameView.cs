@@ -1413,6 +1413,17 @@ public partial class CALVILIO_GameView : MonoBehaviour{
 		if (bLuckyWheel)
 			pLuckyWheel.wheelRotationSpdDataSel();
 
+		// The out-of-energy, time-up or distance alert shows its text for its time, then lets the run's end go on.
+		if (bOutOfEnergyTextAlert)
+		{
+			DistanceExceedCanvas.GetComponentInChildren<Text>().text = sAlertText;
+			if (Time.time - fOutOfEnergyTextAlert_StrtTime >= fOutOfEnergyTextAlert_TotTime)
+			{
+				bOutOfEnergyTextAlert = false;
+				DistanceExceedCanvas.SetActive(false);
+			}
+		}
+
 		switch (nScreenMode)
 		{
 			case 1:

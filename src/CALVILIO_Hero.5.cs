@@ -799,6 +799,7 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
                         // nMissionType must be a valid MissionTypes index.
                         post_Analytics_Missions(nMissionID, System.Enum.GetNames(typeof(MissionTypes)).GetValue(pMissionData.nMissionType).ToString(), pMissionData.nRetryCount);
                     }
+                }
 
 
                     // From here on, the hero's start path, point and direction come only from
@@ -1338,7 +1339,7 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
                                     // instead.
                                     if (collectionTargetPos == Vector3.zero)
                                     {
-                                        PlayerObj.bringBackHere_DataSel(PlayerObj.currentPathIndex);
+                                        collectionTargetPos = PlayerObj.bringBackHere_DataSel(PlayerObj.currentPathIndex);
                                     }
 
                                     Save_DailyChallenge_ObjPlacedInfo(nMissionID, 0, PlayerObj.pObj.missionObj_PlacedDetails);
@@ -1370,7 +1371,7 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
                                         collectionTargetPos = PlayerObj.findPos_Based_AbsoluteDist(PlayerObj.nGameStrtPath, PlayerObj.nGameStrtPoint, PlayerObj.bTraverseReverse, pMissionData.fBringBackitem_AbsDistfrmStrt);
                                         if (collectionTargetPos == Vector3.zero)
                                         {
-                                            PlayerObj.bringBackHere_DataSel(PlayerObj.currentPathIndex);
+                                            collectionTargetPos = PlayerObj.bringBackHere_DataSel(PlayerObj.currentPathIndex);
                                         }
 
                                         Save_MissionObjPlacedInfo(nMissionID, 0, PlayerObj.pObj.missionObj_PlacedDetails);
@@ -1526,7 +1527,6 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 
                     // Stores the mission's final start speed.
                     fTempMissionSpdStrtUpAdj = PlayerObj.speed;
-                }
 
                 break;
 

@@ -56,6 +56,9 @@ public static class GameWorld
 		var info = Resources.Load<GameObject>("CanvasPrefabs/MissionInfoCanvas").GetComponent<MissionInfoScript>();
 		info.AiFaceImg = new Sprite[10];
 		info.CollecttionImage = new Sprite[10];
+		// The multiplayer game canvas's player labels, one per racer of a room of eight.
+		Transform labels = Resources.Load<GameObject>("MP_CanvasPrefabs/MP_Game_Canvas").transform.Find("playerlist");
+		for (int i = 0; i < 8; i++) labels.Find("Player" + i);
 
 		GameObject terrian = Blank("Terrian"), wheel = Blank("Wheel");
 		for (int i = 0; i < 30; i++)

@@ -4,7 +4,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// Issues 10 and 13: daily challenges, lives, going to the background, and progress saved by the game and read back on
+// Issues 10, 13 and 17: daily challenges, lives, going to the background, and progress saved by the game and read back on
 // a new start.
 public class ProgressTests
 {
@@ -32,6 +32,8 @@ public class ProgressTests
 		Engine.Run(200);
 		Assert.Equal(1, CALVILIO_GameView.nScreenMode);
 		Assert.Equal(0, CALVILIO_GameView.nDailyChallengeCurIndex);
+		Assert.Equal(hero.pMissionData.nAIplayerIdx, hero.nAIPlayerIndex); // its level's robber, set up as a mission's
+		Assert.DoesNotContain(Debug.Logs, line => line.StartsWith("Exception: "));
 		hero.setData_MissionCompleted();
 		CALVILIO_AnimStatesCntrler.nGameOverAnimFinshd = 1; // what the success clip's end event leaves (blank clips fire none)
 		Engine.Run(5);

@@ -1,9 +1,12 @@
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
-// Issues 10, 13 and 14: run input, turns at a junction, pickups, the next thief after a catch and the hero's collision
-// check, through the hero's own touch handler and object lists.
+// Issues 10, 13, 14 and 17: run input, turns at a junction, pickups, the next thief after a catch, a run's end out of
+// energy, the robber and the bring-back item of missions, and the hero's collision check, through the hero's own touch
+// handler and object lists.
 public class RunTests
 {
 	static Touch At(TouchPhase phase, float x, float y)
@@ -106,6 +109,49 @@ public class RunTests
 		Assert.Equal((int)CALVILIO_GameView.ScreenModes.InGame, CALVILIO_GameView.nScreenMode);
 		Assert.False(CALVILIO_Hero.bGameOver);
 		Assert.DoesNotContain(Debug.Logs, line => line.StartsWith("Exception: "));
+	}
+
+	[Fact]
+	public void AChaseOutOfEnergyShowsItsAlertForItsTimeThenReachesTheResult()
+	{
+		CALVILIO_Hero hero = StartChase();
+		for (int i = 0; i < 3000 && !CALVILIO_GameView.bOutOfEnergyTextAlert; i++) Engine.Step();
+		Engine.Step();
+		Assert.True(CALVILIO_GameView.DistanceExceedCanvas.activeSelf);
+		Assert.Equal(CALVILIO_Constants.OutOfEnergy, CALVILIO_GameView.DistanceExceedCanvas.GetComponentInChildren<Text>().text);
+		hero.player.GetComponent<CALVILIO_AnimStatesCntrler>().EndOfAnimCheck(1); // the loser clip's end event
+		Engine.Run(200); // the alert's 2 s
+		Assert.False(CALVILIO_GameView.DistanceExceedCanvas.activeSelf);
+		Assert.Equal((int)CALVILIO_GameView.ScreenModes.CongratulationsEndless, CALVILIO_GameView.nScreenMode);
+		Assert.DoesNotContain(Debug.Logs, line => line.StartsWith("Exception: "));
+	}
+
+	[Fact]
+	public void ACatchMissionsRobberWaitsForTheMissionInfosTapThenRuns()
+	{
+		GameWorld.Start();
+		CALVILIO_GameView.mission_ButtonEvents(6); // catch the robber
+		Engine.Run(60);
+		float robber = CALVILIO_AIPlayer.AI_PlayerObj.fTotDistTraveled;
+		Engine.Run(30);
+		Assert.Equal(robber, CALVILIO_AIPlayer.AI_PlayerObj.fTotDistTraveled);
+		CALVILIO_GameView.MissionInfoCanvas.GetComponent<MissionInfoScript>().HS_TapToContinue();
+		Engine.Run(120); // the mission info's closing, then the run
+		Assert.True(CALVILIO_AIPlayer.AI_PlayerObj.fTotDistTraveled > robber);
+	}
+
+	[Fact]
+	public void ABringBackMissionsFirstPlayPutsTheCompanionAtTheHerosStartAndTheItemAtItsRecord()
+	{
+		CALVILIO_Hero hero = GameWorld.Start().GetComponent<CALVILIO_Hero>();
+		CALVILIO_GameView.mission_ButtonEvents(14);
+		Engine.Run(5);
+		CALVILIO_PathInfo paths = hero.PlayerObj;
+		var start = new Vector3(paths.pointPos[paths.nGameStrtPath, paths.nGameStrtPoint, 0], 0f, paths.pointPos[paths.nGameStrtPath, paths.nGameStrtPoint, 2]);
+		Assert.True(Vector3.Distance(hero.Heroine.transform.position, start) < 1f);
+		Vector3 record = hero.PlayerObj.pObj.missionObj_PlacedDetails.ElementAt(0).ObjPos;
+		var item = (GameObject)typeof(CALVILIO_Hero).GetField("BB_CollectionItem", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(hero);
+		Assert.Equal((record.x, record.z), (item.transform.position.x, item.transform.position.z));
 	}
 
 	[Fact]
