@@ -174,10 +174,16 @@ public class CALVILIO_AIPlayer : MonoBehaviour
             return;
         }
         col.gameObject.tag = CALVILIO_Constants.Tag_Finish;
+        CALVILIO_Hero hero = CALVILIO_GameView.pHero;
         if (bKick)
-            CALVILIO_GameView.pHero.nTot_KickCount++;
+            hero.nTot_KickCount++;
         else
-            CALVILIO_GameView.pHero.nTot_ThrowCount++;
+            hero.nTot_ThrowCount++;
+        // A hit is a success of a ball (0) or bottle (1) challenge, and of the kick (2) and throw (1) tutorials,
+        // whose type is -1.
+        if (hero.nGameMode == 1 && (hero.pMissionData.nMissionType == 1 ? hero.pMissionData.nChallengesInnerItemType == (bKick ? 0 : 1)
+            : hero.pMissionData.nMissionType == -1 && hero.nMissionID == (bKick ? 2 : 1)))
+            hero.nCollectedItemCount++;
         AI_PlayerObj.nEnergyMeter = Mathf.Max(0.02f, AI_PlayerObj.nEnergyMeter - 0.1f);
         pAIPlayerAnimController.AIHeroAnimator.Play(CALVILIO_Constants.AI_AttackedState, 0);
     }

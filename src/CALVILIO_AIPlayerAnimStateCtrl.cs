@@ -32,10 +32,15 @@ public class CALVILIO_AIPlayerAnimStateCtrl : MonoBehaviour
 
     /// <summary>
     /// Animation-event handler: 2 and 3 end a jump or slide, 4 ends the bag pick-up and 29 the
-    /// snatch; each goes back to running.
+    /// snatch; each goes back to running. 6 ends the caught robber's clip (state 16): the bag
+    /// may be thrown to the next thief.
     /// </summary>
     public void EndOfAnimCheck(int val)
     {
+        if (val == 6)
+        {
+            CALVILIO_AnimStatesCntrler.nGameOverAnimFinshd = val;
+        }
         if (val == 29)
         {
             fSnatchStrtTime = -1f;

@@ -132,9 +132,10 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
         heroine_DataSel(new Vector3(0.887f, 0.042f, -69.669f), Quaternion.Euler(new Vector3(0, 150, 0)));
         Destroy(Endless_Bag);
         EndlessBag_Creation(Heroine_Wrist.transform);
-        // All chase-state flags return to false, so the scene restarts from before the start
-        // button.
+        // All chase-state flags return to false and the intro's progress to 0, so the scene
+        // restarts from before the start button.
         bStrtButton = bPauseButton = bRobbingSceneFinished = bAIplayerStart = bBagInHeroinHand = bCamStartFollow = false;
+        fdist_robbingscene = fTime_robbScene = 0f;
         pCalvilioCamControl.pCamFollow._Go_CamIntro.GetComponent<GameIntro>().resetAll();
     }
     /// <summary>

@@ -123,7 +123,8 @@ public class CALVILIO_LevelGenerator
                 break;
             case 1:
             case 6:
-                m.nChallengesInnerItemType = sub;
+                // 0 ball, 1 bottle, 2 hurdles, 3 boxes.
+                m.nChallengesInnerItemType = sub % 4;
                 m.nChallengeItem_BaseProb = 50;
                 m.nChallengeItem_DiffProb = 50;
                 m.nTargetCount = 3 + (int)(7 * d);

@@ -47,7 +47,8 @@ public class CALVILIO_Objects
     /// CALVILIO_Hero.AIMode_CollisonCheck. Returns 2 for a fall into a pit (objType 2 not jumped),
     /// 10 for running into an obstacle (objType 0 not jumped over, objType 1 not slid under, or a
     /// vehicle), 4 when a kick object (type 4) is ahead within 2.5, 6 when a pick object (type 6)
-    /// is ahead within 2, and 0 for nothing. Objects the hero has passed get bplyrCrsd.
+    /// is ahead within 2, and 0 for nothing. Objects the hero has passed get bplyrCrsd and are counted for the
+    /// mission.
     /// </summary>
     public int CheckCollisions(float PlayerdistFrmStrtPnt, Vector3 playerPos, float offset, bool TravRev, float TotPathLength, float playerSpd)
     {
@@ -90,13 +91,14 @@ public class CALVILIO_Objects
             }
             float ObjChkDist = TravRev ? TotPathLength - o.fDistFrmStrtPnt : o.fDistFrmStrtPnt;
             float fDist = ObjChkDist - PlayerdistFrmStrtPnt;
+            bool bInLane = offset >= o.fOffset - (o.fLength / 2) - (CALVILIO_Constants.HeroWidth / 2) &&
+                           offset <= o.fOffset + (o.fLength / 2) + (CALVILIO_Constants.HeroWidth / 2);
             if (!o.bplyrCrsd && fDist < -(o.fWidth / 2) - 0.5f)
             {
                 markCrossed(o);
+                countCrossed(o, bInLane);
                 continue;
             }
-            bool bInLane = offset >= o.fOffset - (o.fLength / 2) - (CALVILIO_Constants.HeroWidth / 2) &&
-                           offset <= o.fOffset + (o.fLength / 2) + (CALVILIO_Constants.HeroWidth / 2);
             if (!bInLane || o.bplyrCrsd)
             {
                 continue;
@@ -173,6 +175,53 @@ public class CALVILIO_Objects
         }
         CALVILIO_GameView.nArrowAnimType = nArrow;
         return nArrow;
+    }
+
+    // Kinds of a challenge (nChallengesInnerItemType 0 ball, 1 bottle, 2 hurdles, 3 boxes) as objTypes.
+    static readonly int[] ChallengeObjTypes = { 4, 6, 0, 1 };
+
+    /// <summary>
+    /// A passed object, collected or not, counts toward its mission's end and score: a mission item (objType -1:
+    /// collection items, letters) or an object of the challenge's kind. A hurdle jumped over or a box slid under in
+    /// the hero's lane is also a success of its challenge.
+    /// </summary>
+    void countCrossed(CALVILIO_ObjInfo o, bool bInLane)
+    {
+        CALVILIO_Hero hero = CALVILIO_GameView.pHero;
+        CALVILIO_Missions mission = hero.pMissionData;
+        if (hero.nGameMode != 1)
+        {
+            return;
+        }
+        switch (mission.nMissionType)
+        {
+            case 0:
+                if (o.objType == -1)
+                    hero.nNoOfCollectionObjHeroCrossed++;
+                break;
+            case 1:
+                if (o.objType == ChallengeObjTypes[mission.nChallengesInnerItemType])
+                {
+                    hero.nNoOfCollectionObjHeroCrossed++;
+                    if (bInLane && mission.nChallengesInnerItemType >= 2)
+                        hero.nCollectedItemCount++;
+                }
+                break;
+            case 3:
+                if (o.objType == -1)
+                    hero.nNoOf_WF_CharCrossed++;
+                break;
+            case 5:
+                for (int i = 0; i < mission.nNumOfMultipleCollection; i++)
+                {
+                    if (o.objType == -1 && mission.nMultipleCollectionDatas[i, 0] == o.objID)
+                    {
+                        hero.nNoOfMulitpleCollObjHeroCrossed[i]++;
+                        break;
+                    }
+                }
+                break;
+        }
     }
 
     // ObjListInCurPathOfHero holds copies, so the source entry (matched on ObjPos) is marked too.

@@ -71,9 +71,9 @@ public static class GameWorld
 			{
 				manager.waypoints[k] = new GameObject("Waypoint " + k).transform;
 				manager.waypoints[k].SetParent(path.transform);
-				// path 25 starts at the robbery scene, where the robber snatches the bag, and ends at the joint of 25, 26
-				// and 27, where 26 turns left and 27 right
-				manager.waypoints[k].localPosition = i == 25 ? new Vector3(1f, 0f, -69f + k * 20f) : i == 26 ? new Vector3(-2f - k * 20f, 0f, 113f)
+				// path 25 starts at the robbery scene, where the robber snatches the bag (the hero starts 1 further on,
+				// before the tutorials' first objects), and ends at the joint of 25, 26 and 27, where 26 turns left and 27 right
+				manager.waypoints[k].localPosition = i == 25 ? new Vector3(1f, 0f, k == 1 ? -68f : -69f + k * 20f) : i == 26 ? new Vector3(-2f - k * 20f, 0f, 113f)
 					: i == 27 ? new Vector3(4f + k * 20f, 0f, 113f) : new Vector3(i * 100f, 0f, k * 20f);
 			}
 		}
@@ -105,6 +105,7 @@ public static class GameWorld
 	public static void Empty(string dataPath = null)
 	{
 		Engine.Reset();
+		CALVILIO_AnimStatesCntrler.nHeroAnimState = 0; // as a new process has it: a run's end leaves its last state
 		Application.persistentDataPath = dataPath ?? Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(Application.persistentDataPath);
 	}

@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// Issue 10, job 2: a mission level from the generator and the hero's level table; the pattern loader and a short file.
+// Issues 10 and 18, job 2: a mission level from the generator and the hero's level table; the pattern loader and a short file.
 public class LevelDataTests
 {
 	[Fact]
@@ -19,6 +19,9 @@ public class LevelDataTests
 		Assert.Equal(2, challenge.nChallengesInnerItemType);
 		Assert.True(challenge.bIsAiPlayerNeed);
 		Assert.Equal(4, challenge.nTargetCount);
+
+		// Mission 9: a challenge of sub-index 4, kept among the four kinds (0 ball, 1 bottle, 2 hurdles, 3 boxes).
+		Assert.Equal(0, generator.StarterLevelDatas(9, table[9, 0], table[9, 1]).nChallengesInnerItemType);
 
 		// Mission 11: a word to find (type 3); the target is the word's length.
 		CALVILIO_Missions word = generator.StarterLevelDatas(11, table[11, 0], table[11, 1]);

@@ -34,7 +34,7 @@ public class PreferenceAndStorageTests
 
 		Assert.Equal(1, patterns.nTotalPatternCount);
 		Assert.Equal(new[] { 3, 0, 0, 30, 10 }, patterns.nPatternParams[0]);
-		Assert.Equal(new[] { new[] { -1, 200, -1 }, new[] { -1, -1, -1 }, new[] { 203, -1, 203 } }, patterns.nPatternDatas[0]);
+		Assert.Equal(new[] { new[] { -1, 200, -1 }, new[] { -1, 20, -1 }, new[] { 203, -1, 203 } }, patterns.nPatternDatas[0]);
 	}
 
 	[Fact]

@@ -4,14 +4,25 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Issues 10, 13, 14 and 17: run input, turns at a junction, pickups, the next thief after a catch, a run's end out of
-// energy, the robber and the bring-back item of missions, and the hero's collision check, through the hero's own touch
-// handler and object lists.
+// Issues 10, 13, 14, 17 and 18: run input, turns at a junction, pickups, the next thief after a catch, a run's end out
+// of energy, the robber and the bring-back item of missions, the kick tutorial, what the hero passes, a pattern's item
+// slot and the hero's collision check, through the hero's own touch handler and object lists.
 public class RunTests
 {
 	static Touch At(TouchPhase phase, float x, float y)
 	{
 		return new Touch { phase = phase, position = new Vector2(x, y), deltaPosition = new Vector2(1f, 0f), deltaTime = 0.1f, tapCount = 1 };
+	}
+
+	// One touch a frame, as the screen reports them; then none.
+	static void Touches(params Touch[] frames)
+	{
+		foreach (Touch touch in frames)
+		{
+			Input.touches = new[] { touch };
+			Engine.Step();
+		}
+		Input.touches = new Touch[0];
 	}
 
 	// The chase, from the home screen's button.
@@ -50,11 +61,7 @@ public class RunTests
 		Assert.True(CALVILIO_Hero.bRobbingSceneFinished);
 		Assert.Equal(1, CALVILIO_GameView.nScreenMode);
 		float lane = hero.offset_Laneoffset;
-		Input.touches = new[] { At(TouchPhase.Began, 540f, 960f) };
-		Engine.Step();
-		Input.touches = new[] { At(TouchPhase.Moved, 240f, 960f) };
-		Engine.Step();
-		Input.touches = new Touch[0];
+		Touches(At(TouchPhase.Began, 540f, 960f), At(TouchPhase.Moved, 240f, 960f));
 		Assert.Equal(1, CALVILIO_Hero.nUserInput);
 		Engine.Run(30);
 		Assert.True(hero.offset_Laneoffset < lane);
@@ -72,21 +79,17 @@ public class RunTests
 	}
 
 	[Fact]
-	public void ASideSwipeJustAfterAPathEndTurnsOntoThatSidesPath()
+	public void ASideSwipeJustAfterAPathEndIsReadAgainstThatJointsPathsAndTheHeroKeepsToTheRobbersPath()
 	{
 		CALVILIO_Hero hero = StartChase();
 		CALVILIO_PathInfo paths = hero.PlayerObj;
-		// The chase runs path 25 to its end, at the joint of 25, 26 and 27 (GameWorld), and goes on along a side path.
+		// The chase runs path 25 to its end, at the joint of 25, 26 and 27 (GameWorld), behind the robber, who takes 26.
 		for (int i = 0; i < 3000 && !paths.bMovingFinishdInPath; i++) Engine.Step();
 		Assert.Equal(25, paths.prevPathIndex);
-		Input.touches = new[] { At(TouchPhase.Began, 540f, 960f) };
-		Engine.Step();
-		Input.touches = new[] { At(TouchPhase.Moved, 840f, 960f) }; // right, while the hero is still near the joint
-		Engine.Step();
-		Input.touches = new Touch[0];
+		Touches(At(TouchPhase.Began, 540f, 960f), At(TouchPhase.Moved, 840f, 960f)); // right, while the hero is still near the joint
 		Engine.Run(30);
-		Assert.Equal(paths.getAdjPathID(25, false, 2), paths.currentPathIndex);
-		Assert.NotEqual(-1, paths.currentPathIndex);
+		Assert.Equal(CALVILIO_AIPlayer.AI_PlayerObj.currentPathIndex, paths.currentPathIndex); // no turn away from the robber
+		Assert.Equal(paths.getAdjPathID(25, false, 1), paths.currentPathIndex);
 		Assert.DoesNotContain(Debug.Logs, line => line.StartsWith("Exception: "));
 	}
 
@@ -102,7 +105,7 @@ public class RunTests
 		Engine.Run(320);
 		Assert.Equal((int)CALVILIO_GameView.ScreenModes.LevelUp_ExpandShrink, CALVILIO_GameView.nScreenMode);
 		CALVILIO_GameView.ChaseTapToContinue.GetComponent<ChaseTapToContinue>().HS_TapToContinue();
-		CALVILIO_AnimStatesCntrler.nGameOverAnimFinshd = 6; // the state the caught robber's clip leaves for the bag throw
+		CALVILIO_AIPlayer.pAIPlayerAnimController.EndOfAnimCheck(6); // the caught robber's clip has ended: the bag is thrown
 		for (int i = 0; i < 120 && !hero.bNextAIPlayerGonnaPickPurse; i++) Engine.Step();
 		Assert.Equal(1, hero.nAIPlayerIndex); // the bag has landed: the next thief comes for it
 		for (int i = 0; i < 1200 && hero.bNextAIPlayerGonnaPickPurse; i++) Engine.Step();
@@ -115,7 +118,10 @@ public class RunTests
 	public void AChaseOutOfEnergyShowsItsAlertForItsTimeThenReachesTheResult()
 	{
 		CALVILIO_Hero hero = StartChase();
-		for (int i = 0; i < 3000 && !CALVILIO_GameView.bOutOfEnergyTextAlert; i++) Engine.Step();
+		Engine.Run(300); // the robbery scene
+		CALVILIO_PathInfo paths = hero.PlayerObj;
+		paths.nEnergyMeter = paths.nEnergyMeterPrev = paths.nEnergyMeterNext = 0.02f; // nearly spent
+		for (int i = 0; i < 600 && !CALVILIO_GameView.bOutOfEnergyTextAlert; i++) Engine.Step();
 		Engine.Step();
 		Assert.True(CALVILIO_GameView.DistanceExceedCanvas.activeSelf);
 		Assert.Equal(CALVILIO_Constants.OutOfEnergy, CALVILIO_GameView.DistanceExceedCanvas.GetComponentInChildren<Text>().text);
@@ -148,10 +154,102 @@ public class RunTests
 		Engine.Run(5);
 		CALVILIO_PathInfo paths = hero.PlayerObj;
 		var start = new Vector3(paths.pointPos[paths.nGameStrtPath, paths.nGameStrtPoint, 0], 0f, paths.pointPos[paths.nGameStrtPath, paths.nGameStrtPoint, 2]);
-		Assert.True(Vector3.Distance(hero.Heroine.transform.position, start) < 1f);
+		Assert.True(Vector3.Distance(hero.player.transform.position, start) <= 20f); // a reversed run starts a point back
+		Assert.True(Vector3.Distance(hero.Heroine.transform.position, hero.player.transform.position) < 1f);
 		Vector3 record = hero.PlayerObj.pObj.missionObj_PlacedDetails.ElementAt(0).ObjPos;
 		var item = (GameObject)typeof(CALVILIO_Hero).GetField("BB_CollectionItem", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(hero);
 		Assert.Equal((record.x, record.z), (item.transform.position.x, item.transform.position.z));
+	}
+
+	[Fact]
+	public void TheKickTutorialsBallsKickedAtTheRobberCountAndTheSecondHitCompletesIt()
+	{
+		CALVILIO_Hero hero = GameWorld.Start().GetComponent<CALVILIO_Hero>();
+		GameWorld.StartRun(2); // its first ball lies 4.5 along path 25, its second on the left lane at three quarters
+		CALVILIO_PathInfo paths = hero.PlayerObj;
+		paths.EnergyDeAcceleratorFactorPerSecond = 0f; // GameWorld's path 25 is longer than the tutorial's energy lasts
+		MethodInfo robberTrigger = typeof(CALVILIO_AIPlayer).GetMethod("OnTriggerEnter", BindingFlags.Instance | BindingFlags.NonPublic);
+		for (int hit = 1; hit <= 2; hit++)
+		{
+			if (hit == 2)
+				Touches(At(TouchPhase.Began, 540f, 960f), At(TouchPhase.Moved, 240f, 960f)); // left, to the second ball's lane
+			for (int i = 0; i < 4000 && !(paths.pObj.kickObjId != -1 && paths.pObj.fDistfrmPlyrTo_KickObj < 1.8f); i++) Engine.Step();
+			Touches(At(TouchPhase.Began, 540f, 960f), At(TouchPhase.Ended, 540f, 960f)); // a tap while the ball is in kick range
+			for (int i = 0; i < 100 && !CALVILIO_Hero.bkickObjFly; i++) Engine.Step();
+			Assert.True(CALVILIO_Hero.bkickObjFly);
+			GameObject ball = CALVILIO_ObjPlacing.dynObjList[CALVILIO_Objects.kickObj_InstanceID];
+			Assert.NotNull(ball.GetComponent<CALVILIO_KickObjects>());
+			// The ball reaching the robber, delivered as Unity's physics delivers a trigger.
+			robberTrigger.Invoke(CALVILIO_AIPlayer.AI_Player.GetComponent<CALVILIO_AIPlayer>(), new object[] { ball.GetComponent<BoxCollider>() });
+			Assert.Equal(hit, hero.nCollectedItemCount);
+			for (int i = 0; i < 300 && CALVILIO_Hero.bkickObjFly; i++) Engine.Step();
+		}
+		Assert.True(hero.bMissionCompleted);
+		Assert.DoesNotContain(Debug.Logs, line => line.StartsWith("Exception: "));
+	}
+
+	[Fact]
+	public void AHurdlesChallengeCountsEachHurdlePassedAndOneJumpedOverInTheHerosLaneAsASuccess()
+	{
+		CALVILIO_Hero hero = GameWorld.Start().GetComponent<CALVILIO_Hero>();
+		CALVILIO_GameView.mission_ButtonEvents(7); // a challenge: jump over hurdles
+		Assert.Equal(2, hero.pMissionData.nChallengesInnerItemType);
+		CALVILIO_Objects objects = hero.PlayerObj.pObj;
+		int path = objects.nPathID;
+		objects.ObjListInCurPathOfHero.Clear();
+		foreach (float lane in new[] { 0f, 1f }) // the hero's lane and the next
+			objects.ObjListInCurPathOfHero.Add(new CALVILIO_ObjInfo(1, path, 10f, lane, Vector3.zero, Vector3.zero, 200, 0, "Obstacle_Jump", 1.0f, 0.5f, 0.6f, 0f, false, 0f, 30f, 4f, false));
+		objects.ObjListInCurPathOfHero.Add(new CALVILIO_ObjInfo(1, path, 10f, 1f, Vector3.zero, Vector3.zero, 203, 1, "Obstacle_Slide", 1.0f, 0.5f, 2.0f, 1.0f, false, 0f, 30f, 4f, false));
+		Vector3 feet = new Vector3(0f, CALVILIO_AnimStatesCntrler.feetPos, 0f);
+
+		Assert.Equal(0, objects.CheckCollisions(10f, feet - new Vector3(0f, 1f, 0f), 0f, false, 100f, 5f)); // over the hurdle
+		objects.CheckCollisions(12f, feet, 0f, false, 100f, 5f); // all three passed
+		Assert.Equal(2, hero.nNoOfCollectionObjHeroCrossed); // the hurdles, not the slide obstacle
+		Assert.Equal(1, hero.nCollectedItemCount);
+	}
+
+	[Fact]
+	public void ACollectionMissionEndsOnceItsTargetAndMissingMarginOfItsItemsArePassed()
+	{
+		CALVILIO_Hero hero = GameWorld.Start().GetComponent<CALVILIO_Hero>();
+		GameWorld.StartRun(15); // collect coins
+		CALVILIO_PathInfo paths = hero.PlayerObj;
+		int path = paths.currentPathIndex;
+		int needed = (int)Mathf.Ceil(hero.pMissionData.nTargetCount * (1 + CALVILIO_Constants.fMissionItemMissingProb));
+		// The mission's coins ahead of the hero, recorded as the placement records them (objType -1). GameWorld's paths lead
+		// to no joint, past which the game places them.
+		for (int k = 0; k <= needed; k++)
+		{
+			float ahead = paths.fDistFrmStrtPnt + 2f + k * 0.5f;
+			float dist = paths.bTraverseReverse ? paths.pathLength[path] - ahead : ahead;
+			paths.pObj.missionObj_PlacedDetails.Add(new CALVILIO_ObjInfo(1, path, dist, 0f, paths.findPos(path, dist, 0f), Vector3.zero, 0, -1, "null", 0.4f, 0.4f, 0.4f, 0f, false, Time.time, 30f, 0.5f, false));
+		}
+		paths.pObj.ObjListInCurPathOfHero = paths.objDetInGivenPath(path);
+		int passed = 0;
+		for (int i = 0; i < 4000 && !hero.bMissionManualEnding; i++)
+		{
+			passed = hero.nNoOfCollectionObjHeroCrossed;
+			Engine.Step();
+		}
+		Assert.True(hero.bMissionManualEnding);
+		Assert.True(passed < needed && hero.nNoOfCollectionObjHeroCrossed >= needed);
+	}
+
+	// A pattern's slot (Info/Patterns' cell 20) takes the item its placement record carries. The record is the one the
+	// run's placement writes; in GameWorld's runs no pattern lands where an item is due.
+	[Fact]
+	public void APatternsSlotTakesTheBallItsRecordCarries()
+	{
+		CALVILIO_PathInfo paths = StartChase().PlayerObj;
+		int[,] records = new int[10, 8];
+		int[] ball = { 26, 0, 30, 10, 40, 502, 0, 0 }; // path, pattern, length, start, end, item, distances
+		for (int k = 0; k < 8; k++) records[0, k] = ball[k];
+		typeof(CALVILIO_PathInfo).GetField("nPatternPlacementDetails", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(paths, records);
+		typeof(CALVILIO_PathInfo).GetField("nPatternPlacedCount", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(paths, 1);
+		paths.pObj.objFrDraw.Clear();
+		paths.patternBasedDynamicObjPlacement();
+		CALVILIO_ObjInfo placed = Assert.Single(paths.pObj.objFrDraw, o => o.objType == 4);
+		Assert.Equal((26, 25f), (placed.nPathId, placed.fDistFrmStrtPnt)); // the pattern's middle row
 	}
 
 	[Fact]
