@@ -94,6 +94,14 @@ public class CALVILIO_AIPlayer : MonoBehaviour
         bool bRev = AI_PlayerObj.bTraverseReverse;
         float fDist = bRev ? AI_PlayerObj.pathLength[pid] - AI_PlayerObj.fDistFrmStrtPnt : AI_PlayerObj.fDistFrmStrtPnt;
         float fOffset = bRev ? -AI_offset_Laneoffset : AI_offset_Laneoffset;
+        // The point ahead moves on as the robber passes it, as the hero's does.
+        int nTarget = bRev ? AI_PlayerObj.currentPoint - 1 : AI_PlayerObj.currentPoint;
+        if (bRev ? nTarget > 0 : nTarget < AI_PlayerObj.pointCount[pid] - 1)
+        {
+            float fTargetDist = AI_PlayerObj.objDistFrmStrtPoint(pid, nTarget, new Vector3(AI_PlayerObj.pointPos[pid, nTarget, 0], AI_PlayerObj.pointPos[pid, nTarget, 1], AI_PlayerObj.pointPos[pid, nTarget, 2]));
+            if (bRev ? fDist <= fTargetDist : fDist >= fTargetDist)
+                AI_PlayerObj.currentPoint += bRev ? -1 : 1;
+        }
         Vector3 pos = AI_PlayerObj.findPos(pid, fDist, fOffset);
         Vector3 ahead = AI_PlayerObj.findPos(pid, fDist + (bRev ? -0.5f : 0.5f), fOffset);
         AI_Player.transform.position = pos;

@@ -600,7 +600,7 @@ public partial class CALVILIO_GameView : MonoBehaviour {
 		// The first tutorials open with the robbery scene: their robber is there before the level is set.
 		if (!bDailyChallenge && !pMultiplayerManager.pMultiplyerData.bMultiPlayerMode && nMission <= 2)
 			pHero.AIPlayerSelection(pHero.nTutorialAIindex[nMission], pHero.nTutorialStartPath[nMission], 0);
-		CALVILIO_Hero.bRobbingSceneFinished = bDailyChallenge || pMultiplayerManager.pMultiplyerData.bMultiPlayerMode || nMission >= pHero.nTutorialLevelCount;
+		CALVILIO_Hero.bRobbingSceneFinished = bDailyChallenge || pMultiplayerManager.pMultiplyerData.bMultiPlayerMode || nMission >= pHero.nTutorialLevelCount - 1;
 		pHero.setLevelData(nMission);
 		CALVILIO_Hero.bStrtButton = true;
 		CALVILIO_Hero.bMissionIntro = false;

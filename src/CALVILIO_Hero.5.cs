@@ -881,6 +881,7 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
                             break;
 
                         case 1:	//specifiedChallengesOnly:
+                        case 6:	//MP chase: a challenge kind with its robber
                             switch (pMissionData.nChallengesInnerItemType)
                             {
                                 case 0://ball

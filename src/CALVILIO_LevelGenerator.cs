@@ -59,6 +59,10 @@ public class CALVILIO_LevelGenerator
             type = new int[] { 0, 1, 3, 6 }[rnd(0, 4)];
             sub = rnd(0, 5);
         }
+        else if (type == 2)
+        {
+            type = 6; // multiplayer has no catch: the table's 2 stands for the chase
+        }
         return multiplayer(build(missionID, type, sub, Mathf.Clamp01(0.3f + (missionID - 35) / 200f)));
     }
 

@@ -217,6 +217,8 @@ public class CALVILIO_Objects
                     if (o.objType == -1 && mission.nMultipleCollectionDatas[i, 0] == o.objID)
                     {
                         hero.nNoOfMulitpleCollObjHeroCrossed[i]++;
+                        if (hero.nCollectedMultipleItemCount[i] < mission.nMultipleCollectionDatas[i, 2])
+                            hero.nNoOfMultiColObjCrossedUntillTargetAcheived[i]++;
                         break;
                     }
                 }

@@ -3,7 +3,7 @@ using Photon.Pun;
 using UnityEngine;
 using Xunit;
 
-// Issues 10 and 17, job 16: multiplayer with Photon offline (a room holds only the local player).
+// Issues 10, 17 and 21, job 16: multiplayer with Photon offline (a room holds only the local player).
 public class MultiplayerTests
 {
 	// The multiplayer screen's play button, with coins enough for the league's entry.
@@ -47,21 +47,42 @@ public class MultiplayerTests
 		Assert.DoesNotContain(Debug.Logs, line => line.StartsWith("Exception: "));
 	}
 
-	[Fact]
-	public void AFoundMatchStartsOnItsLevelsStartPathAndTheHeroRuns()
+	// The server's part, which a room of one never reaches: the racers listed and the match found. The level is set,
+	// not drawn.
+	static CALVILIO_Hero StartMatch(int level)
 	{
 		CALVILIO_MultiplayerManager manager = JoinARoom();
-		// The server's part, which a room of one never reaches: the racers listed and the match found. The level is
-		// set to row 3 of the multiplayer table (collect coins), not drawn.
-		PhotonNetwork.CurrentRoom.SetCustomProperties(new ExitGames.Client.Photon.Hashtable { { "levelNum", 3 } });
+		PhotonNetwork.CurrentRoom.SetCustomProperties(new ExitGames.Client.Photon.Hashtable { { "levelNum", level } });
 		manager.MP_setGroupData();
 		CALVILIO_MultiplayerManager.nMp_CurrentState = (int)CALVILIO_GameEnums.eMP_MatchMaking_States.eMMS_MatchFound;
 		manager.StartMP_Game();
-		CALVILIO_Hero hero = CALVILIO_GameView.pHero;
+		return CALVILIO_GameView.pHero;
+	}
+
+	[Fact]
+	public void AFoundMatchStartsOnItsLevelsStartPathAndTheHeroRuns()
+	{
+		CALVILIO_Hero hero = StartMatch(3); // collect coins
 		Assert.Equal(hero.pMissionData.nStartPathID, hero.PlayerObj.currentPathIndex);
 		Engine.Run(300);
 		Assert.Equal(1, CALVILIO_GameView.nScreenMode);
 		Assert.True(hero.PlayerObj.fTotDistTraveled > 0f);
 		Assert.DoesNotContain(Debug.Logs, line => line.StartsWith("Exception: "));
+	}
+
+	// The chase row of the multiplayer table: a predefined level and a generated one.
+	[Fact]
+	public void AChaseMatchStartsWithItsLevelsRobber()
+	{
+		foreach (int level in new[] { 16, 36 })
+		{
+			CALVILIO_Hero hero = StartMatch(level);
+			Assert.Equal((int)MissionTypes.e_ChaseMission, hero.pMissionData.nMissionType);
+			Assert.True(hero.isAIplayerAvailable);
+			Assert.Equal(hero.pMissionData.nAIplayerIdx, hero.nAIPlayerIndex);
+			Engine.Run(300);
+			Assert.True(CALVILIO_AIPlayer.AI_PlayerObj.fTotDistTraveled > 0f);
+			Assert.DoesNotContain(Debug.Logs, line => line.StartsWith("Exception: "));
+		}
 	}
 }

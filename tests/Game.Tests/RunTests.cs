@@ -4,9 +4,10 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Issues 10, 13, 14, 17 and 18: run input, turns at a junction, pickups, the next thief after a catch, a run's end out
-// of energy, the robber and the bring-back item of missions, the kick tutorial, what the hero passes, a pattern's item
-// slot and the hero's collision check, through the hero's own touch handler and object lists.
+// Issues 10, 13, 14, 17, 18 and 21: run input, turns at a junction, pickups, the next thief after a catch, a run's end
+// out of energy, the robber and the bring-back item of missions, the last tutorial's start, the kick tutorial, what the
+// hero passes and what it costs a multiple collection, a pattern's item slot and the hero's collision check, through
+// the hero's own touch handler and object lists.
 public class RunTests
 {
 	static Touch At(TouchPhase phase, float x, float y)
@@ -98,16 +99,21 @@ public class RunTests
 	{
 		CALVILIO_Hero hero = StartChase();
 		Engine.Run(600);
+		CALVILIO_AIPlayer.AI_PlayerObj.speed = hero.PlayerObj.speed / 2f; // a slowed robber: the hero reaches it
+		for (int i = 0; i < 3000 && CALVILIO_AnimStatesCntrler.nHeroAnimState != 16; i++) Engine.Step();
+		Assert.Equal(16, CALVILIO_AnimStatesCntrler.nHeroAnimState); // the catch
 		// The hero's clip events: the robber is caught (5), then the catch animation has ended (1).
 		CALVILIO_AnimStatesCntrler clips = hero.player.GetComponent<CALVILIO_AnimStatesCntrler>();
 		clips.EndOfAnimCheck(5);
 		clips.EndOfAnimCheck(1);
 		Engine.Run(320);
 		Assert.Equal((int)CALVILIO_GameView.ScreenModes.LevelUp_ExpandShrink, CALVILIO_GameView.nScreenMode);
+		Vector3 caught = CALVILIO_AIPlayer.AI_Player.transform.position;
 		CALVILIO_GameView.ChaseTapToContinue.GetComponent<ChaseTapToContinue>().HS_TapToContinue();
 		CALVILIO_AIPlayer.pAIPlayerAnimController.EndOfAnimCheck(6); // the caught robber's clip has ended: the bag is thrown
 		for (int i = 0; i < 120 && !hero.bNextAIPlayerGonnaPickPurse; i++) Engine.Step();
 		Assert.Equal(1, hero.nAIPlayerIndex); // the bag has landed: the next thief comes for it
+		Assert.True(Vector3.Distance(CALVILIO_AIPlayer.AI_Player.transform.position, caught) <= 20f); // from the caught one's last point
 		for (int i = 0; i < 1200 && hero.bNextAIPlayerGonnaPickPurse; i++) Engine.Step();
 		Assert.Equal((int)CALVILIO_GameView.ScreenModes.InGame, CALVILIO_GameView.nScreenMode);
 		Assert.False(CALVILIO_Hero.bGameOver);
@@ -159,6 +165,15 @@ public class RunTests
 		Vector3 record = hero.PlayerObj.pObj.missionObj_PlacedDetails.ElementAt(0).ObjPos;
 		var item = (GameObject)typeof(CALVILIO_Hero).GetField("BB_CollectionItem", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(hero);
 		Assert.Equal((record.x, record.z), (item.transform.position.x, item.transform.position.z));
+	}
+
+	[Fact]
+	public void TheLastTutorialsHeroRunsAfterTheMissionInfosTap()
+	{
+		CALVILIO_Hero hero = GameWorld.Start().GetComponent<CALVILIO_Hero>();
+		GameWorld.StartRun(4); // collect coins
+		Assert.True(CALVILIO_Hero.bMissionIntro);
+		Assert.True(hero.PlayerObj.fTotDistTraveled > 0f);
 	}
 
 	[Fact]
@@ -233,6 +248,33 @@ public class RunTests
 		}
 		Assert.True(hero.bMissionManualEnding);
 		Assert.True(passed < needed && hero.nNoOfCollectionObjHeroCrossed >= needed);
+	}
+
+	[Fact]
+	public void AMultipleCollectionsItemsPassedBeforeTheirKindsTargetLowerItsScoreAndThosePassedAfterDoNot()
+	{
+		CALVILIO_Hero hero = GameWorld.Start().GetComponent<CALVILIO_Hero>();
+		CALVILIO_GameView.mission_ButtonEvents(12); // two kinds of items
+		CALVILIO_Missions mission = hero.pMissionData;
+		CALVILIO_Objects objects = hero.PlayerObj.pObj;
+		int target = mission.nMultipleCollectionDatas[0, 2];
+		MethodInfo won = typeof(CALVILIO_Hero).GetMethod("ScoreCalc_Missions", BindingFlags.Instance | BindingFlags.NonPublic);
+		void PassFirstKind(int count, int collected) // with so many of the kind collected
+		{
+			hero.nCollectedMultipleItemCount[0] = collected;
+			objects.ObjListInCurPathOfHero.Clear();
+			for (int k = 0; k < count; k++)
+				objects.ObjListInCurPathOfHero.Add(new CALVILIO_ObjInfo(1, objects.nPathID, 10f, 1f, Vector3.zero, Vector3.zero, mission.nMultipleCollectionDatas[0, 0], -1, "null", 0.4f, 0.4f, 0.4f, 0f, false, 0f, 30f, 0.5f, false));
+			objects.CheckCollisions(12f, new Vector3(0f, CALVILIO_AnimStatesCntrler.feetPos, 0f), 0f, false, 100f, 5f);
+			hero.nCollectedMultipleItemCount[0] = hero.nCollectedMultipleItemCount[1] = target;
+			hero.dMissionStrtTime = Time.time; // the time part at its full 15000
+			won.Invoke(hero, null);
+		}
+
+		PassFirstKind(8, target);
+		Assert.Equal(50000, hero.nScore_Current);
+		PassFirstKind(target + 4, 0);
+		Assert.True(hero.nScore_Current < 50000);
 	}
 
 	// A pattern's slot (Info/Patterns' cell 20) takes the item its placement record carries. The record is the one the
