@@ -98,7 +98,7 @@ public class CALVILIO_AIPlayer : MonoBehaviour
         int nTarget = bRev ? AI_PlayerObj.currentPoint - 1 : AI_PlayerObj.currentPoint;
         if (bRev ? nTarget > 0 : nTarget < AI_PlayerObj.pointCount[pid] - 1)
         {
-            float fTargetDist = AI_PlayerObj.objDistFrmStrtPoint(pid, nTarget, new Vector3(AI_PlayerObj.pointPos[pid, nTarget, 0], AI_PlayerObj.pointPos[pid, nTarget, 1], AI_PlayerObj.pointPos[pid, nTarget, 2]));
+            float fTargetDist = AI_PlayerObj.objDistFrmStrtPoint(pid, nTarget, AI_PlayerObj.waypoints[nTarget].position);
             if (bRev ? fDist <= fTargetDist : fDist >= fTargetDist)
                 AI_PlayerObj.currentPoint += bRev ? -1 : 1;
         }
