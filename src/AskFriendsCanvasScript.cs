@@ -232,11 +232,16 @@ public class AskFriendsCanvasScript : MonoBehaviour
                     for (int i = 0; i < CALVILIO_GameView.listAskLife.Count; i++)
                     {
                         // Relies on the rows created in OnEnable for each listAskLife index.
-                        GameObject g1 = Contents.transform.Find(i.ToString()).gameObject;
+                        Transform rowT = Contents.transform.Find(i.ToString());
+                        if (rowT == null)
+                            continue;
+                        GameObject g1 = rowT.gameObject;
                         ListOfProfPic = g1.transform.Find("DP_Pic").GetComponent<Image>();
+                        ListOfFriendNameTxt = g1.transform.Find("friendName").GetComponent<Text>();
                         ListOfFriendNameTxt.text = CALVILIO_GameView.fbList[CALVILIO_GameView.listAskLife[i].userID].userName;
 
-                        if (CALVILIO_GameView.userProfilePicDict != null && CALVILIO_GameView.listAskLife[i].userID != null && CALVILIO_GameView.userProfilePicDict.ContainsKey(CALVILIO_GameView.listAskLife[i].userID))
+                        if (CALVILIO_GameView.userProfilePicDict != null && CALVILIO_GameView.listAskLife[i].userID != null && CALVILIO_GameView.userProfilePicDict.ContainsKey(CALVILIO_GameView.listAskLife[i].userID)
+                            && (ListOfProfPic.sprite == null || ListOfProfPic.sprite.texture != CALVILIO_GameView.userProfilePicDict[CALVILIO_GameView.listAskLife[i].userID]))
                             ListOfProfPic.sprite = Sprite.Create((Texture2D)CALVILIO_GameView.userProfilePicDict[CALVILIO_GameView.listAskLife[i].userID], new Rect(0, 0, CALVILIO_GameView.userProfilePicDict[CALVILIO_GameView.listAskLife[i].userID].width, CALVILIO_GameView.userProfilePicDict[CALVILIO_GameView.listAskLife[i].userID].height), Vector2.zero);
                     }
                 }
@@ -342,7 +347,10 @@ public class AskFriendsCanvasScript : MonoBehaviour
             count++;
             CALVILIO_GameView.listAskLife[i].bCheckbox = true;
 
-            GameObject g1 = Contents.transform.Find(i.ToString()).gameObject;
+            Transform rowT = Contents.transform.Find(i.ToString());
+            if (rowT == null)
+                continue;
+            GameObject g1 = rowT.gameObject;
             g1.transform.Find("TickCheckBox").GetComponent<Image>().sprite = TickImg;
         }
         // With an empty list the count stays 0 and Ask stays disabled, but Check All is still
