@@ -443,9 +443,9 @@ public partial class CALVILIO_GameView : MonoBehaviour
 
 		rect_MultipleCollectionItemImg=new Rect[6];
 		
-		// Entry 0 uses raw numbers that are not passed through ScaleX/ScaleY, unlike the other
+		// Entry 0 is passed through ScaleX/ScaleY like the other
 		// entries; entries 1 and 2 take their size and y from it.
-		rect_MultipleCollectionItemImg[0]=new Rect(80.0f,0.0f,52.0f,52.0f);
+		rect_MultipleCollectionItemImg[0]=new Rect(CALVILIO_UIcommonFunc.ScaleX(80.0f),CALVILIO_UIcommonFunc.ScaleY(0.0f),CALVILIO_UIcommonFunc.ScaleX(52.0f),CALVILIO_UIcommonFunc.ScaleY(52.0f));
 		
 		rect_MultipleCollectionItemImg[1]=new Rect(CALVILIO_UIcommonFunc.ScaleX(15.0f),rect_MultipleCollectionItemImg[0].y,rect_MultipleCollectionItemImg[0].width,rect_MultipleCollectionItemImg[0].height);
 		
