@@ -4,6 +4,8 @@ using System;
 using System.Security.Cryptography.X509Certificates;
 
 using System.Numerics;
+using Vector2 = UnityEngine.Vector2;
+using Vector3 = UnityEngine.Vector3;
 using System.IO.Compression;
 
 using System.Linq; //can be applied on string array also for sorting
