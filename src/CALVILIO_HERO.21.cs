@@ -258,9 +258,11 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
             {
 
                 // Same path: the rival's distance after fTravelTime, minus the hero's distance
-                // along the path, gives how far ahead to aim. This can be zero or negative when
-                // the rival is behind the hero.
+                // along the path, gives how far ahead to aim. When this is zero or negative (the
+                // rival is level with or behind the hero), the fixed 8-unit distance is used.
                 dist = CALVILIO_AIPlayer.AI_PlayerObj.fDistFrmStrtPnt + CALVILIO_AIPlayer.AI_PlayerObj.speed * fTravelTime - PlayerObj.fDistFrmStrtPnt;
+                if (dist <= 0.0f)
+                    dist = 8.0f;
             }
             else
             {

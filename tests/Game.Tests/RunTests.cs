@@ -201,6 +201,13 @@ public class RunTests
 		}
 		Assert.True(hero.bMissionCompleted);
 		Assert.DoesNotContain(Debug.Logs, line => line.StartsWith("Exception: "));
+
+		// A robber level with the hero on its path: the kick aims the fixed 8 ahead.
+		CALVILIO_AIPlayer.AI_PlayerObj.currentPathIndex = paths.currentPathIndex;
+		CALVILIO_AIPlayer.AI_PlayerObj.fDistFrmStrtPnt = paths.fDistFrmStrtPnt - CALVILIO_AIPlayer.AI_PlayerObj.speed * 0.65f;
+		float aim = 0f;
+		hero.FindTarPosForKick_ThrowObjects(0.65f, ref aim);
+		Assert.Equal(8f, aim);
 	}
 
 	[Fact]
