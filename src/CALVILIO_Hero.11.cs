@@ -143,6 +143,8 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
     /// </summary>
     public void heroine_DataSel(Vector3 pos, Quaternion rot)
     {
+        if (Heroine != null)
+            Heroine.SetActive(false);
         Destroy(Heroine);
         if (nHeroIndex == 1 || nHeroIndex == 3 || nHeroIndex == 4 || nHeroIndex == 6)
         {
@@ -351,7 +353,12 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
         CALVILIO_Objects.PickedObj_InstanceID = -1;
         bThrwObjPicked = false;
         for (int i = 0; i < 10; i++)
-            Destroy(GameObject.Find(CALVILIO_Constants.SurpriseAIplayer + CALVILIO_Constants.Tag_ThrowObj));
+        {
+            GameObject surpriseThrowObj = GameObject.Find(CALVILIO_Constants.SurpriseAIplayer + CALVILIO_Constants.Tag_ThrowObj);
+            if (surpriseThrowObj != null)
+                surpriseThrowObj.SetActive(false);
+            Destroy(surpriseThrowObj);
+        }
 
         if (BB_CollectionItem != null)
         {
