@@ -175,10 +175,11 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
                                     if (nAIPlayerIndex == 9)
                                     {
                                         CALVILIO_GameView.setScreenMode((int)CALVILIO_GameView.ScreenModes.CongratulationsEndless);
-                                        // A catch count of exactly 1 means this is the first time
-                                        // the last thief was caught. Only then are run completion
+                                        // A catch count of 0, before this catch is counted below,
+                                        // means this is the first time the last thief was caught
+                                        // in single player. Only then are run completion
                                         // logged and the rating prompt shown.
-                                        if (pCALVILIO_CaughtDet.ElementAt(9).nCaughtCount == 1)
+                                        if (pCALVILIO_CaughtDet.ElementAt(9).nCaughtCount == 0 && !CALVILIO_GameView.pMultiplayerManager.pMultiplyerData.bMultiPlayerMode)
                                         {
                                             post_Analytics_Screen_Button_Datas("EndlessRunFinished", string.Empty, false);
                                             if (isConnectedInternet())
