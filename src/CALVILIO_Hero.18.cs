@@ -201,9 +201,11 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
             else if (fMissionScore > 10000f && fMissionScore <= 25000f){nStar_Current = 2;}
             else{nStar_Current = 1;}
 
-			if (this.pMissionData.nMissionType == 4 || this.pMissionData.nMissionType == 1 || this.pMissionData.nMissionType == 2)
+			if (this.pMissionData.nMissionType == 4 || this.pMissionData.nMissionType == 1 || this.pMissionData.nMissionType == 2
+				|| ((this.pMissionData.nMissionType == 3 || this.pMissionData.nMissionType == 5) && prevStarVal == -1))
 			{
-				// For these mission types the collected coins are added to the saved total here.
+				// For these mission types, and on a first clear of word-find and multi-collection
+				// missions, the collected coins are added to the saved total here.
 				// HighScore_calc, called later, adds coins again based on its own rules.
 				CALVILIO_Constants.nTotNoOfCoins = CALVILIO_Preference.getInstance()._Get<int>(CALVILIO_Constants.playerPref_TotCoins, CALVILIO_Constants.nTotNoOfCoins) + CALVILIO_Constants.nNoOfCollectedCoins; 
 				CALVILIO_Preference.getInstance()._Set<int>(CALVILIO_Constants.playerPref_TotCoins, CALVILIO_Constants.nTotNoOfCoins);

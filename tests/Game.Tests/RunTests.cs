@@ -278,10 +278,14 @@ public class RunTests
 			won.Invoke(hero, null);
 		}
 
+		CALVILIO_Constants.nNoOfCollectedCoins = 30;
+		int coins = CALVILIO_Preference.getInstance()._Get<int>(CALVILIO_Constants.playerPref_TotCoins, CALVILIO_Constants.nTotNoOfCoins);
 		PassFirstKind(8, target);
 		Assert.Equal(50000, hero.nScore_Current);
+		Assert.Equal(coins + 30, CALVILIO_Constants.nTotNoOfCoins); // the first clear keeps the run's coins
 		PassFirstKind(target + 4, 0);
 		Assert.True(hero.nScore_Current < 50000);
+		Assert.Equal(coins + 30, CALVILIO_Constants.nTotNoOfCoins);
 	}
 
 	// A pattern's slot (Info/Patterns' cell 20) takes the item its placement record carries. The record is the one the
