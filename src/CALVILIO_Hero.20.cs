@@ -254,7 +254,7 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
                     // angle equals one full fTotalOffsetDeviation, so 22.5 degrees gives half a
                     // lane; the result is rounded to 3 decimals and clamped to half the current
                     // path width times the deviation.
-                    float temp_Offset = ((acceng-fInitAccAngle)*PlayerObj.fTotalOffsetDeviation)/45;
+                    float temp_Offset = (Mathf.DeltaAngle(fInitAccAngle, acceng)*PlayerObj.fTotalOffsetDeviation)/45;
                     temp_Offset = Mathf.Clamp(Mathf.Round(temp_Offset * 1000)/1000, -((float)PlayerObj.pathWidth[PlayerObj.currentPathIndex]/2f)*PlayerObj.fTotalOffsetDeviation, ((float)PlayerObj.pathWidth[PlayerObj.currentPathIndex]/2f)*PlayerObj.fTotalOffsetDeviation);
                     offset_Laneoffset = temp_Offset;
                }

@@ -190,9 +190,12 @@ namespace UnityEngine
 		internal static float Repeat(float t, float length) { return Clamp(t - Floor(t / length) * length, 0f, length); }
 		public static float LerpAngle(float a, float b, float t)
 		{
-			float d = Repeat(b - a, 360f);
-			if (d > 180f) d -= 360f;
-			return a + d * Clamp01(t);
+			return a + DeltaAngle(a, b) * Clamp01(t);
+		}
+		public static float DeltaAngle(float current, float target)
+		{
+			float d = Repeat(target - current, 360f);
+			return d > 180f ? d - 360f : d;
 		}
 	}
 
