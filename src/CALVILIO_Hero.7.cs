@@ -732,6 +732,7 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
         }
         else if (!_AudioSource.isPlaying && nMusic == 0)
         {
+            CancelInvoke("StopMusicWithFadeAndPlayAfterDelay");
             InvokeRepeating("PlayMusicWithFadeAfterDelay", 5f, 0.1f);
         }
 
