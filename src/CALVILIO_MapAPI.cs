@@ -238,6 +238,7 @@ public class CALVILIO_MapAPI{
 				// Using the touch point, calculate the distance between the touch Greater then 0 , Less then 0 , equal 0
 				prevPos = pTouchPos;
 				touchBeganPos = pTouchPos;
+				diffPos = Vector2.zero;
 			}
 			else if(pTouchPhase == TouchPhase.Moved)
 			{
@@ -324,9 +325,9 @@ public class CALVILIO_MapAPI{
 	{
 		// Only a release within one button size of where the touch began counts, so drags do not
 		// trigger a level.
-		if(touchBeganPos.x <= pTouchPos.x && touchBeganPos.x + fPointWidth >= pTouchPos.x)
+		if(Mathf.Abs(pTouchPos.x - touchBeganPos.x) <= fPointWidth)
 		{
-			if(touchBeganPos.y <= pTouchPos.y && touchBeganPos.y + fPointHeight >= pTouchPos.y)
+			if(Mathf.Abs(pTouchPos.y - touchBeganPos.y) <= fPointHeight)
 			{
 				// How many img map needs
 				for (int j = 0; j < nNOOFLVLOBJ; j++) 
