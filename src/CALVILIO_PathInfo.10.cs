@@ -640,6 +640,7 @@ public partial class CALVILIO_PathInfo
                     Vector3 reAssignCurrPos = Vector3.zero;
                     Vector3 reAssignPrevPos = Vector3.zero;
 
+                    indx = pointCount[pId] - 1;
                     reAssignCurrPos = new Vector3(pointPos[pId, indx, 0], pointPos[pId, indx, 1], pointPos[pId, indx, 2]);
                     if (indx - 1 >= 0)
                         reAssignPrevPos = new Vector3(pointPos[pId, indx - 1, 0], pointPos[pId, indx - 1, 1], pointPos[pId, indx - 1, 2]);
@@ -802,9 +803,9 @@ public partial class CALVILIO_PathInfo
                     Vector3 reAssignCurrPos = Vector3.zero;
                     Vector3 reAssignPrevPos = Vector3.zero;
 
+                    indx = 0;
                     reAssignCurrPos = new Vector3(pointPos[pId, indx, 0], pointPos[pId, indx, 1], pointPos[pId, indx, 2]);
-                    // This reads indx+1, so when the reverse walk starts at the last waypoint it
-                    // reads one past the path end.
+                    // This reads indx+1, the waypoint after the path start.
                     reAssignPrevPos = new Vector3(pointPos[pId, indx + 1, 0], pointPos[pId, indx + 1, 1], pointPos[pId, indx + 1, 2]);
 
                     matchPathsInfo = findPathBasedInput(pId, true, side);
