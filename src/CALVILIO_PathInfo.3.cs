@@ -512,10 +512,10 @@ public partial class CALVILIO_PathInfo
 					}
 				}
 				if ((CALVILIO_GameView.pHero.nGameMode == 0 && pObj.specialPowersIndexBasedProbability[i, 0] != 67) ||
-					(addHealth && pObj.specialPowersIndexBasedProbability[i, 0] != 70) ||
-					(addHealth && pObj.specialPowersIndexBasedProbability[i, 0] != 71) ||
-					(addHealth && pObj.specialPowersIndexBasedProbability[i, 0] != 74) ||
-					(addHealth && pObj.specialPowersIndexBasedProbability[i, 0] != 75)
+					(addHealth && pObj.specialPowersIndexBasedProbability[i, 0] != 70 &&
+					pObj.specialPowersIndexBasedProbability[i, 0] != 71 &&
+					pObj.specialPowersIndexBasedProbability[i, 0] != 74 &&
+					pObj.specialPowersIndexBasedProbability[i, 0] != 75)
 					)
 
 				{
