@@ -553,7 +553,7 @@ public partial class CALVILIO_PathInfo
 				// When two kinds are due together, the one whose next scheduled distance (gap
 				// times placed count plus one) is smaller wins. Ties go to the bottle against
 				// either other kind, and to the ball against health.
-				if (bBottleSelect && bBallSelect)
+				if (bBottleSelect && bBallSelect && !bHealthSelect)
 				{
 					double BallMinDist = BallDistance * (totalPlacedBallCount + 1);
 					double BottleMinDist = BottleDistance * (totalPlacedBottleCount + 1);
@@ -569,7 +569,7 @@ public partial class CALVILIO_PathInfo
 						bBallSelect = false;
 					}
 				}
-				else if(bBottleSelect && bHealthSelect)
+				else if(bBottleSelect && bHealthSelect && !bBallSelect)
 				{
 					double HealthMinDist = NormHealthDist * (totalPlacedNormalHealthCount + 1) + SmallHealthDist * (totalPlacedSmallHealthCount + 1);
 					double BottleMinDist = BottleDistance * (totalPlacedBottleCount + 1);
@@ -585,7 +585,7 @@ public partial class CALVILIO_PathInfo
 						bHealthSelect = false;
 					}
 				}
-				else if(bBallSelect && bHealthSelect)
+				else if(bBallSelect && bHealthSelect && !bBottleSelect)
 				{
 					double HealthMinDist = NormHealthDist * (totalPlacedNormalHealthCount + 1) + SmallHealthDist * (totalPlacedSmallHealthCount + 1);
 					double BallMinDist = BallDistance * (totalPlacedBallCount + 1);
@@ -733,7 +733,7 @@ public partial class CALVILIO_PathInfo
 						{
 							// The collision check widens the far end by the same margin, so the
 							// gap after the pattern is kept clear too.
-							if(selectedPattern_maxDist < (pathLength[closestObjNum] - fOffset) && !isSelectedPatternColllidedWithAlreadyPlacedObjects(closestObjNum, selectedPattern_minDist, selectedPattern_maxDist + pCALVILIO_PatternDataLoading.nPatternParams[nPatternSelected][4] + 3f, startsChecking))
+							if(nPatternPlacedCount < nPatternPlacementDetails.GetLength(0) && selectedPattern_maxDist < (pathLength[closestObjNum] - fOffset) && !isSelectedPatternColllidedWithAlreadyPlacedObjects(closestObjNum, selectedPattern_minDist, selectedPattern_maxDist + pCALVILIO_PatternDataLoading.nPatternParams[nPatternSelected][4] + 3f, startsChecking))
 							{
 								nPatternPlacementDetails[nPatternPlacedCount, 0] = closestObjNum;
 								nPatternPlacementDetails[nPatternPlacedCount, 1] = nPatternSelected;
@@ -958,7 +958,7 @@ public partial class CALVILIO_PathInfo
 						{
 							// In reverse the max end lies toward the start, so it must stay above
 							// fOffset, and the margin is subtracted.
-							if(selectedPattern_maxDist > fOffset && selectedPattern_maxDist < pathLength[closestObjNum] && !isSelectedPatternColllidedWithAlreadyPlacedObjects(closestObjNum, selectedPattern_minDist, selectedPattern_maxDist - pCALVILIO_PatternDataLoading.nPatternParams[nPatternSelected][4] - 3f, startsChecking))
+							if(nPatternPlacedCount < nPatternPlacementDetails.GetLength(0) && selectedPattern_maxDist > fOffset && selectedPattern_maxDist < pathLength[closestObjNum] && !isSelectedPatternColllidedWithAlreadyPlacedObjects(closestObjNum, selectedPattern_minDist, selectedPattern_maxDist - pCALVILIO_PatternDataLoading.nPatternParams[nPatternSelected][4] - 3f, startsChecking))
 							{
 								nPatternPlacementDetails[nPatternPlacedCount, 0] = closestObjNum;
 								nPatternPlacementDetails[nPatternPlacedCount, 1] = nPatternSelected;

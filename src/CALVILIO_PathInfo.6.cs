@@ -76,8 +76,8 @@ public partial class CALVILIO_PathInfo
         endOffset = Mathf.CeilToInt(dist + 6);
       }
 
-      // The i < 50 cap limits the loop to 50 passes, so at most 50 rows of
-      // nPatternPlacementDetails are written. The loop also ends once min passes the end bound.
+      // The i < 50 cap limits the loop to 50 passes, and no more rows are written than
+      // nPatternPlacementDetails holds. The loop also ends once min passes the end bound.
       for (int i = 0; min < pathLength[pathID] - endOffset && i < 50; i++)
       {
         int nPatternID = patternIDselectionMethod(CALVILIO_Constants.nDynamicObj_PlacingProb, pathID);
@@ -91,7 +91,7 @@ public partial class CALVILIO_PathInfo
         int Enddist = Startdist + nMax;
 
         //make sure pattern not placed exactly at the end
-        if (Enddist < pathLength[pathID] - endOffset)
+        if (nPatternPlacedCount < nPatternPlacementDetails.GetLength(0) && Enddist < pathLength[pathID] - endOffset)
         {
           nPatternPlacementDetails[nPatternPlacedCount, 0] = pathID;
           nPatternPlacementDetails[nPatternPlacedCount, 1] = nPatternID;
