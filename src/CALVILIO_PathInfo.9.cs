@@ -593,7 +593,7 @@ public partial class CALVILIO_PathInfo
                         if (bmove && frandDist != pArc)
                         {
                             frandDist = CALVILIO_EaseFunction.Linear_ease(fmove, nCurOffset, pArc, 0.1f);
-                            fmove += UnityEngine.Time.deltaTime * 2f;
+                            fmove += UnityEngine.Time.fixedDeltaTime * 2f;
                             if (fmove >= 0.1f)
                             {
                                 fmove = 0;
@@ -886,7 +886,7 @@ public partial class CALVILIO_PathInfo
 
         // Going straight needs a candidate within 10 degrees of the travel direction, or nothing
         // changes. A Left or Right turn always takes the best candidate found.
-        if ((int)PathDir.None == userIp && fMinAngle > 10)
+        if (((int)PathDir.None == userIp && fMinAngle > 10) || fMinAngle >= 9999)
         {
             return false;
         }
