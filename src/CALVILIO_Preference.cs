@@ -130,9 +130,9 @@ public class CALVILIO_Preference
 			string vvvv = Convert.ToString(defaulValue);
 			if( str1 != "Null")
 			{
-				string[] strarr = str1.Split(new char[] { '@'});
-				string str2 = strarr[0];
-				string str3 = strarr[1];
+				int sep = str1.LastIndexOf('@');
+				string str2 = str1.Substring(0, sep);
+				string str3 = str1.Substring(sep + 1);
 
 				long crc = CRC(str2);
 

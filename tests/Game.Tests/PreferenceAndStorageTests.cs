@@ -14,12 +14,14 @@ public class PreferenceAndStorageTests
 		pref._Set<int>("coins", 1250);
 		pref._Set<float>("volume", 2.5f);
 		pref._Set<string>("name", "Player One");
+		pref._Set<string>("mail", "player@one");
 		string raw = PlayerPrefs.GetString("coins");
 
 		Engine.Reset();
 		Assert.Equal(1250, pref._Get<int>("coins", 0));
 		Assert.Equal(2.5f, pref._Get<float>("volume", 0f));
 		Assert.Equal("Player One", pref._Get<string>("name", ""));
+		Assert.Equal("player@one", pref._Get<string>("mail", ""));
 
 		// The stored text is "encoded@checksum": another value under the old checksum is refused.
 		PlayerPrefs.SetString("coins", "zz" + raw.Substring(raw.IndexOf('@')));
