@@ -440,9 +440,9 @@ public class ChaseEndManager : MonoBehaviour {
 								{
 									continue;
 								}
-								// A new Sprite is created from the texture on every frame this
-								// runs. With pTexture null, reading its width throws here. The top
-								// chase tab checks for null first.
+								// A Sprite is created only when the row's texture has loaded and
+								// differs from the one shown, as on the top chase tab.
+								if ((CALVILIO_GameView.pCALVILIO_ScrollData_GameOver_Fb.ElementAt(i)).pTexture != null && (Chs_LB_DotListImage[i].sprite == null || Chs_LB_DotListImage[i].sprite.texture != (CALVILIO_GameView.pCALVILIO_ScrollData_GameOver_Fb.ElementAt(i)).pTexture))
 								Chs_LB_DotListImage[i].sprite=Sprite.Create((CALVILIO_GameView.pCALVILIO_ScrollData_GameOver_Fb.ElementAt(i)).pTexture, new Rect(0, 0, CALVILIO_GameView.pCALVILIO_ScrollData_GameOver_Fb.ElementAt(i).pTexture.width, CALVILIO_GameView.pCALVILIO_ScrollData_GameOver_Fb.ElementAt(i).pTexture.height), Vector2.zero);
 								Chs_LB_DotListRank[i].text = CALVILIO_GameView.pCALVILIO_ScrollData_GameOver_Fb.ElementAt(i).Rank;
 								if (CALVILIO_GameView.pCALVILIO_ScrollData_GameOver_Fb.ElementAt(i).Id != null && myId != null && CALVILIO_GameView.pCALVILIO_ScrollData_GameOver_Fb.ElementAt(i).Id.Equals(myId))
@@ -469,6 +469,7 @@ public class ChaseEndManager : MonoBehaviour {
 							}
 							else
 							{
+								if ((CALVILIO_GameView.pCALVILIO_ScrollData_GameOver_Fb.ElementAt(i)).pTexture != null && (Chs_LB_ListImage[i].sprite == null || Chs_LB_ListImage[i].sprite.texture != (CALVILIO_GameView.pCALVILIO_ScrollData_GameOver_Fb.ElementAt(i)).pTexture))
 								Chs_LB_ListImage[i].sprite=Sprite.Create((CALVILIO_GameView.pCALVILIO_ScrollData_GameOver_Fb.ElementAt(i)).pTexture, new Rect(0, 0, CALVILIO_GameView.pCALVILIO_ScrollData_GameOver_Fb.ElementAt(i).pTexture.width, CALVILIO_GameView.pCALVILIO_ScrollData_GameOver_Fb.ElementAt(i).pTexture.height), Vector2.zero);
 								Chs_LB_ListRank[i].text = CALVILIO_GameView.pCALVILIO_ScrollData_GameOver_Fb.ElementAt(i).Rank;
 								if (CALVILIO_GameView.pCALVILIO_ScrollData_GameOver_Fb.ElementAt(i).Id != null && myId != null && CALVILIO_GameView.pCALVILIO_ScrollData_GameOver_Fb.ElementAt(i).Id.Equals(myId))
@@ -613,6 +614,7 @@ public class ChaseEndManager : MonoBehaviour {
 									{
 									}
 									else{
+									if (Chs_LB_DotListImage[i].sprite == null || Chs_LB_DotListImage[i].sprite.texture != (CALVILIO_GameView.pCALVILIO_ScrollData_GameOver_Topchase.ElementAt(i)).pTexture)
 									Chs_LB_DotListImage[i].sprite=Sprite.Create((CALVILIO_GameView.pCALVILIO_ScrollData_GameOver_Topchase.ElementAt(i)).pTexture, new Rect(0, 0, CALVILIO_GameView.pCALVILIO_ScrollData_GameOver_Topchase.ElementAt(i).pTexture.width, CALVILIO_GameView.pCALVILIO_ScrollData_GameOver_Topchase.ElementAt(i).pTexture.height), Vector2.zero);
 									}
 								}
@@ -650,6 +652,7 @@ public class ChaseEndManager : MonoBehaviour {
 									if (CALVILIO_GameView.pCALVILIO_ScrollData_GameOver_Topchase.ElementAt(i).pTexture == null)
 									{
 									}else{
+                                        if (Chs_LB_ListImage[i].sprite == null || Chs_LB_ListImage[i].sprite.texture != (CALVILIO_GameView.pCALVILIO_ScrollData_GameOver_Topchase.ElementAt(i)).pTexture)
                                         Chs_LB_ListImage[i].sprite = Sprite.Create((CALVILIO_GameView.pCALVILIO_ScrollData_GameOver_Topchase.ElementAt(i)).pTexture, new Rect(0, 0, CALVILIO_GameView.pCALVILIO_ScrollData_GameOver_Topchase.ElementAt(i).pTexture.width, CALVILIO_GameView.pCALVILIO_ScrollData_GameOver_Topchase.ElementAt(i).pTexture.height), Vector2.zero);
 									}
 								}
