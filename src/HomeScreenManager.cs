@@ -753,14 +753,14 @@ public class HomeScreenManager : MonoBehaviour
 
         var phoneBuild = int.Parse(arr[0]);
         var phoneReleaseCandidate = int.Parse(arr[1]);
-        var phonePatch = int.Parse(arr[2]);
+        var phonePatch = int.Parse(arr[2].Split('_')[0]);
 
         string[] arr2 = new string[3];
         arr2 = CALVILIO_Preference.getInstance()._Get(CALVILIO_Constants.playerPref_Game_Version_Php, Application.version).Split('.');    // 1.2.32 or 1.2.32_iOS
 
         var phpBuild = int.Parse(arr2[0]);
         var phpReleaseCandidate = int.Parse(arr2[1]);
-        var phpPatch = int.Parse(arr2[2]);
+        var phpPatch = int.Parse(arr2[2].Split('_')[0]);
 
         if ((phpBuild > phoneBuild) || (phpBuild == phoneBuild && phpReleaseCandidate > phoneReleaseCandidate) || (phpBuild == phoneBuild && phpReleaseCandidate == phoneReleaseCandidate && phpPatch > phonePatch))
         {
