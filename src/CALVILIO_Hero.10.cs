@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Collections.Generic;
 using UnityEngine;
 using System.Linq;
@@ -394,22 +395,21 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
         pHeroData = new List<CALVILIO_HeroData>();
         pHeroData.Clear();
 
-        // Hero rows are split on '~' and need ten fields: an int, a string, then eight floats.
-        // float.Parse uses the current culture, so the decimal separator in the data must match
-        // it.
+        // Hero rows are split on '~' and need ten fields: an int, a string, then eight floats,
+        // read with the invariant culture as the data is written.
         for (int i = 0; i < CALVILIO_FileReading.nHeroTotCount; i++)
         {
             string[] stHeroData = CALVILIO_FileReading.HeroDatas[i].Split('~');
             int n1 = int.Parse(stHeroData[0]);
             string st1 = stHeroData[1];
-            float fpro = float.Parse(stHeroData[2]);
-            float n2 = float.Parse(stHeroData[3]);
-            float n3 = float.Parse(stHeroData[4]);
-            float f1 = float.Parse(stHeroData[5]);
-            float n4 = float.Parse(stHeroData[6]);
-            float n5 = float.Parse(stHeroData[7]);
-            float n6 = float.Parse(stHeroData[8]);
-            float n7 = float.Parse(stHeroData[9]);
+            float fpro = float.Parse(stHeroData[2], CultureInfo.InvariantCulture);
+            float n2 = float.Parse(stHeroData[3], CultureInfo.InvariantCulture);
+            float n3 = float.Parse(stHeroData[4], CultureInfo.InvariantCulture);
+            float f1 = float.Parse(stHeroData[5], CultureInfo.InvariantCulture);
+            float n4 = float.Parse(stHeroData[6], CultureInfo.InvariantCulture);
+            float n5 = float.Parse(stHeroData[7], CultureInfo.InvariantCulture);
+            float n6 = float.Parse(stHeroData[8], CultureInfo.InvariantCulture);
+            float n7 = float.Parse(stHeroData[9], CultureInfo.InvariantCulture);
             
             pHeroData.Add(new CALVILIO_HeroData(n1, st1, fpro, n2, n3, f1, n4, n5, n6, n7));
         }
@@ -441,8 +441,8 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
         for (int i = 0; i < CALVILIO_FileReading.nAIPlayerCount; i++)
         {
             string[] st = CALVILIO_FileReading.AIPlayerDatas[i].Split('~');
-            pAIPlayerData.Add(new CALVILIO_AIPlayerData(int.Parse(st[0]), st[1], float.Parse(st[2]), float.Parse(st[3]), float.Parse(st[4]),
-                float.Parse(st[5]), float.Parse(st[6]), float.Parse(st[7]), float.Parse(st[8]), float.Parse(st[9])));
+            pAIPlayerData.Add(new CALVILIO_AIPlayerData(int.Parse(st[0]), st[1], float.Parse(st[2], CultureInfo.InvariantCulture), float.Parse(st[3], CultureInfo.InvariantCulture), float.Parse(st[4], CultureInfo.InvariantCulture),
+                float.Parse(st[5], CultureInfo.InvariantCulture), float.Parse(st[6], CultureInfo.InvariantCulture), float.Parse(st[7], CultureInfo.InvariantCulture), float.Parse(st[8], CultureInfo.InvariantCulture), float.Parse(st[9], CultureInfo.InvariantCulture)));
         }
         CALVILIO_AIPlayer.AI_PlayerObj = new CALVILIO_PathInfo();
     }

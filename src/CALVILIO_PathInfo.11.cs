@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using System.IO;
 
@@ -857,7 +858,7 @@ public partial class CALVILIO_PathInfo {
 
 		for (int i = 0; i < 10; i++)
 		{
-			AnimSpeedAcNorTime[i] = float.Parse(animdatas[i]);
+			AnimSpeedAcNorTime[i] = float.Parse(animdatas[i], CultureInfo.InvariantCulture);
 		}
 		return AnimSpeedAcNorTime[(int)fNorTime];
 	}
@@ -1105,10 +1106,10 @@ public partial class CALVILIO_PathInfo {
 							int objId = int.Parse(tempCircleInfo[1]);
 							int objType = int.Parse(tempCircleInfo[2]);
 							string objName = tempCircleInfo[3];
-							float objHeight = float.Parse(tempCircleInfo[4]);
-							float objRad = float.Parse(tempCircleInfo[5]);
-							float objZpos = float.Parse(tempCircleInfo[6]);
-							float objYpos = float.Parse(tempCircleInfo[7]);
+							float objHeight = float.Parse(tempCircleInfo[4], CultureInfo.InvariantCulture);
+							float objRad = float.Parse(tempCircleInfo[5], CultureInfo.InvariantCulture);
+							float objZpos = float.Parse(tempCircleInfo[6], CultureInfo.InvariantCulture);
+							float objYpos = float.Parse(tempCircleInfo[7], CultureInfo.InvariantCulture);
 							bool bSomething = false;
 							float objTime = Time.timeSinceLevelLoad;
 							bool hasTrail = false;
@@ -1124,8 +1125,8 @@ public partial class CALVILIO_PathInfo {
 							}
 							else
 							{
-								TrailTime = float.Parse(tempCircleInfo[8]);
-								TrailObjWidth = float.Parse(tempCircleInfo[9]);
+								TrailTime = float.Parse(tempCircleInfo[8], CultureInfo.InvariantCulture);
+								TrailObjWidth = float.Parse(tempCircleInfo[9], CultureInfo.InvariantCulture);
 							}
 
 							//taking offset for each row it should passed 1-5 row

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -72,16 +73,16 @@ public partial class CALVILIO_PathInfo
                         int nDangerLvl = int.Parse(splDatasSplit[2]);
                         string obs_id = splDatasSplit[3];
 
-                        float fObsLen = float.Parse(splDatasSplit[4]);
-                        float fXPos = float.Parse(splDatasSplit[5]);
-                        float fYPos = float.Parse(splDatasSplit[6]);
-                        float fZPos = float.Parse(splDatasSplit[7]);
-                        float fLen = float.Parse(splDatasSplit[8]);
+                        float fObsLen = float.Parse(splDatasSplit[4], CultureInfo.InvariantCulture);
+                        float fXPos = float.Parse(splDatasSplit[5], CultureInfo.InvariantCulture);
+                        float fYPos = float.Parse(splDatasSplit[6], CultureInfo.InvariantCulture);
+                        float fZPos = float.Parse(splDatasSplit[7], CultureInfo.InvariantCulture);
+                        float fLen = float.Parse(splDatasSplit[8], CultureInfo.InvariantCulture);
 
                         bool specifiedPos = false;
                         bool isPathReverse = false;
                         float Time_Patt_Placed = Time.timeSinceLevelLoad;
-                        float total_time_up = float.Parse(splDatasSplit[9]);
+                        float total_time_up = float.Parse(splDatasSplit[9], CultureInfo.InvariantCulture);
                         float fOffset = patternBasedOffsetSel(nDangerLvl, fObsLen, pObj.patternBasedTrapItemsDetails.ElementAt(i).nPathId, (int)pObj.patternBasedTrapItemsDetails.ElementAt(i).fOffset);
                         Vector3 pos = findPos(pid, pObj.patternBasedTrapItemsDetails.ElementAt(i).fDistFrmStrtPnt, fOffset);
                         Vector3 rotation = findRotation(posFrFndngRot, prevPosFrFndngRot);

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -327,15 +328,15 @@ public partial class CALVILIO_PathInfo
                     objId = (int.Parse(splitArray[1]));
                     objType = (int.Parse(splitArray[2]));
                     objName = (splitArray[3]);
-                    objLength = float.Parse(splitArray[4]);
-                    objWidth = float.Parse(splitArray[5]);
-                    objHeight = float.Parse(splitArray[6]);
-                    objHeight1 = float.Parse(splitArray[7]);
-                    minObjDist = float.Parse(splitArray[8]);
+                    objLength = float.Parse(splitArray[4], CultureInfo.InvariantCulture);
+                    objWidth = float.Parse(splitArray[5], CultureInfo.InvariantCulture);
+                    objHeight = float.Parse(splitArray[6], CultureInfo.InvariantCulture);
+                    objHeight1 = float.Parse(splitArray[7], CultureInfo.InvariantCulture);
+                    minObjDist = float.Parse(splitArray[8], CultureInfo.InvariantCulture);
                     passedNormalHitchk = false;
                     passedDynHitchk = false;
                     morality_lifeTime = Time.timeSinceLevelLoad;
-                    morality_hpGain = float.Parse(splitArray[9]);
+                    morality_hpGain = float.Parse(splitArray[9], CultureInfo.InvariantCulture);
                     // Right after a pickup of the same kind, the minimum gap grows with the number
                     // already on the path: 0.3 × spacing × (count + 1).
                     if (previousObjCount == 4 && objType == 4)

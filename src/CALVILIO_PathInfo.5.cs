@@ -1,3 +1,4 @@
+using System.Globalization;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -1229,17 +1230,17 @@ public partial class CALVILIO_PathInfo
 					type = int.Parse (strZ [1]);
 					subType = int.Parse (strZ [2]);
 					imagename = strZ [3];
-					w = float.Parse (strZ [4]);
-					h = float.Parse (strZ [5]);
-					ad = float.Parse (strZ [6]);
-					od = float.Parse (strZ [7]);
-					cd = float.Parse (strZ [8]);
+					w = float.Parse (strZ [4], CultureInfo.InvariantCulture);
+					h = float.Parse (strZ [5], CultureInfo.InvariantCulture);
+					ad = float.Parse (strZ [6], CultureInfo.InvariantCulture);
+					od = float.Parse (strZ [7], CultureInfo.InvariantCulture);
+					cd = float.Parse (strZ [8], CultureInfo.InvariantCulture);
 					
 					VehicleCrossedCurPth = false;
 					VehicleDestPthTravRev = false;
 					
 					boolSPOutter = Time.timeSinceLevelLoad;
-					boolSPTopBottom = float.Parse (strZ [9]);
+					boolSPTopBottom = float.Parse (strZ [9], CultureInfo.InvariantCulture);
 					
 					// Two balls or two bottles in a row are spaced by 30% of their gap times the
 					// count plus one.

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
@@ -184,12 +185,12 @@ public partial class CALVILIO_PathInfo
             int PowerId = int.Parse(array[1]);
             int depPowerId = int.Parse(array[2]);
             string title = array[3];
-            float unlockCost = float.Parse(array[4]);
-            float unlockTimerValue = float.Parse(array[5]);
-            float timerValue = float.Parse(array[6]);
-            float scaleValue = float.Parse(array[7]);
-            float destroyWaitTime = float.Parse(array[8]);
-            float bubbleTimer = float.Parse(array[9]);
+            float unlockCost = float.Parse(array[4], CultureInfo.InvariantCulture);
+            float unlockTimerValue = float.Parse(array[5], CultureInfo.InvariantCulture);
+            float timerValue = float.Parse(array[6], CultureInfo.InvariantCulture);
+            float scaleValue = float.Parse(array[7], CultureInfo.InvariantCulture);
+            float destroyWaitTime = float.Parse(array[8], CultureInfo.InvariantCulture);
+            float bubbleTimer = float.Parse(array[9], CultureInfo.InvariantCulture);
 
             // The rotation is taken from posFrFndngRot and prevPosFrFndngRot as they stand right
             // after this findPos call, so the two calls stay in this order.
@@ -213,12 +214,12 @@ public partial class CALVILIO_PathInfo
             int PowerId = int.Parse(array2[1]);
             int depPowerId = int.Parse(array2[2]);
             string title = array2[3];
-            float unlockCost = float.Parse(array2[4]);
-            float unlockTimerValue = float.Parse(array2[5]);
-            float timerValue = float.Parse(array2[6]);
-            float scaleValue = float.Parse(array2[7]);
-            float destroyWaitTime = float.Parse(array2[8]);
-            float bubbleTimer = float.Parse(array2[9]);
+            float unlockCost = float.Parse(array2[4], CultureInfo.InvariantCulture);
+            float unlockTimerValue = float.Parse(array2[5], CultureInfo.InvariantCulture);
+            float timerValue = float.Parse(array2[6], CultureInfo.InvariantCulture);
+            float scaleValue = float.Parse(array2[7], CultureInfo.InvariantCulture);
+            float destroyWaitTime = float.Parse(array2[8], CultureInfo.InvariantCulture);
+            float bubbleTimer = float.Parse(array2[9], CultureInfo.InvariantCulture);
 
             // These entries use fixed path ids 10, 11 and 17 instead of pathID. They are spread
             // across the centre lane and both side lanes so that the player meets them on each of
@@ -270,12 +271,12 @@ public partial class CALVILIO_PathInfo
             int PowerId = int.Parse(array3[1]);
             int depPowerId = int.Parse(array3[2]);
             string title = array3[3];
-            float unlockCost = float.Parse(array3[4]);
-            float unlockTimerValue = float.Parse(array3[5]);
-            float timerValue = float.Parse(array3[6]);
-            float scaleValue = float.Parse(array3[7]);
-            float destroyWaitTime = float.Parse(array3[8]);
-            float bubbleTimer = float.Parse(array3[9]);
+            float unlockCost = float.Parse(array3[4], CultureInfo.InvariantCulture);
+            float unlockTimerValue = float.Parse(array3[5], CultureInfo.InvariantCulture);
+            float timerValue = float.Parse(array3[6], CultureInfo.InvariantCulture);
+            float scaleValue = float.Parse(array3[7], CultureInfo.InvariantCulture);
+            float destroyWaitTime = float.Parse(array3[8], CultureInfo.InvariantCulture);
+            float bubbleTimer = float.Parse(array3[9], CultureInfo.InvariantCulture);
 
             // The same item is placed on all three lanes at distance 0.1 at the start of paths 12
             // and 9, and at the full length of path 8. This covers every lane at those points.
@@ -338,12 +339,12 @@ public partial class CALVILIO_PathInfo
             int PowerId = int.Parse(array12[1]);
             int depPowerId = int.Parse(array12[2]);
             string title = array12[3];
-            float unlockCost = float.Parse(array12[4]);
-            float unlockTimerValue = float.Parse(array12[5]);
-            float timerValue = float.Parse(array12[6]);
-            float scaleValue = float.Parse(array12[7]);
-            float destroyWaitTime = float.Parse(array12[8]);
-            float bubbleTimer = float.Parse(array12[9]);
+            float unlockCost = float.Parse(array12[4], CultureInfo.InvariantCulture);
+            float unlockTimerValue = float.Parse(array12[5], CultureInfo.InvariantCulture);
+            float timerValue = float.Parse(array12[6], CultureInfo.InvariantCulture);
+            float scaleValue = float.Parse(array12[7], CultureInfo.InvariantCulture);
+            float destroyWaitTime = float.Parse(array12[8], CultureInfo.InvariantCulture);
+            float bubbleTimer = float.Parse(array12[9], CultureInfo.InvariantCulture);
 
             // Items sit at a quarter, a half and three quarters of the path length, each on a
             // different lane. For example, length 40 gives 10, 20 and 30.
@@ -371,12 +372,12 @@ public partial class CALVILIO_PathInfo
             int PowerId = int.Parse(array22[1]);
             int depPowerId = int.Parse(array22[2]);
             string title = array22[3];
-            float unlockCost = float.Parse(array22[4]);
-            float unlockTimerValue = float.Parse(array22[5]);
-            float timerValue = float.Parse(array22[6]);
-            float scaleValue = float.Parse(array22[7]);
-            float destroyWaitTime = float.Parse(array22[8]);
-            float bubbleTimer = float.Parse(array22[9]);
+            float unlockCost = float.Parse(array22[4], CultureInfo.InvariantCulture);
+            float unlockTimerValue = float.Parse(array22[5], CultureInfo.InvariantCulture);
+            float timerValue = float.Parse(array22[6], CultureInfo.InvariantCulture);
+            float scaleValue = float.Parse(array22[7], CultureInfo.InvariantCulture);
+            float destroyWaitTime = float.Parse(array22[8], CultureInfo.InvariantCulture);
+            float bubbleTimer = float.Parse(array22[9], CultureInfo.InvariantCulture);
 
             pObj.objFrDraw.Add(new CALVILIO_ObjInfo(itemID, 12, 0.1f, 0, findPos(12, 0.1f, 0), findRotation(posFrFndngRot, prevPosFrFndngRot)
               , PowerId, depPowerId, title
@@ -436,12 +437,12 @@ public partial class CALVILIO_PathInfo
             int PowerId = int.Parse(arrayL3[1]);
             int depPowerId = int.Parse(arrayL3[2]);
             string title = arrayL3[3];
-            float unlockCost = float.Parse(arrayL3[4]);
-            float unlockTimerValue = float.Parse(arrayL3[5]);
-            float timerValue = float.Parse(arrayL3[6]);
-            float scaleValue = float.Parse(arrayL3[7]);
-            float destroyWaitTime = float.Parse(arrayL3[8]);
-            float bubbleTimer = float.Parse(arrayL3[9]);
+            float unlockCost = float.Parse(arrayL3[4], CultureInfo.InvariantCulture);
+            float unlockTimerValue = float.Parse(arrayL3[5], CultureInfo.InvariantCulture);
+            float timerValue = float.Parse(arrayL3[6], CultureInfo.InvariantCulture);
+            float scaleValue = float.Parse(arrayL3[7], CultureInfo.InvariantCulture);
+            float destroyWaitTime = float.Parse(arrayL3[8], CultureInfo.InvariantCulture);
+            float bubbleTimer = float.Parse(arrayL3[9], CultureInfo.InvariantCulture);
 
           // This mission places one item centred at 4.5 and another on a side lane at three
           // quarters of the length.
@@ -465,12 +466,12 @@ public partial class CALVILIO_PathInfo
             int PowerId = int.Parse(array4[1]);
             int depPowerId = int.Parse(array4[2]);
             string title = array4[3];
-            float unlockCost = float.Parse(array4[4]);
-            float unlockTimerValue = float.Parse(array4[5]);
-            float timerValue = float.Parse(array4[6]);
-            float scaleValue = float.Parse(array4[7]);
-            float destroyWaitTime = float.Parse(array4[8]);
-            float bubbleTimer = float.Parse(array4[9]);
+            float unlockCost = float.Parse(array4[4], CultureInfo.InvariantCulture);
+            float unlockTimerValue = float.Parse(array4[5], CultureInfo.InvariantCulture);
+            float timerValue = float.Parse(array4[6], CultureInfo.InvariantCulture);
+            float scaleValue = float.Parse(array4[7], CultureInfo.InvariantCulture);
+            float destroyWaitTime = float.Parse(array4[8], CultureInfo.InvariantCulture);
+            float bubbleTimer = float.Parse(array4[9], CultureInfo.InvariantCulture);
 
             pObj.objFrDraw.Add(new CALVILIO_ObjInfo(itemID, 12, 0.1f, 0, findPos(12, 0.1f, 0), findRotation(posFrFndngRot, prevPosFrFndngRot)
               , PowerId, depPowerId, title
@@ -534,12 +535,12 @@ public partial class CALVILIO_PathInfo
             int PowerId = int.Parse(array7[1]);
             int depPowerId = int.Parse(array7[2]);
             string title = array7[3];
-            float unlockCost = float.Parse(array7[4]);
-            float unlockTimerValue = float.Parse(array7[5]);
-            float timerValue = float.Parse(array7[6]);
-            float scaleValue = float.Parse(array7[7]);
-            float destroyWaitTime = float.Parse(array7[8]);
-            float bubbleTimer = float.Parse(array7[9]);
+            float unlockCost = float.Parse(array7[4], CultureInfo.InvariantCulture);
+            float unlockTimerValue = float.Parse(array7[5], CultureInfo.InvariantCulture);
+            float timerValue = float.Parse(array7[6], CultureInfo.InvariantCulture);
+            float scaleValue = float.Parse(array7[7], CultureInfo.InvariantCulture);
+            float destroyWaitTime = float.Parse(array7[8], CultureInfo.InvariantCulture);
+            float bubbleTimer = float.Parse(array7[9], CultureInfo.InvariantCulture);
 
             // Mission 13 covers all three lanes at the start of paths 22 and 6 and at the end of
             // path 1.
@@ -643,12 +644,12 @@ public partial class CALVILIO_PathInfo
         PowerId = int.Parse(arraym4[1]);
         depPowerId = int.Parse(arraym4[2]);
         title = arraym4[3];
-        float unlockCost = float.Parse(arraym4[4]);
-        float unlockTimerValue = float.Parse(arraym4[5]);
-        float timerValue = float.Parse(arraym4[6]);
-        float scaleValue = float.Parse(arraym4[7]);
-        float destroyWaitTime = float.Parse(arraym4[8]);
-        float bubbleTimer = float.Parse(arraym4[9]);
+        float unlockCost = float.Parse(arraym4[4], CultureInfo.InvariantCulture);
+        float unlockTimerValue = float.Parse(arraym4[5], CultureInfo.InvariantCulture);
+        float timerValue = float.Parse(arraym4[6], CultureInfo.InvariantCulture);
+        float scaleValue = float.Parse(arraym4[7], CultureInfo.InvariantCulture);
+        float destroyWaitTime = float.Parse(arraym4[8], CultureInfo.InvariantCulture);
+        float bubbleTimer = float.Parse(arraym4[9], CultureInfo.InvariantCulture);
 
         // These starting values are always overwritten, because i only takes the values 0, 1 and
         // 2.

@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using System.Collections.Generic;
 using System;
@@ -142,17 +143,17 @@ public partial class CALVILIO_PathInfo
                                 nObjType = int.Parse(isstr[1]);
                                 nCOD = int.Parse(isstr[2]);
                                 strObjName = isstr[3];
-                                fX = float.Parse(isstr[4]);
-                                fHeight = float.Parse(isstr[5]);
-                                fWidth = float.Parse(isstr[6]);
-                                fDepth = float.Parse(isstr[7]);
+                                fX = float.Parse(isstr[4], CultureInfo.InvariantCulture);
+                                fHeight = float.Parse(isstr[5], CultureInfo.InvariantCulture);
+                                fWidth = float.Parse(isstr[6], CultureInfo.InvariantCulture);
+                                fDepth = float.Parse(isstr[7], CultureInfo.InvariantCulture);
                                 // A 0.5 margin is added to the stored minimum gap before it is
                                 // saved with the object.
-                                fMinDstBwObj = 0.5f + float.Parse(isstr[8]);
+                                fMinDstBwObj = 0.5f + float.Parse(isstr[8], CultureInfo.InvariantCulture);
                                 bObjMoving = false;
                                 bObjRotating = false;
                                 fTimeWhenPlaced = Time.timeSinceLevelLoad;
-                                fDistThreshold_1 = float.Parse(isstr[9]);
+                                fDistThreshold_1 = float.Parse(isstr[9], CultureInfo.InvariantCulture);
 
                                 //speacial power Jump and roll mark in Tutorial
                                 if (CALVILIO_GameView.pMultiplayerManager.pMultiplyerData.bMultiPlayerMode)
@@ -295,15 +296,15 @@ public partial class CALVILIO_PathInfo
         nObjType = int.Parse(isstr[1]);
         nCOD = int.Parse(isstr[2]);
         strObjName = isstr[3];
-        fX = float.Parse(isstr[4]);
-        fHeight = float.Parse(isstr[5]);
-        fWidth = float.Parse(isstr[6]);
-        fDepth = float.Parse(isstr[7]);
-        fMinDstBwObj = 0.5f + float.Parse(isstr[8]);
+        fX = float.Parse(isstr[4], CultureInfo.InvariantCulture);
+        fHeight = float.Parse(isstr[5], CultureInfo.InvariantCulture);
+        fWidth = float.Parse(isstr[6], CultureInfo.InvariantCulture);
+        fDepth = float.Parse(isstr[7], CultureInfo.InvariantCulture);
+        fMinDstBwObj = 0.5f + float.Parse(isstr[8], CultureInfo.InvariantCulture);
         bObjMoving = false;
         bObjRotating = false;
         fTimeWhenPlaced = Time.timeSinceLevelLoad;
-        fDistThreshold_1 = float.Parse(isstr[9]);
+        fDistThreshold_1 = float.Parse(isstr[9], CultureInfo.InvariantCulture);
 
         // The limit here is 50 tries, compared with 100 in the general method.
         while (!bCanPlace && fSearchDist < pathLength[nPID] - divisor && cntFrSplPwrSelection < 50)

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System;
 using UnityEngine;
 using System.Collections.Generic;
@@ -891,11 +892,11 @@ public partial class CALVILIO_PathInfo
             int carID = int.Parse(entry[1]);
             int wagonId = int.Parse(entry[2]);
             string wagonName = entry[3];
-            float fwidth = float.Parse(entry[4]);
-            float fheight = float.Parse(entry[5]);
-            float fwidthOnMap = float.Parse(entry[6]);
-            float fheightOnMap = float.Parse(entry[7]);
-            float fDisAwyCurpath = float.Parse(entry[8]) + CALVILIO_GameView.RandomValueGen_Obj(0.5, 1.5, CALVILIO_GameView.pMultiplayerManager.sysRandomWithSeed_ObjInfo, "sysRandomWithSeed_ObjInfo");
+            float fwidth = float.Parse(entry[4], CultureInfo.InvariantCulture);
+            float fheight = float.Parse(entry[5], CultureInfo.InvariantCulture);
+            float fwidthOnMap = float.Parse(entry[6], CultureInfo.InvariantCulture);
+            float fheightOnMap = float.Parse(entry[7], CultureInfo.InvariantCulture);
+            float fDisAwyCurpath = float.Parse(entry[8], CultureInfo.InvariantCulture) + CALVILIO_GameView.RandomValueGen_Obj(0.5, 1.5, CALVILIO_GameView.pMultiplayerManager.sysRandomWithSeed_ObjInfo, "sysRandomWithSeed_ObjInfo");
             bool bcollvhlpf = false;
             bool bactiveSate = false;
             bool bcrssedPath = false;

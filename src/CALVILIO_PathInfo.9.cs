@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 public partial class CALVILIO_PathInfo
 {
@@ -176,15 +177,15 @@ public partial class CALVILIO_PathInfo
             nTravRev = int.Parse(sArr[1]);
             nstayTime = int.Parse(sArr[2]);
             sTextAsset = sArr[3];
-            fObjPosX = float.Parse(sArr[4]);
-            fObjSpeed = float.Parse(sArr[5]);
-            fObjPosZ = float.Parse(sArr[6]);
-            fObjAngle = float.Parse(sArr[7]);
-            fObjUpSpeed = float.Parse(sArr[8]);
+            fObjPosX = float.Parse(sArr[4], CultureInfo.InvariantCulture);
+            fObjSpeed = float.Parse(sArr[5], CultureInfo.InvariantCulture);
+            fObjPosZ = float.Parse(sArr[6], CultureInfo.InvariantCulture);
+            fObjAngle = float.Parse(sArr[7], CultureInfo.InvariantCulture);
+            fObjUpSpeed = float.Parse(sArr[8], CultureInfo.InvariantCulture);
             bFollowCharctr = false;
             bmoveup = false;
             fAiTime = UnityEngine.Time.timeSinceLevelLoad;
-            fAngSpeed = float.Parse(sArr[9]);
+            fAngSpeed = float.Parse(sArr[9], CultureInfo.InvariantCulture);
 
             // There are three lanes: left, centre and right. For example, with path width 6 and
             // total deviation 0.5, the lanes are -1.5, 0 and 1.5.

@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 
 
@@ -289,7 +290,7 @@ public partial class CALVILIO_PathInfo
 
             // Width, location and shape come from fields 2, 3 and 4 of getCurPathIdx_Width for the
             // path name. float.Parse and int.Parse throw FormatException on non-numeric text.
-            pathWidth[p] = float.Parse(getCurPathIdx_Width(pathN, 2));
+            pathWidth[p] = float.Parse(getCurPathIdx_Width(pathN, 2), CultureInfo.InvariantCulture);
 
             pathLocation[p] = int.Parse(getCurPathIdx_Width(pathN, 3));
 
@@ -1010,21 +1011,21 @@ public partial class CALVILIO_PathInfo
 
                 objName = tmp[3];
 
-                speedMin = float.Parse(tmp[4]);
+                speedMin = float.Parse(tmp[4], CultureInfo.InvariantCulture);
 
-                speedMax = float.Parse(tmp[5]);
+                speedMax = float.Parse(tmp[5], CultureInfo.InvariantCulture);
 
-                objScaleX = float.Parse(tmp[6]);
+                objScaleX = float.Parse(tmp[6], CultureInfo.InvariantCulture);
 
-                objScaleY = float.Parse(tmp[7]);
+                objScaleY = float.Parse(tmp[7], CultureInfo.InvariantCulture);
 
-                objScaleZ = float.Parse(tmp[8]);
+                objScaleZ = float.Parse(tmp[8], CultureInfo.InvariantCulture);
 
                 ot = int.Parse(tmp[9]);
 
-                float numobjmoveSpeed = float.Parse(tmp[10]);
+                float numobjmoveSpeed = float.Parse(tmp[10], CultureInfo.InvariantCulture);
 
-                posy = float.Parse(tmp[11]);
+                posy = float.Parse(tmp[11], CultureInfo.InvariantCulture);
 
                 setPos = new Vector3(270, 90, 0);
 
@@ -1036,7 +1037,7 @@ public partial class CALVILIO_PathInfo
 
                 magnetLikeObjMaxDist = 0;
 
-                numobjRotAnglePerSecond = float.Parse(tmp[14]);
+                numobjRotAnglePerSecond = float.Parse(tmp[14], CultureInfo.InvariantCulture);
 
 
 

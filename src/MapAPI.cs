@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System;
+using System.Globalization;
 using UnityEngine;
 using SQLite4Unity3d;
 using System.Linq;
@@ -98,13 +99,13 @@ public class MapAPI
         // the count must be a multiple of four. Every y is raised by 0.02.
         vectPos = fileObj.readFile("Info/MapPoint");
         // Prev vector of middle point
-        prevPosVect = new Vector3(float.Parse(vectPos[0]), float.Parse(vectPos[1]) + 0.02f, float.Parse(vectPos[2]));
+        prevPosVect = new Vector3(float.Parse(vectPos[0], CultureInfo.InvariantCulture), float.Parse(vectPos[1], CultureInfo.InvariantCulture) + 0.02f, float.Parse(vectPos[2], CultureInfo.InvariantCulture));
 
         listVectorPos = new List<Vector3>(); //list containg middle point of spline
         for (int i = 0; i < vectPos.Count; i = i + 4)
         {
-            listVectorPos.Add(new Vector3(float.Parse(vectPos[i]), float.Parse(vectPos[i + 1]) + 0.02f, float.Parse(vectPos[i + 2])));
-            rotationAngleForPoints.Add(float.Parse(vectPos[i + 3]));
+            listVectorPos.Add(new Vector3(float.Parse(vectPos[i], CultureInfo.InvariantCulture), float.Parse(vectPos[i + 1], CultureInfo.InvariantCulture) + 0.02f, float.Parse(vectPos[i + 2], CultureInfo.InvariantCulture)));
+            rotationAngleForPoints.Add(float.Parse(vectPos[i + 3], CultureInfo.InvariantCulture));
         }
 
 

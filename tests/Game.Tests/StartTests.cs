@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
@@ -31,5 +32,26 @@ public class StartTests
 		Assert.StartsWith("Exception: IndexOutOfRangeException", first);
 		Assert.Contains("CALVILIO_PathInfo.Load_StreetReferences()", first);
 		Assert.Contains("CALVILIO_Hero.Start()", first);
+	}
+
+	// A device whose numbers take a decimal comma reads the data files' decimal points as points.
+	[Fact]
+	public void TheDataReadsTheSameOnADeviceWithADecimalComma()
+	{
+		CultureInfo device = CultureInfo.CurrentCulture;
+		CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+		comma.NumberFormat.NumberDecimalSeparator = ",";
+		comma.NumberFormat.NumberGroupSeparator = ".";
+		CultureInfo.CurrentCulture = comma;
+		try
+		{
+			CALVILIO_Hero hero = GameWorld.Start().GetComponent<CALVILIO_Hero>();
+			Assert.Equal(10f, hero.pHeroData[0].BaseSpeed); // Info/HeroDatas' 10.0
+			Assert.Equal(1.5f, CALVILIO_GameView.pMapObj.listVectorPos[1].x); // Info/MapPoint's 1.5
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = device;
+		}
 	}
 }
