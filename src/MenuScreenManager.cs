@@ -695,7 +695,8 @@ public class MenuScreenManager : MonoBehaviour {
     public void HS_About()
     {
         CALVILIO_GameView.pHero.playSound(6);
-        AboutTab.SetActive(false);
+        AboutTab.SetActive(true);
+        AboutRect.gameObject.SetActive(true);
         // This branch applies only when bTestingTeamPurpose is set. It adds 1,000,000 coins, 100
         // keys and 100 lives, and saves coins and keys to preferences.
         if (CALVILIO_GameView.pHero.bTestingTeamPurpose)

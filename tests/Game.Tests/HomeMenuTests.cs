@@ -32,4 +32,14 @@ public class HomeMenuTests
 		Assert.Equal("1", CALVILIO_Preference.getInstance()._Get<string>(CALVILIO_Constants.playerPref_hero_purchase, "").Split('~')[CALVILIO_GameView.charDisplayMapping(1)]);
 		Assert.DoesNotContain(Debug.Logs, line => line.StartsWith("Exception: "));
 	}
+
+	[Fact]
+	public void AboutOpensItsPanel()
+	{
+		GameWorld.Start();
+		CALVILIO_GameView.HomeScreenCanvas.GetComponent<HomeScreenManager>().HS_MenuBtn();
+		Engine.Run(3);
+		CALVILIO_GameView.MenuScreenCanvas.GetComponent<MenuScreenManager>().HS_About();
+		Assert.True(CALVILIO_GameView.MenuScreenCanvas.transform.Find("AboutTab").gameObject.activeSelf);
+	}
 }
