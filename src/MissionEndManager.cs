@@ -765,7 +765,7 @@ public class MissionEndManager : MonoBehaviour {
 						{
 							count = CALVILIO_GameView.pHero.nLBDotListCount;
 							Msn_LB_Dots.enabled = true;
-							for (int i=0;i < CALVILIO_GameView.pCALVILIO_ScrollData_MC_FbFriends.Count;i++)
+							for (int i=0;i < CALVILIO_GameView.pCALVILIO_ScrollData_MC_FbFriends.Count && i < CALVILIO_GameView.pHero.nLBListCount;i++)
 							{
 								if(i < CALVILIO_GameView.pHero.nLBListCount)
 									Msn_LB_List[i].SetActive(false);
@@ -777,7 +777,7 @@ public class MissionEndManager : MonoBehaviour {
 						{
 							count = CALVILIO_GameView.pHero.nLBListCount;
 							Msn_LB_Dots.enabled = false;
-							for (int i=0;i < CALVILIO_GameView.pCALVILIO_ScrollData_MC_FbFriends.Count;i++)
+							for (int i=0;i < CALVILIO_GameView.pCALVILIO_ScrollData_MC_FbFriends.Count && i < CALVILIO_GameView.pHero.nLBListCount;i++)
 							{
 								if(i < CALVILIO_GameView.pHero.nLBListCount)
 									Msn_LB_List[i].SetActive(true);
@@ -803,7 +803,8 @@ public class MissionEndManager : MonoBehaviour {
 									}
 									else
 									{
-										Msn_LB_DotListImage[i].sprite = Sprite.Create (CALVILIO_GameView.pCALVILIO_ScrollData_MC_FbFriends.ElementAt(i).pTexture, new Rect (0, 0, CALVILIO_GameView.pCALVILIO_ScrollData_MC_FbFriends.ElementAt(i).pTexture.width, CALVILIO_GameView.pCALVILIO_ScrollData_MC_FbFriends.ElementAt(i).pTexture.height),Vector2.zero);
+										if(CALVILIO_GameView.pCALVILIO_ScrollData_MC_FbFriends.ElementAt(i).pTexture != null && (Msn_LB_DotListImage[i].sprite == null || Msn_LB_DotListImage[i].sprite.texture != CALVILIO_GameView.pCALVILIO_ScrollData_MC_FbFriends.ElementAt(i).pTexture))
+											Msn_LB_DotListImage[i].sprite = Sprite.Create (CALVILIO_GameView.pCALVILIO_ScrollData_MC_FbFriends.ElementAt(i).pTexture, new Rect (0, 0, CALVILIO_GameView.pCALVILIO_ScrollData_MC_FbFriends.ElementAt(i).pTexture.width, CALVILIO_GameView.pCALVILIO_ScrollData_MC_FbFriends.ElementAt(i).pTexture.height),Vector2.zero);
 										if(CALVILIO_GameView.pCALVILIO_ScrollData_MC_FbFriends.ElementAt(i) != null && CALVILIO_GameView.pCALVILIO_ScrollData_MC_FbFriends.ElementAt(i).Id.Equals(temp))
 										{
 											Msn_LB_DotListRank[i].color = Color.yellow;
@@ -831,7 +832,8 @@ public class MissionEndManager : MonoBehaviour {
 								}
 								else
 								{
-									Msn_LB_ListImage[i].sprite = Sprite.Create (CALVILIO_GameView.pCALVILIO_ScrollData_MC_FbFriends.ElementAt(i).pTexture, new Rect (0, 0, CALVILIO_GameView.pCALVILIO_ScrollData_MC_FbFriends.ElementAt(i).pTexture.width, CALVILIO_GameView.pCALVILIO_ScrollData_MC_FbFriends.ElementAt(i).pTexture.height),Vector2.zero);
+									if(CALVILIO_GameView.pCALVILIO_ScrollData_MC_FbFriends.ElementAt(i).pTexture != null && (Msn_LB_ListImage[i].sprite == null || Msn_LB_ListImage[i].sprite.texture != CALVILIO_GameView.pCALVILIO_ScrollData_MC_FbFriends.ElementAt(i).pTexture))
+										Msn_LB_ListImage[i].sprite = Sprite.Create (CALVILIO_GameView.pCALVILIO_ScrollData_MC_FbFriends.ElementAt(i).pTexture, new Rect (0, 0, CALVILIO_GameView.pCALVILIO_ScrollData_MC_FbFriends.ElementAt(i).pTexture.width, CALVILIO_GameView.pCALVILIO_ScrollData_MC_FbFriends.ElementAt(i).pTexture.height),Vector2.zero);
 									if(CALVILIO_GameView.pCALVILIO_ScrollData_MC_FbFriends.ElementAt(i) != null && CALVILIO_GameView.pCALVILIO_ScrollData_MC_FbFriends.ElementAt(i).Id.Equals(temp))
 									{
 										Msn_LB_ListRank[i].color = Color.yellow;
@@ -976,7 +978,7 @@ public class MissionEndManager : MonoBehaviour {
 										if(Msn_LB_DotListImage[i].enabled == false) Msn_LB_DotListImage[i].enabled = true;
 										if(CALVILIO_GameView.pCALVILIO_ScrollData_MC_FbGlobal.ElementAt(i).pTexture == null)
 										{}
-										else
+										else if(Msn_LB_DotListImage[i].sprite == null || Msn_LB_DotListImage[i].sprite.texture != CALVILIO_GameView.pCALVILIO_ScrollData_MC_FbGlobal.ElementAt(i).pTexture)
 											Msn_LB_DotListImage[i].sprite = Sprite.Create (CALVILIO_GameView.pCALVILIO_ScrollData_MC_FbGlobal.ElementAt(i).pTexture, new Rect (0, 0, CALVILIO_GameView.pCALVILIO_ScrollData_MC_FbGlobal.ElementAt(i).pTexture.width, CALVILIO_GameView.pCALVILIO_ScrollData_MC_FbGlobal.ElementAt(i).pTexture.height),Vector2.zero);
 									}
 									else
@@ -1013,7 +1015,7 @@ public class MissionEndManager : MonoBehaviour {
 									if(Msn_LB_ListImage[i].enabled == false) Msn_LB_ListImage[i].enabled = true;
 									if(CALVILIO_GameView.pCALVILIO_ScrollData_MC_FbGlobal.ElementAt(i).pTexture == null)
 									{}
-									else
+									else if(Msn_LB_ListImage[i].sprite == null || Msn_LB_ListImage[i].sprite.texture != CALVILIO_GameView.pCALVILIO_ScrollData_MC_FbGlobal.ElementAt(i).pTexture)
 										Msn_LB_ListImage[i].sprite = Sprite.Create (CALVILIO_GameView.pCALVILIO_ScrollData_MC_FbGlobal.ElementAt(i).pTexture, new Rect (0, 0, CALVILIO_GameView.pCALVILIO_ScrollData_MC_FbGlobal.ElementAt(i).pTexture.width, CALVILIO_GameView.pCALVILIO_ScrollData_MC_FbGlobal.ElementAt(i).pTexture.height),Vector2.zero);
 								}
 								else
