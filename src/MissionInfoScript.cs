@@ -326,12 +326,12 @@ public class MissionInfoScript : MonoBehaviour {
 								// throws.
 								MP_Word.text = CALVILIO_GameView.pHero.pMissionData.MP_WordTobeFind [0] +", "+ CALVILIO_GameView.pHero.pMissionData.MP_WordTobeFind [1] +", "+ CALVILIO_GameView.pHero.pMissionData.MP_WordTobeFind [2] +", "+ CALVILIO_GameView.pHero.pMissionData.MP_WordTobeFind [3] +", "+ CALVILIO_GameView.pHero.pMissionData.MP_WordTobeFind [4];
 							}
-				} else if (!(CALVILIO_GameView.pHero.pMissionData.nMissionType != 4 && CALVILIO_GameView.pHero.pMissionData.nMissionType != 6 && CALVILIO_GameView.pHero.pMissionData.nMissionType != 5)){
+				} else {
 					MP_SingleCollectionAndMore.SetActive (true);
 					MP_S_CollectBelowTxt.text = CALVILIO_GameView.MissionInfo;
 
-					// Under the condition above, type is never 1 here, so this branch uses
-					// CollecttionImage.
+					// Type 1 uses the challenge images, type 4 its bring-back image; other types
+					// use CollecttionImage.
 					if (CALVILIO_GameView.pHero.pMissionData.nMissionType == 1) {
 						switch (CALVILIO_GameView.pHero.pMissionData.nChallengesInnerItemType) {
 						case (2):
@@ -347,6 +347,8 @@ public class MissionInfoScript : MonoBehaviour {
 							MP_S_CollectImg.sprite = Bottle_img;
 							break;
 						}
+					} else if (CALVILIO_GameView.pHero.pMissionData.nMissionType == 4) {
+						MP_S_CollectImg.sprite = CALVILIO_GameView.pHero.CanvasBringBack [CALVILIO_GameView.pHero.pMissionData.nBringBackItemInnerType];
 					} else {
 					// nCollectionInnerItemType must be a valid index into CollecttionImage.
 					MP_S_CollectImg.sprite = CollecttionImage [CALVILIO_GameView.pHero.pMissionData.nCollectionInnerItemType];

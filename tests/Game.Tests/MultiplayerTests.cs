@@ -64,6 +64,7 @@ public class MultiplayerTests
 	{
 		CALVILIO_Hero hero = StartMatch(3); // collect coins
 		Assert.Equal(hero.pMissionData.nStartPathID, hero.PlayerObj.currentPathIndex);
+		Assert.True(CALVILIO_GameView.MissionInfoCanvas.transform.Find("MP_MasterObj").Find("SingleCollection").gameObject.activeSelf);
 		Engine.Run(300);
 		Assert.Equal(1, CALVILIO_GameView.nScreenMode);
 		Assert.True(hero.PlayerObj.fTotDistTraveled > 0f);
