@@ -94,8 +94,10 @@ public class RateItAlert : MonoBehaviour{
 		AskRateitBg.transform.Find ("G5").gameObject.SetActive (false);
 		StarSelected ();
 	}
-	void onDisable()
+	void OnDisable()
 	{
+		if (CALVILIO_GameView.pRateit == null)
+			return;
 		CALVILIO_GameView.pRateit.bShowRateItAlert = false;
 		AskRateitBg.SetActive (true);
 		RateItNow.SetActive (false);
