@@ -1654,7 +1654,7 @@ public class ShopScreenManager : MonoBehaviour
     public string getgetTimeStringFromMinutes(double refInterval, double secondsVal)
     {
         double remainHrs = (refInterval - secondsVal) / 3600;
-        double remainMin = (refInterval - secondsVal / 60) % 60;
+        double remainMin = ((refInterval - secondsVal) / 60) % 60;
         double remainSec = 60 - secondsVal % 60;
         if (remainSec == 60)
         {
