@@ -70,13 +70,17 @@ public class webView
 						webViewObject.Init (
 			cb: (msg) => {
 								Debug.Log (string.Format ("CallFromJS[{0}]", msg));
-								status.text = msg;
-								status.GetComponent<Animation> ().Play ();
+								if (status != null) {
+										status.text = msg;
+										status.GetComponent<Animation> ().Play ();
+								}
 						},
 			err: (msg) => {
 								Debug.Log (string.Format ("CallOnError[{0}]", msg));
-								status.text = msg;
-								status.GetComponent<Animation> ().Play ();
+								if (status != null) {
+										status.text = msg;
+										status.GetComponent<Animation> ().Play ();
+								}
 						},
                         ua: "Mozilla/5.0 (iPhone; CPU iPhone OS 7_1_2 like Mac OS X) AppleWebKit/537.51.2 (KHTML, like Gecko) Version/7.0 Mobile/11D257 Safari/9537.53",
 						enableWKWebView: true);
