@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using UnityEngine;
 
-// The shared start for the job tests: a fresh world with the main scene's roots (player/Program.cs), the scene
+// The shared start for the tests: a fresh world with the main scene's roots (player/Program.cs), the scene
 // content CALVILIO_Hero.Start reads (30 SWS paths, Terrian's streets and joints, the lucky wheel) and the canvas
 // prefabs carrying their scripts, run for some frames. Scene objects are placeholders: blank children and
 // engine components answer where the code looks them up.

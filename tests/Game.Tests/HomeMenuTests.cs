@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Issue 10, job 17: the menu's character carousel and buying a character.
+// The menu's character carousel and buying a character.
 public class HomeMenuTests
 {
 	[Fact]

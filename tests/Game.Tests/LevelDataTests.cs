@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// Issues 10 and 18, job 2: a mission level from the generator and the hero's level table; the pattern loader and a short file.
+// A mission level from the generator and the hero's level table; the pattern loader and a short file.
 public class LevelDataTests
 {
 	[Fact]

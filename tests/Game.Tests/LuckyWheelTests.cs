@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Issue 10, job 7: the lucky wheel spun by a swipe, frame by frame.
+// The lucky wheel spun by a swipe, frame by frame.
 public class LuckyWheelTests
 {
 	[Fact]

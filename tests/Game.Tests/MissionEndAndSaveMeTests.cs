@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Issues 10 and 14: skipping or retrying a level at the mission end, paying keys to be saved, and resuming a paused run.
+// Skipping or retrying a level at the mission end, paying keys to be saved, and resuming a paused run.
 public class MissionEndAndSaveMeTests
 {
 	[Fact]

@@ -3,7 +3,7 @@ using Photon.Pun;
 using UnityEngine;
 using Xunit;
 
-// Issues 10, 17 and 21, job 16: multiplayer with Photon offline (a room holds only the local player).
+// Multiplayer with Photon offline (a room holds only the local player).
 public class MultiplayerTests
 {
 	// The multiplayer screen's play button, with coins enough for the league's entry.

@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// Issue 2: saved settings, the run patterns and the local object store, through the game's own code.
+// Saved settings, the run patterns and the local object store, through the game's own code.
 public class PreferenceAndStorageTests
 {
 	[Fact]

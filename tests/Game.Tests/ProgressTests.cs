@@ -4,7 +4,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// Issues 10, 13 and 17: daily challenges, lives, going to the background, and progress saved by the game and read back on
+// Daily challenges, lives, going to the background, and progress saved by the game and read back on
 // a new start.
 public class ProgressTests
 {

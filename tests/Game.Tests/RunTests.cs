@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Issues 10, 13, 14, 17, 18 and 21: run input, turns at a junction, pickups, the next thief after a catch, a run's end
+// Run input, turns at a junction, pickups, the next thief after a catch, a run's end
 // out of energy, the robber and the bring-back item of missions, the last tutorial's start, the kick tutorial, what the
 // hero passes and what it costs a multiple collection, a pattern's item slot and the hero's collision check, through
 // the hero's own touch handler and object lists.

@@ -4,7 +4,7 @@ using System.Text;
 using UnityEngine;
 using Xunit;
 
-// Issue 3: the level, daily-challenge and map-star data kept in SQLite through the SQLite4Unity3d facade.
+// The level, daily-challenge and map-star data kept in SQLite through the SQLite4Unity3d facade.
 public class SaveDataTests
 {
 	static byte[] Saved(string text)

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Issue 8: the screens switch as the game says.
+// The screens switch as the game says.
 public class ScreenModeTests
 {
 	static void AssertShown(GameObject shown)

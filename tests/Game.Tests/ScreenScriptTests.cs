@@ -7,7 +7,7 @@ using UnityEngine.SocialPlatforms;
 using UnityEngine.UI;
 using Xunit;
 
-// Issue 4: the toast, and Play Games sign-in refused, through the game's own code.
+// The toast, and Play Games sign-in refused, through the game's own code.
 public class ScreenScriptTests
 {
 	[Fact]

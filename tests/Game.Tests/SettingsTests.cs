@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Issue 10, jobs 10 and 11: the nickname screen and the saved language, through the game's own code.
+// The nickname screen and the saved language, through the game's own code.
 public class SettingsTests
 {
 	[Fact]

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using Xunit;
 
-// Issue 10, job 5: a boost upgrade bought with coins in the shop.
+// A boost upgrade bought with coins in the shop.
 public class ShopTests
 {
 	[Fact]

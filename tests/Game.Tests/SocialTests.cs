@@ -6,7 +6,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.SocialPlatforms;
 using Xunit;
 
-// Issue 10, jobs 13 to 15: achievements, Facebook login, rate-it and rewarded video, through the game's own code.
+// Achievements, Facebook login, rate-it and rewarded video, through the game's own code.
 public class SocialTests
 {
 	// A signed-in platform of the test's own, recording what the game reports.

@@ -5,7 +5,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// Issue 9: the start, with the main scene's roots as player/ loads them.
+// The start, with the main scene's roots as player/ loads them.
 public class StartTests
 {
 	[Fact]

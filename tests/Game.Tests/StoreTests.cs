@@ -3,7 +3,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.Purchasing;
 using Xunit;
 
-// Issue 10, job 6: an in-app purchase from a store row, through CALVILIO_Hero.StartPurchase and the store helper.
+// An in-app purchase from a store row, through CALVILIO_Hero.StartPurchase and the store helper.
 public class StoreTests
 {
 	[Fact]
