@@ -51,10 +51,10 @@ public class CALVILIO_RateIt
 	int starWaitingTime = 1;
 
 	/// <summary>
-	/// Despite the name, this is the epoch for the stored float seconds; keeping it recent keeps
+	/// The epoch for the stored float seconds; keeping it recent keeps
 	/// the value small enough for float precision.
 	/// </summary>
-	DateTime Jan1st1970 = new DateTime(2017, 8, 1, 0,0,0,DateTimeKind.Utc);
+	DateTime Aug1st2017 = new DateTime(2017, 8, 1, 0,0,0,DateTimeKind.Utc);
 
 	public CALVILIO_RateIt ()
 	{
@@ -88,7 +88,7 @@ public class CALVILIO_RateIt
 
 	float currentTimeInSeconds()
 	{
-		double seconds = (DateTime.UtcNow - Jan1st1970).TotalSeconds;
+		double seconds = (DateTime.UtcNow - Aug1st2017).TotalSeconds;
 		
 		return (float)(seconds);
 	}
