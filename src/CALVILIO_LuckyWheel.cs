@@ -452,7 +452,7 @@ public class CALVILIO_LuckyWheel : MonoBehaviour
 					// length. Divided by the hold time, it gives pixels per second. For example,
 					// 400 px in 0.4 s gives 1000, which reaches the 800 threshold and counts as a
 					// real spin.
-					float fvelocity = (float)Mathf.Sqrt((TouchX - downTouchPosX) * (TouchX - downTouchPosX) + (TouchY - downTouchPosY) * (TouchY - downTouchPosY));
+					float fvelocity = Mathf.Sqrt((TouchX - downTouchPosX) * (TouchX - downTouchPosX) + (TouchY - downTouchPosY) * (TouchY - downTouchPosY));
 					upTime = Time.time;
 					diffTime = upTime - downTime;
 					// This keeps the division finite when the touch began and ended within the

@@ -831,7 +831,7 @@ public partial class CALVILIO_PathInfo
             {
                 if (pid == 0 || pid + 1 == pointCount[curPathIndex])
                 {
-                    UnityEngine.Vector3 curPathPoint = new UnityEngine.Vector3(pointPos[(int)curPathIndex, (int)pid, 0], pointPos[(int)curPathIndex, (int)pid, 1], pointPos[(int)curPathIndex, (int)pid, 2]);
+                    UnityEngine.Vector3 curPathPoint = new UnityEngine.Vector3(pointPos[curPathIndex, pid, 0], pointPos[curPathIndex, pid, 1], pointPos[curPathIndex, pid, 2]);
                     float distBtwEndCPnYouPnt = UnityEngine.Vector3.Distance(curPathPoint, endPos);
 
                     float actualFinalDirX1 = curPathPoint.x - endPos.x;
@@ -840,7 +840,7 @@ public partial class CALVILIO_PathInfo
                     UnityEngine.Vector3 pathFinalDirVector2 = new UnityEngine.Vector3(actualFinalDirX1, actualFinalDirY1, actualFinalDirZ1);
                     pathFinalDirVector2.Normalize();
 
-                    if (distBtwEndCPnYouPnt < CALVILIO_Constants.nWAY_SEARCH_RADIUS && (int)curPathIndex != curPathID && (int)curPathIndex != 28)
+                    if (distBtwEndCPnYouPnt < CALVILIO_Constants.nWAY_SEARCH_RADIUS && curPathIndex != curPathID && curPathIndex != 28)
                     {
                         // Crossing the travel direction with up gives the left-hand side in
                         // Unity's left-handed axes. Right negates it.
@@ -869,15 +869,15 @@ public partial class CALVILIO_PathInfo
                         if (fMinAngle >= astr_angle)
                         {
                             fMinAngle = astr_angle;
-                            fMinPathIdx = (int)curPathIndex;
+                            fMinPathIdx = curPathIndex;
                             // The last point is stored as pointCount rather than its own index.
                             if (pid + 1 == pointCount[curPathIndex])
                             {
-                                fMinPathCurPntIdx = (int)pid + 1;
+                                fMinPathCurPntIdx = pid + 1;
                             }
                             else
                             {
-                                fMinPathCurPntIdx = (int)pid;
+                                fMinPathCurPntIdx = pid;
                             }
                         }
                     }

@@ -748,15 +748,13 @@ public class HomeScreenManager : MonoBehaviour
                 Coroutiner.StartCoroutine(CALVILIO_GameView.pHero.get_GameVersion_fromPHP(new WWW("https://versions.example/apps/unity/calvilio_unity_gamever.php?src=streetchaser_ios")));           // ios
             }
         }
-        string[] arr = new string[3];
-        arr = Application.version.Split('.');       // 1.2.32 or 1.2.32_iOS
+        string[] arr = Application.version.Split('.');       // 1.2.32 or 1.2.32_iOS
 
         var phoneBuild = int.Parse(arr[0]);
         var phoneReleaseCandidate = int.Parse(arr[1]);
         var phonePatch = int.Parse(arr[2].Split('_')[0]);
 
-        string[] arr2 = new string[3];
-        arr2 = CALVILIO_Preference.getInstance()._Get(CALVILIO_Constants.playerPref_Game_Version_Php, Application.version).Split('.');    // 1.2.32 or 1.2.32_iOS
+        string[] arr2 = CALVILIO_Preference.getInstance()._Get(CALVILIO_Constants.playerPref_Game_Version_Php, Application.version).Split('.');    // 1.2.32 or 1.2.32_iOS
 
         var phpBuild = int.Parse(arr2[0]);
         var phpReleaseCandidate = int.Parse(arr2[1]);

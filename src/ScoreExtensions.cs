@@ -138,13 +138,7 @@ public static class ScoreExtensions
     public static void setMPGameTime(this Player player)
     {
         int gameTiming = CALVILIO_GameView.pMultiplayerManager.MP_GameTimingVal();
-        Hashtable timeHash;
-        Hashtable DX = new Hashtable()
-        {
-            { "gametime", gameTiming }
-        };
-        timeHash = DX;
-        PhotonNetwork.CurrentRoom.SetCustomProperties(timeHash);
+        PhotonNetwork.CurrentRoom.SetCustomProperties(new Hashtable { { "gametime", gameTiming } });
     }
     /// <summary>
     /// Unlike the player getters there is no default, so reading before the key is set fails.
@@ -162,13 +156,7 @@ public static class ScoreExtensions
     public static void setMPLevelData(this Player player)
     {
         int levelData = CALVILIO_GameView.MP_ModeProbData();
-        Hashtable levelNum;
-        Hashtable DX = new Hashtable()
-    {
-        {"levelNum", levelData}
-    };
-        levelNum = DX;
-        PhotonNetwork.CurrentRoom.SetCustomProperties(levelNum);
+        PhotonNetwork.CurrentRoom.SetCustomProperties(new Hashtable { { "levelNum", levelData } });
     }
     public static int getMPRoomCreationTime(this Player player)
     {
@@ -182,13 +170,6 @@ public static class ScoreExtensions
     /// </summary>
     public static void setMPRoomCreationTime(this Player player)
     {
-        Hashtable hashData;
-        Hashtable DX = new Hashtable()
-    {
-            {"SeedNum", (int)PhotonNetwork.Time}
-    };
-        hashData = DX;
-
-        PhotonNetwork.CurrentRoom.SetCustomProperties(hashData);
+        PhotonNetwork.CurrentRoom.SetCustomProperties(new Hashtable { { "SeedNum", (int)PhotonNetwork.Time } });
     }
 }
