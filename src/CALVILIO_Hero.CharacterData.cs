@@ -400,18 +400,18 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
         for (int i = 0; i < CALVILIO_FileReading.nHeroTotCount; i++)
         {
             string[] stHeroData = CALVILIO_FileReading.HeroDatas[i].Split('~');
-            int n1 = int.Parse(stHeroData[0]);
-            string st1 = stHeroData[1];
-            float fpro = float.Parse(stHeroData[2], CultureInfo.InvariantCulture);
-            float n2 = float.Parse(stHeroData[3], CultureInfo.InvariantCulture);
-            float n3 = float.Parse(stHeroData[4], CultureInfo.InvariantCulture);
-            float f1 = float.Parse(stHeroData[5], CultureInfo.InvariantCulture);
-            float n4 = float.Parse(stHeroData[6], CultureInfo.InvariantCulture);
-            float n5 = float.Parse(stHeroData[7], CultureInfo.InvariantCulture);
-            float n6 = float.Parse(stHeroData[8], CultureInfo.InvariantCulture);
-            float n7 = float.Parse(stHeroData[9], CultureInfo.InvariantCulture);
+            int idx = int.Parse(stHeroData[0]);
+            string heroName = stHeroData[1];
+            float baseSpeed = float.Parse(stHeroData[2], CultureInfo.InvariantCulture);
+            float minSpeed = float.Parse(stHeroData[3], CultureInfo.InvariantCulture);
+            float maxSpeed = float.Parse(stHeroData[4], CultureInfo.InvariantCulture);
+            float spdAccelFactor = float.Parse(stHeroData[5], CultureInfo.InvariantCulture);
+            float energyDecPerSec = float.Parse(stHeroData[6], CultureInfo.InvariantCulture);
+            float energyIncMin = float.Parse(stHeroData[7], CultureInfo.InvariantCulture);
+            float energyIncMax = float.Parse(stHeroData[8], CultureInfo.InvariantCulture);
+            float prevSpdProportion = float.Parse(stHeroData[9], CultureInfo.InvariantCulture);
             
-            pHeroData.Add(new CALVILIO_HeroData(n1, st1, fpro, n2, n3, f1, n4, n5, n6, n7));
+            pHeroData.Add(new CALVILIO_HeroData(idx, heroName, baseSpeed, minSpeed, maxSpeed, spdAccelFactor, energyDecPerSec, energyIncMin, energyIncMax, prevSpdProportion));
         }
 
         HeroParametersSel();

@@ -87,7 +87,7 @@ public class CALVILIO_Preference
 		if(valueT == 0) // int
 		{
 			string str1 = PlayerPrefs.GetString(key, "Null");
-			int vvvv = Convert.ToInt32(defaulValue);
+			int storedValue = Convert.ToInt32(defaulValue);
 			if( str1 != "Null")
 			{
 				string[] strarr = str1.Split(new char[] { '@'});
@@ -98,16 +98,16 @@ public class CALVILIO_Preference
 				
 				if(crc.ToString().Equals(str3))
 				{
-					vvvv = _Decode_Int(str2);
+					storedValue = _Decode_Int(str2);
 				}
 			}
 			
-			derivedValue = (T)Convert.ChangeType(vvvv, typeof(T));
+			derivedValue = (T)Convert.ChangeType(storedValue, typeof(T));
 		}
 		else if(valueT == 1) // float
 		{
 			string str1 = PlayerPrefs.GetString(key, "Null");
-			float vvvv = Convert.ToSingle(defaulValue);
+			float storedValue = Convert.ToSingle(defaulValue);
 			if( str1 != "Null")
 			{
 				string[] strarr = str1.Split(new char[] { '@'});
@@ -118,16 +118,16 @@ public class CALVILIO_Preference
 				
 				if(crc.ToString().Equals(str3))
 				{
-					vvvv = _Decode_Float(str2);
+					storedValue = _Decode_Float(str2);
 				}
 			}
 			
-			derivedValue = (T)Convert.ChangeType(vvvv, typeof(T));
+			derivedValue = (T)Convert.ChangeType(storedValue, typeof(T));
 		}
 		else if(valueT == 2) // string
 		{
 			string str1 = PlayerPrefs.GetString(key, "Null");
-			string vvvv = Convert.ToString(defaulValue);
+			string storedValue = Convert.ToString(defaulValue);
 			if( str1 != "Null")
 			{
 				int sep = str1.LastIndexOf('@');
@@ -138,16 +138,16 @@ public class CALVILIO_Preference
 
 				if (crc.ToString().Equals(str3))
 				{
-					vvvv = _Decode_String(str2);
+					storedValue = _Decode_String(str2);
 				}
 			}
 			
-			derivedValue = (T)Convert.ChangeType(vvvv, typeof(T));
+			derivedValue = (T)Convert.ChangeType(storedValue, typeof(T));
 		}
 		else
 		{
 			string str1 = PlayerPrefs.GetString(key, "Null");
-			string vvvv = Convert.ToString(defaulValue);
+			string storedValue = Convert.ToString(defaulValue);
 			if( str1 != "Null")
 			{
 				string[] strarr = str1.Split(new char[] { '@'});
@@ -158,11 +158,11 @@ public class CALVILIO_Preference
 				
 				if(crc.ToString().Equals(str3))
 				{
-					vvvv = _Decode_String(str2);
+					storedValue = _Decode_String(str2);
 				}
 			}
 			
-			derivedValue = (T)Convert.ChangeType(vvvv, typeof(T));
+			derivedValue = (T)Convert.ChangeType(storedValue, typeof(T));
 		}
 
 		return derivedValue;
