@@ -231,7 +231,8 @@ public class AskFriendsCanvasScript : MonoBehaviour
                 {
                     for (int i = 0; i < CALVILIO_GameView.listAskLife.Count; i++)
                     {
-                        // Relies on the rows created in OnEnable for each listAskLife index.
+                        // The rows are those OnEnable created for each listAskLife index; none were
+                        // created when the panel opened offline.
                         Transform rowT = Contents.transform.Find(i.ToString());
                         if (rowT == null)
                             continue;

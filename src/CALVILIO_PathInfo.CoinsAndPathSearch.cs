@@ -886,7 +886,7 @@ public partial class CALVILIO_PathInfo
         }
 
         // Going straight needs a candidate within 10 degrees of the travel direction, or nothing
-        // changes. A Left or Right turn always takes the best candidate found.
+        // changes. A Left or Right turn takes the best candidate found, if there is one.
         if (((int)PathDir.None == userIp && fMinAngle > 10) || fMinAngle >= 9999)
         {
             return false;
