@@ -99,7 +99,7 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
         CALVILIO_Constants.playerPref_Upgrade_CurStateKey[5] = "kmiie9tu4t32nnwdsufuwtbgf4t354tsf";
         CALVILIO_Constants.playerPref_Upgrade_CurStateKey[6] = "nvnt90eig9q65nbnvmngknknhc6745rh5rh";
         CALVILIO_Constants.playerPref_Upgrade_CurStateKey[7] = "cvasngarthgo88t2467mnmnxclrklajukg";
-        CALVILIO_Constants.playerPref_Upgrade_CurStateKey[8] = "sdfewerfwh4ghnvfkhty23r2eghradh";
+        CALVILIO_Constants.playerPref_Upgrade_CurStateKey[8] = "qxzoerfwh4ghnvfkhty23r2eghsld7";
 
         // Every level starts at 0 here, and saved values overwrite it further down.
         CALVILIO_Constants.nUpgrade_CurState = new int[9];

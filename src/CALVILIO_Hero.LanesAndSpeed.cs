@@ -303,10 +303,10 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
                 fHeroEnergyDecrease *= CALVILIO_Constants.fDiffSpd_CurVal_Mission ;
             }
 			if (CALVILIO_GameView.pMultiplayerManager.pMultiplyerData.bMultiPlayerMode) {
-                if( PlayerObj.nEnergyMeter > 2) 
+                if( PlayerObj.nEnergyMeter > 0.2f) 
 				{
                     // In multiplayer the drain is cut to a fifth, and stops entirely once the
-                    // meter is at 2 or below.
+                    // meter is at 0.2 or below.
                     fHeroEnergyDecrease *= 0.2f;
 				}
 				else

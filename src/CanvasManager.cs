@@ -45,9 +45,6 @@ public static class CanvasManager
     }
     public static void enableCanvas(int canvasObjEnum, bool val)
     {
-        canvasList[canvasObjEnum].SetActive(true);
-        // The range check protects only the branches below; an out-of-range index still throws on
-        // the line above.
         if (canvasObjEnum < canvasList.Count && canvasObjEnum >= 0)
         {
             if (val)

@@ -55,13 +55,14 @@ public class MP_CanvasPlayerList : MonoBehaviour
 	{
 		Debug.Log ("score updation" + PhotonNetwork.PlayerList [0].GetScore () + "LL"+PhotonNetwork.PlayerList.Length);
 		// Child text index i is paired with PlayerList[i], so the row order must match the Photon
-		// player order. More text children than players would index past the end of PlayerList.
+		// player order. Text children beyond the players (a racer who has left) are left empty.
 		for(int i=0;i<GameObject.Find ("playerlist").GetComponentsInChildren<TextMeshProUGUI>().Length;i++)
 		{
 			
 			GameObject.Find ("playerlist").GetComponentsInChildren<TextMeshProUGUI>()[i].text = string.Empty;
 			// Shows the name and score separated by one space, e.g. "Sam 120".
-			GameObject.Find ("playerlist").GetComponentsInChildren<TextMeshProUGUI>()[i].text = PhotonNetwork.PlayerList [i].Get_MP_PlayerName ()+" "+ PhotonNetwork.PlayerList [i].GetScore ();
+			if (i < PhotonNetwork.PlayerList.Length)
+				GameObject.Find ("playerlist").GetComponentsInChildren<TextMeshProUGUI>()[i].text = PhotonNetwork.PlayerList [i].Get_MP_PlayerName ()+" "+ PhotonNetwork.PlayerList [i].GetScore ();
 		}
 	}
 }

@@ -69,6 +69,19 @@ public class MultiplayerTests
 		Assert.Equal(1, CALVILIO_GameView.nScreenMode);
 		Assert.True(hero.PlayerObj.fTotDistTraveled > 0f);
 		Assert.DoesNotContain(Debug.Logs, line => line.StartsWith("Exception: "));
+		// The hero's energy drains at a fifth of its rate, down to 0.2.
+		foreach (float energy in new[] { 0.5f, 0.1f })
+		{
+			hero.PlayerObj.nEnergyMeter = energy;
+			hero.EnergyMeterCalcHero();
+			Assert.Equal(energy > 0.2f, hero.PlayerObj.nEnergyMeter < energy);
+		}
+
+		// A row left by a racer who has gone: the score update clears it and goes on.
+		MP_CanvasPlayerList.CreateGamePlayerData("Gone", false);
+		MP_CanvasPlayerList.CreateGamePlayerData("Also gone", false);
+		MP_CanvasPlayerList.UpdateGamePlayerData();
+		Assert.DoesNotContain(Debug.Logs, line => line.StartsWith("Exception: "));
 	}
 
 	// The chase row of the multiplayer table: a predefined level and a generated one.

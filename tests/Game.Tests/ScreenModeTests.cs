@@ -37,4 +37,24 @@ public class ScreenModeTests
 		Assert.Equal(0, CALVILIO_GameView.nScreenMode);
 		Assert.Equal(9, CALVILIO_GameView.nPrevScreenMode);
 	}
+
+	class EnableCount : MonoBehaviour { public int count; void OnEnable() { count++; } }
+
+	// Hiding a hidden panel wakes none of its scripts; an index past the list is logged.
+	[Fact]
+	public void AHiddenPanelIsNotShownOnTheWayToHidingAndAnUnknownOneIsLogged()
+	{
+		GameWorld.Empty();
+		GameObject panel = new GameObject("Panel");
+		EnableCount enables = panel.AddComponent<EnableCount>();
+		panel.SetActive(false);
+		CanvasManager.addCanvas(panel);
+		int index = 0;
+		while (CanvasManager.getCanvas(index) != panel) index++;
+
+		CanvasManager.enableCanvas(index, false);
+		Assert.Equal(1, enables.count);
+		CanvasManager.enableCanvas(index + 1, true);
+		Assert.Contains("Error: #### Canvas Object Empty Error ####", Debug.Logs);
+	}
 }

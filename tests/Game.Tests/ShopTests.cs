@@ -29,5 +29,12 @@ public class ShopTests
 		Assert.Equal(10000, CALVILIO_Constants.nTotNoOfCoins);
 		Assert.True(shop.transform.Find("NotEnoughAlert").gameObject.activeSelf);
 		Assert.DoesNotContain(Debug.Logs, line => line.StartsWith("Exception: "));
+
+		// Row 8, the shield, paid in keys: after a restart the bottle (row 0) keeps its own level.
+		EventSystem.current.currentSelectedGameObject = shop.transform.Find("BoostTab_Content/Scroll View/Viewport/Content/8/PriceButton").gameObject;
+		CALVILIO_Constants.nTotKeysCount = 10;
+		shop.ShopBtnClick();
+		GameWorld.Start(dataPath: Application.persistentDataPath);
+		Assert.Equal(new[] { 0, 1 }, new[] { CALVILIO_Constants.nUpgrade_CurState[0], CALVILIO_Constants.nUpgrade_CurState[8] });
 	}
 }
